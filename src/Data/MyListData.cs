@@ -1,0 +1,111 @@
+using System;
+using LansaNo.AldaVik.Data.Constants;
+
+namespace LansaNo.AldaVik.Data
+{
+    /// <summary>
+    /// マイリストデータクラス
+    /// </summary>
+    public class MyListData : EditDataBase
+    {
+        #region 公開プロパティの定義
+
+        /// <summary>
+        /// 表示順序
+        /// </summary>
+        public int DisplayOrder { get { return this.displayOrder; } set { this.displayOrder = value; } }
+
+        /// <summary>
+        /// マイリスト名を
+        /// </summary>
+        public string Name { get { return this.name; } set { this.name = value; } }
+
+        /// <summary>
+        /// エクスポートの選択状態
+        /// </summary>
+        public bool Checked { get { return this.@checked; } set { this.@checked = value; } }
+
+        /// <summary>
+        /// マイリストの使用数
+        /// </summary>
+        public int ReferenceCount { get { return this.referenceCount; } set { this.referenceCount = value; } }
+
+        #endregion
+
+        #region フィールド
+
+        private int displayOrder;
+        private string name;
+        private bool @checked;
+        private int referenceCount;
+
+        #endregion
+
+        #region コンストラクタ
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public MyListData()
+        {
+            this.name = string.Empty;
+            this.displayOrder = 0;
+            this.@checked = false;
+            this.referenceCount = 0;
+        }
+
+        #endregion
+
+        #region 公開メソッドの定義
+
+        /// <summary>
+        /// データの比較を行なう
+        /// </summary>
+        public override int CompareTo(object obj)
+        {
+            MyListData data = obj as MyListData;
+            if (data == null) { return -1; }
+
+            int compareResult = this.Name.CompareTo(data.Name);
+            if (compareResult != 0) { return compareResult; }
+
+            return 0;
+        }
+
+        /// <summary>
+        /// データの比較を行なう
+        /// </summary>
+        public bool Equals(MyListData obj)
+        {
+            if (obj == null) { return false; }
+            if (this.CompareTo(obj) != 0) { return false; }
+            if (this.IsDeleted != obj.IsDeleted) { return false; }
+            if (this.InternalId != obj.InternalId) { return false; }
+            return true;
+        }
+
+        /// <summary>
+        /// ディープコピーを行なう
+        /// </summary>
+        public override object Clone()
+        {
+            return this.MemberwiseClone();
+        }
+
+        /// <summary>
+        /// 指定したデータのデータベース項目をコピーする
+        /// </summary>
+        /// <param name="data">コピー元データ</param>
+        public override void CopyFrom(EditDataBase data)
+        {
+            MyListData myListData = data as MyListData;
+            if (myListData == null) { throw new ArgumentException(); }
+
+            this.IsDeleted = myListData.IsDeleted;
+            this.DisplayOrder = myListData.DisplayOrder;
+            this.InternalId = myListData.InternalId;
+            this.Name = myListData.Name;
+        }
+        #endregion
+    }
+}

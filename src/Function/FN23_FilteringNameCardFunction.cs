@@ -1,0 +1,176 @@
+/*
+ * Applies a card filter chosen on the main form. Execute takes one FilterType, updates the shared
+ * filter condition, which may show a selection popup, and then sets Visible on every card in use.
+ * Change events are suspended during the pass and resumed in finally, even on an error. A card
+ * stays visible only if it passes every active condition: star mark, the chosen card list and all
+ * chosen bookmarks.
+ */
+namespace LansaNo.AldaVik.Function
+{
+    using LansaNo.AldaVik.Data;
+    using LansaNo.AldaVik.Forms;
+    using System;
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+
+    public class FN23_FilteringNameCardFunction : FN00_FunctionBase
+    {
+        public override FunctionResult Execute(UI01_MainForm mainForm, params object[] args)
+        {
+            // A wrong argument count or type throws ArgumentException outside the try, so it is
+            // not turned into an error popup.
+            if ((args.Length == 0x1) && (args[0] is FilterType))
+            {
+                DataManager instance = DataManager.Instance;
+                instance.SuspendEvent();
+                try
+                {
+                    List<NameCardData> usingList = instance.NameCardTable.UsingList;
+                    FilterConditionData filterConditionData = instance.FilterConditionData;
+                    FilterType filterType = (FilterType)args[0];
+                    // The returned result is ignored. A cancelled popup leaves the condition
+                    // unchanged, but all cards are still re-evaluated against it.
+                    this.UpdateFilterCondition(mainForm, filterType, filterConditionData);
+                    using (List<NameCardData>.Enumerator enumerator = usingList.GetEnumerator())
+                    {
+                        while (enumerator.MoveNext())
+                        {
+                            NameCardData nameCardData = enumerator.Current;
+                            nameCardData.Visible = this.IsMatchFilterCondition(nameCardData, filterConditionData);
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    UI02_MessagePopup.ShowMEXX_UnknownError(mainForm);
+                    return FunctionResult.Fail;
+                }
+                finally
+                {
+                    instance.ResumeEvent();
+                }
+                return FunctionResult.Success;
+            }
+            throw new ArgumentException();
+        }
+
+        /// <summary>
+        /// Changes the condition in place and returns Cancel when there is nothing to pick or the
+        /// popup is dismissed. The existing condition is then kept.
+        /// </summary>
+        private FunctionResult UpdateFilterCondition(UI01_MainForm mainForm, FilterType filterType, FilterConditionData filterConditionData)
+        {
+            switch (filterType)
+            {
+                case FilterType.Bookmark:
+                    {
+                        if (DataManager.Instance.BookmarkTable.UsingCount == 0)
+                        {
+                            UI02_MessagePopup.ShowMW32_BookmarkNoEntry(mainForm);
+                            return FunctionResult.Cancel;
+                        }
+                        UI15_SelectFilteringBookmarkPopup popup = new UI15_SelectFilteringBookmarkPopup();
+                        if (popup.ShowDialog(mainForm) != DialogResult.OK)
+                        {
+                            return FunctionResult.Cancel;
+                        }
+                        // Old bookmarks are cleared only after OK, so the chosen set replaces the
+                        // previous one rather than adding to it.
+                        filterConditionData.ClearBookmark();
+                        using (List<BookmarkData>.Enumerator enumerator = popup.SelectedBookmark.GetEnumerator())
+                        {
+                            while (enumerator.MoveNext())
+                            {
+                                BookmarkData data = enumerator.Current;
+                                filterConditionData.AddBookmark(data);
+                            }
+                            // Leaves the switch after the using block disposes the enumerator.
+                            break;
+                        }
+                    }
+                case FilterType.BookmarkClear:
+                    filterConditionData.ClearBookmark();
+                    break;
+
+                case FilterType.MyList:
+                    {
+                        if (DataManager.Instance.MyListTable.UsingCount == 0)
+                        {
+                            UI02_MessagePopup.ShowMW33_MyListNoEntry(mainForm);
+                            return FunctionResult.Cancel;
+                        }
+                        UI16_SelectFilteringMyListPopup popup2 = new UI16_SelectFilteringMyListPopup();
+                        if (popup2.ShowDialog(mainForm) != DialogResult.OK)
+                        {
+                            return FunctionResult.Cancel;
+                        }
+                        // Only one card list can be active; a new choice replaces the old one.
+                        filterConditionData.MyList = popup2.SelectedMyList;
+                        break;
+                    }
+                case FilterType.MyListClear:
+                    filterConditionData.MyList = null;
+                    break;
+
+                case FilterType.StarMark:
+                    // Toggles, so choosing star mark twice turns the condition off again.
+                    filterConditionData.StarMarkFlag = !filterConditionData.StarMarkFlag;
+                    break;
+            }
+            return FunctionResult.Success;
+        }
+
+        /// <summary>
+        /// Returns false at the first failed condition. With no star flag, no list and an empty
+        /// bookmark set, every card matches.
+        /// </summary>
+        public bool IsMatchFilterCondition(NameCardData nameCardData, FilterConditionData filterConditionData)
+        {
+            bool flag;
+            if (filterConditionData.StarMarkFlag && (nameCardData.StarMark == 0))
+            {
+                return false;
+            }
+            MyListData myList = filterConditionData.MyList;
+            if (myList != null)
+            {
+                flag = false;
+                foreach (MyListData data2 in nameCardData.UsingMyList)
+                {
+                    // Lists are matched by name, not by instance.
+                    if (myList.Name == data2.Name)
+                    {
+                        flag = true;
+                        break;
+                    }
+                }
+                if (!flag)
+                {
+                    return false;
+                }
+            }
+            List<BookmarkData> bookmarkList = filterConditionData.BookmarkList;
+            List<BookmarkData> usingBookmark = nameCardData.UsingBookmark;
+            // Every chosen bookmark must be on the card. Example: with [X, Y] chosen, a card with
+            // only X is hidden.
+            foreach (BookmarkData data3 in bookmarkList)
+            {
+                flag = false;
+                foreach (BookmarkData data4 in usingBookmark)
+                {
+                    if (data3.Name == data4.Name)
+                    {
+                        flag = true;
+                        break;
+                    }
+                }
+                if (!flag)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+    }
+}
