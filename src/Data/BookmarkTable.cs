@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LansaNo.AldaVik.Data.Comparer;
-using LansaNo.AldaVik.Properties;
 
 namespace LansaNo.AldaVik.Data
 {

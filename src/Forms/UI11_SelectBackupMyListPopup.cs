@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using LansaNo.AldaVik.Data;
-using LansaNo.AldaVik.Forms.Common;
 
 namespace LansaNo.AldaVik.Forms
 {

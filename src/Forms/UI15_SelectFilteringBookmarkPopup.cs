@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
-using LansaNo.AldaVik.Logic;
-using LansaNo.AldaVik.Resource;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms
 {
@@ -195,7 +194,7 @@ namespace LansaNo.AldaVik.Forms
         {
             try
             {
-                if (msg.Msg == WindowMessage.WM_KEYDOWN && keyData == Keys.Escape)
+                if (msg.Msg == WindowsConstants.WM_KEYDOWN && keyData == Keys.Escape)
                 {
                     // Escキーだったら閉じる。
                     this.DialogResult = DialogResult.Cancel;

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Function.Common;
-using LansaNo.AldaVik.Data.Constant.Csv;
 using LansaNo.AldaVik.Forms.Controls;
-using LansaNo.AldaVik.Sdk;
 
 
 namespace LansaNo.AldaVik.Forms

@@ -8,7 +8,6 @@ using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.IO;
 using LansaNo.AldaVik.IO.Converter;
-using LansaNo.AldaVik.Logging;
 
 namespace LansaNo.AldaVik.Function
 {

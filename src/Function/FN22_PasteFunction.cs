@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using LansaNo.AldaVik.Forms;
-using LansaNo.AldaVik.Forms.UserControl;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Data.View;
 using LansaNo.AldaVik.Function.Common;

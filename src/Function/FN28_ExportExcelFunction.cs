@@ -3,13 +3,11 @@ using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
-using LansaNo.AldaVik.Data.Constant;
 using LansaNo.AldaVik.Function.Common;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.IO;
 using System.Drawing;
 using System.ComponentModel;
-using LansaNo.AldaVik.Data.Constant.Csv;
 
 namespace LansaNo.AldaVik.Function
 {

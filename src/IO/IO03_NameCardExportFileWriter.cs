@@ -95,7 +95,7 @@ namespace LansaNo.AldaVik.IO
             }
             this.streamWriter.WriteLine(CsvConverter.Format(
                 data.Number,
-                data.StartMarkString,
+                data.StarMarkString,
                 data.CompanyName,
                 data.CompanyNameKana,
                 data.Name,

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.IO.Converter;
-using LansaNo.AldaVik.Logging;
 
 namespace LansaNo.AldaVik.IO
 {

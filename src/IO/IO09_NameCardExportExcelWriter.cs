@@ -305,7 +305,7 @@ namespace LansaNo.AldaVik.IO {
 						value = data.Number.ToString();
 						break;
 					case 1:
-						value = data.StartMarkString;
+						value = data.StarMarkString;
 						break;
 					case 2:
 						value = data.CompanyName;

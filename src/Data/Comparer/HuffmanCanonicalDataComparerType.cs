@@ -14,6 +14,10 @@ namespace LansaNo.AldaVik.Data.Comparer
         /// <summary>
         /// 符号長＋値による比較
         /// </summary>
-        CodeLen
+        CodeLen,
+        /// <summary>
+        /// 値＋符号長による比較
+        /// </summary>
+        FrequencyOfOccurrence
     }
 }

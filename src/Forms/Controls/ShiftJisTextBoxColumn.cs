@@ -1,4 +1,3 @@
-using LansaNo.AldaVik.Forms.Properties;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -4,7 +4,6 @@ using System.Linq;
 using LansaNo.AldaVik.IO;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Data.Comparer;
-using LansaNo.AldaVik.Forms.Drawing;
 using System.Drawing.Imaging;
 
 namespace LansaNo.AldaVik.Function.Common

@@ -41,7 +41,7 @@ namespace LansaNo.AldaVik.Office.Excel
         /// <param name="propName">取得したいプロパティ名</param>
         /// <param name="value">値</param>
         /// <param name="index">インデックス</param>
-        public void SetProperty(string propName, Object value, Object[] index)
+        public void SetProperty(string propName, Object value, params Object[] index)
         {
             try
             {
@@ -82,7 +82,7 @@ namespace LansaNo.AldaVik.Office.Excel
         /// </summary>
         /// <param name="propName">取得したいプロパティ名</param>
         /// <param name="index">インデックス</param>
-        public ExcelObjectBase GetProperty(string propName, Object[] index)
+        public ExcelObjectBase GetProperty(string propName, params Object[] index)
         {
             Object retObj;
             try
@@ -111,7 +111,7 @@ namespace LansaNo.AldaVik.Office.Excel
         /// <param name="methodName">メソッド名</param>
         /// <param name="methodParam">メソッドへの引数</param>
         /// <returns>戻り値型</returns>
-        public ExcelObjectBase InvokeMethod(string methodName, Object[] methodParam)
+        public ExcelObjectBase InvokeMethod(string methodName, params Object[] methodParam)
         {
             Object retObj;
             try
