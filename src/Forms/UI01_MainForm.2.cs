@@ -686,31 +686,39 @@ namespace LansaNo.AldaVik.Forms
                 UI23_SplashWindow splashWindow = new UI23_SplashWindow();
                 splashWindow.ShowDialog(this);
 
-                ContextMenuStrip strip = new ContextMenuStrip();
-                strip.RenderMode = ToolStripRenderMode.System;
-                strip.ShowImageMargin = false;
-
-                string title = "";
-                string path = "";
-                for (int i = 0; i < Settings.Default.RecentFolders.Count; i++)
-                {
-                    path = Settings.Default.RecentFolders[Settings.Default.RecentFolders.Count - 1 - i];
-                    title = StringUtility.ConvertRecentMenuTitle(path, i + 1);
-
-                    ToolStripMenuItem item = new ToolStripMenuItem(title);
-                    item.Name = "RecentFolder" + i.ToString();
-                    item.Tag = path;
-                    item.ToolTipText = path;
-                    item.ShowShortcutKeys = true;
-                    this.RecentFoldersToolStripMenuItem.DropDownItems.Add(item);
-                    strip.Items.Add(item);
-                }
-                this.RecentFoldersToolStripMenuItem.DropDown = strip;
+                this.SetRecentFoldersMenu();
             }
             catch (Exception ex)
             {
                 UI02_MessagePopup.ShowMEXX_UnknownError(this);
             }
+        }
+
+        /// <summary>
+        /// 最近使ったフォルダのメニューを作成する
+        /// </summary>
+        public void SetRecentFoldersMenu()
+        {
+            ContextMenuStrip strip = new ContextMenuStrip();
+            strip.RenderMode = ToolStripRenderMode.System;
+            strip.ShowImageMargin = false;
+
+            string title = "";
+            string path = "";
+            for (int i = 0; i < Settings.Default.RecentFolders.Count; i++)
+            {
+                path = Settings.Default.RecentFolders[Settings.Default.RecentFolders.Count - 1 - i];
+                title = StringUtility.ConvertRecentMenuTitle(path, i + 1);
+
+                ToolStripMenuItem item = new ToolStripMenuItem(title);
+                item.Name = "RecentFolder" + i.ToString();
+                item.Tag = path;
+                item.ToolTipText = path;
+                item.ShowShortcutKeys = true;
+                this.RecentFoldersToolStripMenuItem.DropDownItems.Add(item);
+                strip.Items.Add(item);
+            }
+            this.RecentFoldersToolStripMenuItem.DropDown = strip;
         }
 
         /// <summary>
