@@ -123,13 +123,7 @@ namespace LansaNo.AldaVik.IO
                 bitmap[index + 1] = chNew1;
             }
                        
-            Bitmap newBitmap = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
-
-            BitmapData bmpData = newBitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format16bppRgb565);                 
-            Marshal.Copy(bitmap, 0, bmpData.Scan0, bitmap.Length);                      
-            newBitmap.UnlockBits(bmpData);
-
-            return newBitmap;
+            return NameCardImageConverter.ToBitmap(bitmap, width, height);
         }
     }
 }

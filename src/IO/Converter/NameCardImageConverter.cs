@@ -70,11 +70,9 @@ namespace LansaNo.AldaVik.IO.Converter
             byte[] byteImage = null;
 
             BitmapData imageData = null;
-            BitmapData data = null;
 
-            // The 24-bit bitmap receives the scaled image, and the 16-bit bitmap receives the
-            // packed pixels that are copied out and returned.
-            using (Bitmap apiBitmap = new Bitmap(size.Width, size.Height, PixelFormat.Format16bppRgb565))
+            // The 24-bit bitmap receives the scaled image, and the byte array receives the packed
+            // pixels (Mono's GDI+ cannot lock a 16-bit bitmap).
             {
                 using (Bitmap netBitmap = new Bitmap(size.Width, size.Height, PixelFormat.Format24bppRgb))
                 {
@@ -92,11 +90,10 @@ namespace LansaNo.AldaVik.IO.Converter
                         // 24Bpp画像をロック
                         imageData = netBitmap.LockBits(new Rectangle(0, 0, size.Width, size.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
 
-                        //16Bpp画像をロック
-                        data = apiBitmap.LockBits(new Rectangle(0, 0, apiBitmap.Width, apiBitmap.Height), ImageLockMode.ReadWrite, apiBitmap.PixelFormat);
+                        //16Bpp画像のバイト配列
+                        byteImage = new byte[size.Width * size.Height * 2];
 
                         System.IntPtr addrImage = imageData.Scan0;
-                        System.IntPtr addr = data.Scan0;
 
                         for (int x = 0; x < netBitmap.Width; x++)
                         {
@@ -115,7 +112,7 @@ namespace LansaNo.AldaVik.IO.Converter
                                 byte b = Marshal.ReadByte(addrImage, px + 2);
 
                                 //In 16Bpp
-                                int BlockDataPx = (int)((x) * 2 + data.Stride * (y));
+                                int BlockDataPx = (int)((x) * 2 + size.Width * 2 * (y));
 
                                 // RGBを５６５に変換
 
@@ -130,28 +127,15 @@ namespace LansaNo.AldaVik.IO.Converter
                                 System.Int16 toWrite = (System.Int16)((sr << 11) + (sg << 5) + (sb));
 
                                 //５６５の値を書き込む
-                                Marshal.WriteInt16(addr, BlockDataPx, toWrite);
+                                byteImage[BlockDataPx] = (byte)toWrite;
+                                byteImage[BlockDataPx + 1] = (byte)(toWrite >> 8);
                             }
                         }
-
-                        //変換した16Bpp画像をバイト配列に変更する
-                        //struct BitmapData.Scan0を取得し、.NET配列に変更
-                        System.IntPtr ptrByteImage = data.Scan0;
-                        // Copies Width * Height * 2 bytes from Scan0 in one block, so rows come
-                        // out at the bitmap's stride, which equals Width * 2 when the width is
-                        // even.
-                        int newIntPtrLength = data.Width * data.Height * 2;
-                        byteImage = new byte[newIntPtrLength];
-                        Marshal.Copy(ptrByteImage, byteImage, 0, newIntPtrLength);
                     }
                     finally
                     {
-                        // Unlocks only what was locked, since data stays null if the second
-                        // LockBits throws. The using blocks then dispose both bitmaps, and the
-                        // returned array is a separate .NET copy.
-                        if (data != null)
-                            apiBitmap.UnlockBits(data);
-
+                        // Unlocks only what was locked. The using block then disposes the bitmap,
+                        // and the returned array is a separate .NET copy.
                         if (imageData != null)
                             netBitmap.UnlockBits(imageData);
                     }
@@ -199,14 +183,35 @@ namespace LansaNo.AldaVik.IO.Converter
                 byteImage[i + 1] = btHigh;
             }
 
-            Bitmap bmp = new Bitmap(width, height, PixelFormat.Format16bppRgb565);
-            BitmapData bmpdata = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format16bppRgb565);
-            // Copies the whole array in one block from Scan0, so it must not exceed the locked
-            // buffer, and each row must span exactly one stride.
-            Marshal.Copy(byteImage, 0, bmpdata.Scan0, byteImage.Length);
+            // The caller owns the returned Bitmap and must dispose it.
+            return ToBitmap(byteImage, width, height);
+        }
+
+        /// <summary>
+        /// RGB565のバイト配列（下位バイトが先）から32Bppの画像を作成する
+        /// （Mono の GDI+ は16Bpp画像をロックできないため）
+        /// </summary>
+        /// <param name="byteImage">RGB565の画像データ</param>
+        /// <param name="width">画像の幅</param>
+        /// <param name="height">画像の高さ</param>
+        /// <returns>作成した画像</returns>
+        internal static Bitmap ToBitmap(byte[] byteImage, int width, int height)
+        {
+            int[] pixels = new int[width * height];
+            for (int i = 0; i < pixels.Length; i++)
+            {
+                int value = byteImage[i * 2] | (byteImage[i * 2 + 1] << 8);
+                int r = (value >> 11) & 0x1F;
+                int g = (value >> 5) & 0x3F;
+                int b = value & 0x1F;
+                pixels[i] = unchecked((int)0xFF000000) | (((r << 3) | (r >> 2)) << 16) | (((g << 2) | (g >> 4)) << 8) | ((b << 3) | (b >> 2));
+            }
+
+            Bitmap bmp = new Bitmap(width, height, PixelFormat.Format32bppRgb);
+            BitmapData bmpdata = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppRgb);
+            Marshal.Copy(pixels, 0, bmpdata.Scan0, pixels.Length);
             bmp.UnlockBits(bmpdata);
 
-            // The caller owns the returned Bitmap and must dispose it.
             return bmp;
         }
     }

@@ -136,9 +136,10 @@ namespace LansaNo.AldaVik.Office.Excel
         /// <returns>ExcelApplicationインスタンス</returns>
         public static ExcelApplication CreateExcelApplication()
         {
-            Type t = System.Type.GetTypeFromProgID("Excel.Application");
             // Each call starts a new instance; the caller has to Quit it and Dispose the wrapper.
-            Object obj = Activator.CreateInstance(t);
+            // CreateObject starts it through COM on Windows; under Mono it creates the class with
+            // this ProgId found in the program's folder (stubs/ExcelStandIn).
+            Object obj = Microsoft.VisualBasic.Interaction.CreateObject("Excel.Application");
             ExcelApplication app = new ExcelApplication("Excel.Application", obj);
             return app;
         }
