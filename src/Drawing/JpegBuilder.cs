@@ -269,6 +269,7 @@ namespace LansaNo.AldaVik.Drawing
             binaryData.AddRange(new byte[] { 0x00, 0x00 });
             binaryData.AddRange(new byte[] { 0x01, 0x11 });
             binaryData.AddRange(new byte[] { 0x02, 0x11 });
+            binaryData.AddRange(new byte[] { 0x00, 0x3F, 0x00 });
 
             // compressed data
             binaryData.AddRange(data);

@@ -206,4 +206,141 @@ namespace LansaNo.AldaVik.Drawing
         /// </summary>
         OneQuarter = 4
     }
+
+    /// <summary>
+    /// TIFFのタグ
+    /// </summary>
+    internal enum TiffTag
+    {
+        /// <summary>
+        /// 不明
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// 画像の幅
+        /// </summary>
+        ImageWidth = 256,
+
+        /// <summary>
+        /// 画像の高さ
+        /// </summary>
+        ImageLength = 257,
+
+        /// <summary>
+        /// 圧縮形式
+        /// </summary>
+        Compression = 259,
+
+        /// <summary>
+        /// 色解釈
+        /// </summary>
+        PhotometricInterpretation = 262,
+
+        /// <summary>
+        /// ストリップの位置
+        /// </summary>
+        StripOffsets = 273,
+
+        /// <summary>
+        /// １ピクセルあたりのサンプル数
+        /// </summary>
+        SamplesPerPixel = 277,
+
+        /// <summary>
+        /// １ストリップあたりの行数
+        /// </summary>
+        RowsPerStrip = 278,
+
+        /// <summary>
+        /// ストリップのバイト数
+        /// </summary>
+        StripByteCounts = 279,
+
+        /// <summary>
+        /// 横方向の解像度
+        /// </summary>
+        XResolution = 282,
+
+        /// <summary>
+        /// 縦方向の解像度
+        /// </summary>
+        YResolution = 283,
+
+        /// <summary>
+        /// 画像データの格納方式
+        /// </summary>
+        PlanarConfiguration = 284,
+
+        /// <summary>
+        /// 解像度単位
+        /// </summary>
+        ResolutionUnit = 296,
+
+        /// <summary>
+        /// JPEG処理形式
+        /// </summary>
+        JPEGProc = 512,
+
+        /// <summary>
+        /// JPEGリスタートインターバル
+        /// </summary>
+        JPEGRestartInterval = 515,
+
+        /// <summary>
+        /// JPEG量子化テーブルの位置
+        /// </summary>
+        JPEGQTables = 519,
+
+        /// <summary>
+        /// JPEG DCハフマンテーブルの位置
+        /// </summary>
+        JPEGDCTables = 520,
+
+        /// <summary>
+        /// JPEG ACハフマンテーブルの位置
+        /// </summary>
+        JPEGACTables = 521,
+
+        /// <summary>
+        /// YCbCr画像のサブサンプリング
+        /// </summary>
+        YCbCrSubSampling = 530
+    }
+
+    /// <summary>
+    /// TIFFのデータ型
+    /// </summary>
+    internal enum TiffType
+    {
+        /// <summary>
+        /// 不明
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// 8ビット符号なし整数
+        /// </summary>
+        BYTE = 1,
+
+        /// <summary>
+        /// ASCII文字列
+        /// </summary>
+        ASCII = 2,
+
+        /// <summary>
+        /// 16ビット符号なし整数
+        /// </summary>
+        SHORT = 3,
+
+        /// <summary>
+        /// 32ビット符号なし整数
+        /// </summary>
+        LONG = 4,
+
+        /// <summary>
+        /// 分数（分子・分母とも LONG）
+        /// </summary>
+        RATIONAL = 5
+    }
 }
