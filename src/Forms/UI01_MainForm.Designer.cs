@@ -934,7 +934,7 @@ namespace LansaNo.AldaVik.Forms
             this.batchSwapImageMenuItem.Name = "batchSwapImageMenuItem";
             this.batchSwapImageMenuItem.Size = new System.Drawing.Size(153, 22);
             this.batchSwapImageMenuItem.Text = "名刺画像の一括変更";
-            this.batchSwapImageMenuItem.Click += new System.EventHandler(this.batchSwapImageMenuItem_Click);
+            this.batchSwapImageMenuItem.Click += new System.EventHandler(this.batchSwapImageToolStripMenuItem_Click);
             // 
             // toolStripMenuItem3
             // 
@@ -947,7 +947,7 @@ namespace LansaNo.AldaVik.Forms
             this.createBackImageMenuItem.Size = new System.Drawing.Size(153, 22);
             this.createBackImageMenuItem.Text = "裏面画像の作成";
             this.createBackImageMenuItem.Visible = false;
-            this.createBackImageMenuItem.Click += new System.EventHandler(this.createBackImageMenuItem_Click);
+            this.createBackImageMenuItem.Click += new System.EventHandler(this.createBackImageToolStripMenuItem_Click);
             // 
             // imageTopToolStrip
             // 
@@ -1545,21 +1545,21 @@ namespace LansaNo.AldaVik.Forms
             this.singleCutToolStripMenuItem.Name = "singleCutToolStripMenuItem";
             this.singleCutToolStripMenuItem.Size = new System.Drawing.Size(111, 22);
             this.singleCutToolStripMenuItem.Text = "切り取り(&T)";
-            this.singleCutToolStripMenuItem.Click += new System.EventHandler(this.singleCutToolStripMenuItem_Click);
+            this.singleCutToolStripMenuItem.Click += new System.EventHandler(this.cutToolStripMenuItem_Click);
             // 
             // singleCopyToolStripMenuItem
             // 
             this.singleCopyToolStripMenuItem.Name = "singleCopyToolStripMenuItem";
             this.singleCopyToolStripMenuItem.Size = new System.Drawing.Size(111, 22);
             this.singleCopyToolStripMenuItem.Text = "コピー(&C)";
-            this.singleCopyToolStripMenuItem.Click += new System.EventHandler(this.singleCopyToolStripMenuItem_Click);
+            this.singleCopyToolStripMenuItem.Click += new System.EventHandler(this.copyToolStripMenuItem_Click);
             // 
             // singlePasteToolStripMenuItem
             // 
             this.singlePasteToolStripMenuItem.Name = "singlePasteToolStripMenuItem";
             this.singlePasteToolStripMenuItem.Size = new System.Drawing.Size(111, 22);
             this.singlePasteToolStripMenuItem.Text = "貼り付け(&P)";
-            this.singlePasteToolStripMenuItem.Click += new System.EventHandler(this.singlePasteToolStripMenuItem_Click);
+            this.singlePasteToolStripMenuItem.Click += new System.EventHandler(this.pasteToolStripMenuItem_Click);
             // 
             // singleDeleteToolStripMenuItem
             // 

@@ -163,11 +163,42 @@ namespace LansaNo.AldaVik.Function
         private FunctionResult SwapImage(UI01_MainForm mainForm, string imageFileName, bool bolSurfaseOrBack)
         {
             DataManager dataMgr = DataManager.Instance;
-            string folderName = dataMgr.FolderName;
-            NameCardData data = mainForm.Current;
+            OperationsHistoryData opData = new OperationsHistoryData();
 
             //内部イベント抑制
             dataMgr.SuspendEvent();
+
+            try
+            {
+                if (SwapImage(mainForm, mainForm.Current, imageFileName, bolSurfaseOrBack, opData) != FunctionResult.Success)
+                {
+                    return FunctionResult.Fail;
+                }
+                //履歴追加
+                dataMgr.OperationsHistoryTable.Add(opData);
+            }
+            finally
+            {
+                //イベント抑制解除
+                dataMgr.ResumeEvent();
+            }
+
+            return FunctionResult.Success;
+        }
+
+        /// <summary>
+        /// 指定した名刺をトランザクションフォルダへコピーして名刺画像を書き換え、変更前後を操作履歴データに加える
+        /// （一括差し替えのUI27_SwapImagePopupからも使う）
+        /// </summary>
+        /// <param name="mainForm">メインフォーム</param>
+        /// <param name="data">差し替える名刺</param>
+        /// <param name="imageFileName">差し替えるイメージファイル</param>
+        /// <param name="bolSurfaseOrBack">裏面を差し替えるならtrue</param>
+        /// <param name="opData">変更前後を加える操作履歴データ</param>
+        /// <returns>実行結果</returns>
+        internal FunctionResult SwapImage(UI01_MainForm mainForm, NameCardData data, string imageFileName, bool bolSurfaseOrBack, OperationsHistoryData opData)
+        {
+            string folderName = DataManager.Instance.FolderName;
 
             try
             {
@@ -199,7 +230,6 @@ namespace LansaNo.AldaVik.Function
                     byte[] newSurfaceImage = NameCardImageConverter.ToRGB565ByteArray(newImage, new Size(800, 480));
                     byte[] newBackgroundImage = NameCardImageConverter.ToRGB565ByteArray(newImage, new Size(400, 240));
 
-                    OperationsHistoryData opData = new OperationsHistoryData();
                     //差し替え前
 
                     opData.BeforeList.Add(data.Clone() as EditDataBase);
@@ -230,18 +260,11 @@ namespace LansaNo.AldaVik.Function
                     }
                     data.FileName = backupfileFullName;
                     opData.AfterList.Add(data.Clone() as EditDataBase);
-                    //履歴追加
-                    DataManager.Instance.OperationsHistoryTable.Add(opData);
                 }
             }
             catch (Exception)
             {
                 return FunctionResult.Fail;
-            }
-            finally
-            {
-                //イベント抑制解除
-                dataMgr.ResumeEvent();
             }
 
             return FunctionResult.Success;
