@@ -218,6 +218,8 @@ namespace LansaNo.AldaVik.Forms
             this.searchKeywordToolStripTextBox.Font = System.Drawing.SystemFonts.MenuFont;
             this.searchKeywordToolStripTextBox.AutoSize = true;
             this.searchKeywordToolStripTextBox.AutoSize = false;
+            // 列ヘッダのスタイルにフォントがないと Mono では左上のヘッダセルが描画できない
+            this.listDataGridView.ColumnHeadersDefaultCellStyle.Font = this.listDataGridView.DefaultCellStyle.Font;
 
             this.listDataGridView.RowTemplate.Height = this.listDataGridView.ColumnHeadersHeight;
             this.listDataGridView.RowTemplate.MinimumHeight = this.listDataGridView.ColumnHeadersHeight;

@@ -738,7 +738,7 @@ namespace LansaNo.AldaVik.Forms
                     return;
 
                 NameCardData data = item.BoundData;
-                if (data.Equals(beforeData))
+                if (data.InternalId != beforeData.InternalId || data.Equals(beforeData))
                     return;
 
                 OperationsHistoryData operations = new OperationsHistoryData();
