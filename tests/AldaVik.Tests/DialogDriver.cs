@@ -102,7 +102,8 @@ namespace LansaNo.AldaVik.Tests
                 try { action(); }
                 catch (Exception ex) when (this.failures.Count > 0) { throw new XunitException(string.Join(Environment.NewLine, this.failures), ex); }
             }
-            this.failures.AddRange(this.answers.Select(a => "現れなかったダイアログ: " + a.Name));
+            // 進捗ポップアップ (UI24) はタイマーが気付く前に自分で閉じることがあるので、現れなくてもよい
+            this.failures.AddRange(this.answers.Where(a => a.Name != "UI24_ProgressPopup").Select(a => "現れなかったダイアログ: " + a.Name));
             if (this.failures.Count > 0) throw new XunitException(string.Join(Environment.NewLine, this.failures));
         }
 
@@ -163,6 +164,10 @@ namespace LansaNo.AldaVik.Tests
         {
             if (form.IsDisposed || !form.Visible) return;
             DialogResult result = DialogResult.Cancel;
+            while (this.answers.Count > 1 && this.answers.Peek().Name == "UI24_ProgressPopup" && !this.answers.Peek().Accepts(form))
+            {
+                this.answers.Dequeue();
+            }
             if (this.failures.Count > 0 || this.answers.Count == 0 || !this.answers.Peek().Accepts(form))
             {
                 this.failures.Add("予期しないダイアログ: " + Describe(form) + (this.answers.Count > 0 ? "（期待: " + this.answers.Peek().Name + "）" : ""));

@@ -60,7 +60,7 @@ namespace LansaNo.AldaVik.Tests
         /// <summary>
         /// 画像を JPEG に圧縮し、そのテーブルと符号化データで旧形式の JPEG 圧縮 TIFF を作ります。
         /// </summary>
-        private static byte[] CreateJpegTiff(Bitmap bitmap)
+        internal static byte[] CreateJpegTiff(Bitmap bitmap)
         {
             byte[] jpeg;
             using (MemoryStream stream = new MemoryStream())

@@ -1,0 +1,357 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
+using LansaNo.AldaVik.Forms;
+using LansaNo.AldaVik.Function;
+using LansaNo.AldaVik.IO;
+using Xunit;
+
+namespace LansaNo.AldaVik.Tests
+{
+    /// <summary>
+    /// 名刺画像の変更（1枚・一括・ドロップ）と表面画像の作成を、メイン画面のメニューから行うテストです。
+    /// </summary>
+    public class ImageTests
+    {
+        [Fact]
+        public void SwapImageReplacesTheFrontFromPngJpegAndTiffAndTheBackFromBmp()
+        {
+            string folder = TestData.MakePitrecFolder();
+            string images = TestData.NewFolder();
+            string png = TestData.SaveImage(images, "front.png", Color.Lime, 910, 550);
+            string jpeg = SaveAs(images, "front.jpg", Color.Blue, ImageFormat.Jpeg);
+            string tiff = Path.Combine(images, "front.tif");
+            using (Bitmap bitmap = Filled(Color.Yellow))
+            {
+                File.WriteAllBytes(tiff, TiffJpegDecoderTests.CreateJpegTiff(bitmap));
+            }
+            string bmp = SaveAs(images, "back.bmp", Color.Magenta, ImageFormat.Bmp);
+
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm form = Open(folder);
+                try
+                {
+                    DialogDriver driver = new DialogDriver();
+                    NameCardData card = form.Current;
+                    string cardFile = card.FileName;
+
+                    ConfirmCreateImage(true);
+                    driver.AnswerFile(png);
+                    driver.Answer<UI29_ConfirmCreateImagePopup>(f => DialogResult.Yes);
+                    driver.Run(() => Item<ToolStripMenuItem>(form, "swpFrontToolStripMenuItem").PerformClick());
+                    AssertColour(Color.Lime, Pixel(card.FileName, false));
+
+                    ConfirmCreateImage(false);
+                    foreach (var front in new[] { Tuple.Create(jpeg, Color.Blue), Tuple.Create(tiff, Color.Yellow) })
+                    {
+                        driver.AnswerFile(front.Item1);
+                        driver.Run(() => Item<ToolStripMenuItem>(form, "swpFrontToolStripMenuItem").PerformClick());
+                        AssertColour(front.Item2, Pixel(card.FileName, false));
+                    }
+
+                    driver.AnswerFile(bmp);
+                    driver.Run(() => Item<ToolStripMenuItem>(form, "swapBackToolStripMenuItem").PerformClick());
+                    Assert.Equal(1, card.BackImageMark);
+                    AssertColour(Color.Magenta, Pixel(card.FileName, true));
+                    AssertColour(Color.Yellow, Pixel(card.FileName, false));
+                    driver.Run(() => form.changeViewSideToolStripButton.PerformClick());
+                    AssertColour(Color.Magenta, ((Bitmap)Item<PictureBox>(form, "cardImagePictureBox").Image).GetPixel(10, 10));
+
+                    driver.Run(() => Item<ToolStripMenuItem>(form, "undoToolStripMenuItem").PerformClick());
+                    Assert.Equal(0, card.BackImageMark);
+                    AssertColour(Color.Yellow, Pixel(card.FileName, false));
+
+                    Redo(form, driver);
+                    Save(form, driver);
+                    Assert.Equal(cardFile, card.FileName);
+                    AssertColour(Color.Yellow, Pixel(cardFile, false));
+                    AssertColour(Color.Magenta, Pixel(cardFile, true));
+                }
+                finally
+                {
+                    Close(form);
+                }
+            });
+        }
+
+        [Fact]
+        public void BatchSwapImagePairsTheImagesOfAFolderWithCardsAsOneUndo()
+        {
+            string folder = TestData.MakePitrecFolder();
+            string images = TestData.NewFolder();
+            Color[] colours = { Color.Lime, Color.Blue, Color.Yellow };
+            for (int i = 0; i < colours.Length; i++)
+            {
+                TestData.SaveImage(images, "image" + (i + 1) + ".png", colours[i], 910, 550);
+            }
+            File.WriteAllText(Path.Combine(images, "readme.txt"), "not an image");
+
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm form = Open(folder);
+                try
+                {
+                    DialogDriver driver = new DialogDriver();
+                    NameCardData[] cards = DataManager.Instance.NameCardTable.UsingList.OrderBy(c => c.MemoNumber).Take(3).ToArray();
+                    string[] cardFiles = cards.Select(c => c.FileName).ToArray();
+
+                    ConfirmCreateImage(true);
+                    driver.AnswerFolder(images);
+                    driver.Answer<UI27_SwapImagePopup>(popup =>
+                    {
+                        DataGridView grid = Item<DataGridView>(popup, "swapImageDataGridView");
+                        DataGridViewComboBoxColumn cardColumn = Item<DataGridViewComboBoxColumn>(popup, "nameCardColumn");
+                        Assert.Equal(3, grid.Rows.Count);
+                        foreach (DataGridViewRow row in grid.Rows)
+                        {
+                            // imageN.png を N 枚目の名刺の表面へ
+                            int n = int.Parse(((string)row.Cells[0].Value).Substring(5, 1));
+                            row.Cells[1].Value = cardColumn.Items.Cast<string>().Single(s => s.Contains("氏名" + cards[n - 1].MemoNumber));
+                        }
+                        Item<Button>(popup, "okButton").PerformClick();
+                        return DialogResult.None;
+                    });
+                    driver.Answer<UI29_ConfirmCreateImagePopup>(f => DialogResult.Yes);
+                    driver.Run(() => form.batchSwapImageToolStripMenuItem.PerformClick());
+                    for (int i = 0; i < cards.Length; i++)
+                    {
+                        AssertColour(colours[i], Pixel(cards[i].FileName, false));
+                    }
+
+                    driver.Run(() => Item<ToolStripMenuItem>(form, "undoToolStripMenuItem").PerformClick());
+                    Assert.Equal(cardFiles, cards.Select(c => c.FileName).ToArray());
+                    Assert.False(DataManager.Instance.OperationsHistoryTable.HasPrevious());
+
+                    Redo(form, driver);
+                    Save(form, driver);
+                    for (int i = 0; i < cards.Length; i++)
+                    {
+                        AssertColour(colours[i], Pixel(cardFiles[i], false));
+                    }
+                }
+                finally
+                {
+                    Close(form);
+                }
+            });
+        }
+
+        [Fact]
+        public void DroppedImageFilesOpenTheBatchDialog()
+        {
+            string folder = TestData.MakePitrecFolder();
+            string images = TestData.NewFolder();
+            string front = TestData.SaveImage(images, "front.png", Color.Lime, 910, 550);
+            string back = SaveAs(images, "back.jpg", Color.Blue, ImageFormat.Jpeg);
+
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm form = Open(folder);
+                try
+                {
+                    DialogDriver driver = new DialogDriver();
+                    NameCardData card = form.Current;
+
+                    ConfirmCreateImage(false);
+                    driver.Answer<UI27_SwapImagePopup>(popup =>
+                    {
+                        DataGridView grid = Item<DataGridView>(popup, "swapImageDataGridView");
+                        DataGridViewComboBoxColumn cardColumn = Item<DataGridViewComboBoxColumn>(popup, "nameCardColumn");
+                        Assert.Equal(new[] { "front.png", "back.jpg" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray());
+                        string item = cardColumn.Items.Cast<string>().Single(s => s.Contains(card.Name));
+                        grid.Rows[0].Cells[1].Value = item;
+                        grid.Rows[1].Cells[1].Value = item;
+                        grid.Rows[1].Cells[2].Value = "裏面";
+                        Item<Button>(popup, "okButton").PerformClick();
+                        return DialogResult.None;
+                    });
+                    DataObject data = new DataObject(DataFormats.FileDrop, new[] { front, back, Path.Combine(images, "notes.txt") });
+                    DragEventArgs drag = new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None);
+                    driver.Run(() =>
+                    {
+                        Raise(form, "OnDragEnter", drag);
+                        Assert.Equal(DragDropEffects.Copy, drag.Effect);
+                        Raise(form, "OnDragDrop", drag);
+                    });
+
+                    Assert.Equal(1, card.BackImageMark);
+                    AssertColour(Color.Lime, Pixel(card.FileName, false));
+                    AssertColour(Color.Blue, Pixel(card.FileName, true));
+                }
+                finally
+                {
+                    Close(form);
+                }
+            });
+        }
+
+        [Fact]
+        public void CreateRedSurfaceImageDrawsTheNamesAndKeepsTheBack()
+        {
+            string folder = TestData.MakePitrecFolder();
+            string images = TestData.NewFolder();
+            string cardFile = Path.Combine(folder, "0001_" + TestData.Serial + ".nc");
+            NameCardData written;
+            using (IO01_NameCardFileReader reader = new IO01_NameCardFileReader(cardFile))
+            {
+                written = reader.Read();
+            }
+            written.FileName = cardFile;
+            written.FrontImageFileName = TestData.SaveImage(images, "white.png", Color.White, 910, 550);
+            written.BackImageMark = 1;
+            written.BackImageFileName = TestData.SaveImage(images, "blue.png", Color.Blue, 910, 550);
+            using (IO01_NameCardFileWriter writer = new IO01_NameCardFileWriter(cardFile))
+            {
+                writer.CreateFile(written);
+            }
+
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm form = Open(folder);
+                try
+                {
+                    DialogDriver driver = new DialogDriver();
+                    NameCardData card = form.Current;
+                    Assert.Equal(cardFile, card.FileName);
+
+                    ConfirmCreateImage(true);
+                    driver.Answer<UI29_ConfirmCreateImagePopup>(f => DialogResult.Yes);
+                    driver.Run(() => Item<ToolStripMenuItem>(form, "redToolStripMenuItem").PerformClick());
+                    AssertColour(CommonConstants.DummyImageBackgroundRed, Pixel(card.FileName, false));
+
+                    driver.Run(() => Item<ToolStripMenuItem>(form, "undoToolStripMenuItem").PerformClick());
+                    Assert.Equal(cardFile, card.FileName);
+
+                    Redo(form, driver);
+                    Save(form, driver);
+                    AssertColour(CommonConstants.DummyImageBackgroundRed, Pixel(cardFile, false));
+                    AssertColour(Color.Blue, Pixel(cardFile, true));
+                    using (IO01_NameCardFileReader reader = new IO01_NameCardFileReader(cardFile))
+                    using (Bitmap image = (Bitmap)reader.ReadFrontImage())
+                    {
+                        // 下半分の白地に氏名が黒で描かれている
+                        bool drawn = false;
+                        for (int x = 0; x < image.Width && !drawn; x += 2)
+                        {
+                            for (int y = image.Height * 2 / 3; y < image.Height && !drawn; y += 2)
+                            {
+                                drawn = image.GetPixel(x, y).GetBrightness() < 0.3f;
+                            }
+                        }
+                        Assert.True(drawn);
+                    }
+                }
+                finally
+                {
+                    Close(form);
+                }
+            });
+        }
+
+        /// <summary>
+        /// メイン画面を表示し（起動中画面が出て自ら閉じる）、FN03 で名刺フォルダを開きます。
+        /// </summary>
+        private static UI01_MainForm Open(string folder)
+        {
+            UI01_MainForm form = new UI01_MainForm();
+            DialogDriver driver = new DialogDriver();
+            driver.Answer<UI23_SplashWindow>(f => DialogResult.None);
+            driver.Run(() => form.Show());
+            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
+            driver.Run(() => Assert.Equal(FunctionResult.Success, new FN03_OpenNameCardFileFunction().Execute(form, folder)));
+            return form;
+        }
+
+        /// <summary>
+        /// メイン画面を破棄します（テストごとに作るので、DataManager の通知も外し、画像作成前の確認を既定の表示に戻す）。
+        /// </summary>
+        private static void Close(UI01_MainForm form)
+        {
+            ConfirmCreateImage(true);
+            DataManager.Instance.DataChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "DataManager_DataChanged");
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// 繰り返しメニューを押します。
+        /// </summary>
+        private static void Redo(UI01_MainForm form, DialogDriver driver)
+            => driver.Run(() => Item<ToolStripMenuItem>(form, "redoToolStripMenuItem").PerformClick());
+
+        /// <summary>
+        /// 上書き保存メニューを押し、保存完了のメッセージを閉じます。
+        /// </summary>
+        private static void Save(UI01_MainForm form, DialogDriver driver)
+        {
+            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
+            driver.AnswerMessage(DialogResult.OK);
+            driver.Run(() => Item<ToolStripMenuItem>(form, "overwriteToolStripMenuItem").PerformClick());
+        }
+
+        /// <summary>
+        /// 画像作成前の確認 (UI29) を表示するかどうかを設定します（Settings は internal なので設定名で書く）。
+        /// </summary>
+        private static void ConfirmCreateImage(bool confirm)
+        {
+            Type settings = typeof(UI01_MainForm).Assembly.GetType("LansaNo.AldaVik.Properties.Settings");
+            settings.GetProperty("DisplayCreateImageMessage").SetValue(settings.GetProperty("Default").GetValue(null), !confirm);
+        }
+
+        /// <summary>
+        /// フォームの非公開フィールドの値を取得します。
+        /// </summary>
+        private static T Item<T>(Form form, string name)
+            => (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+
+        /// <summary>
+        /// フォームの保護されたイベント発生メソッドを呼びます（ファイルのドラッグ・ドロップ）。
+        /// </summary>
+        private static void Raise(Form form, string method, DragEventArgs e)
+            => typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { e });
+
+        private static Bitmap Filled(Color colour)
+        {
+            Bitmap bitmap = new Bitmap(910, 550);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(colour);
+            }
+            return bitmap;
+        }
+
+        private static string SaveAs(string folder, string name, Color colour, ImageFormat format)
+        {
+            string path = Path.Combine(folder, name);
+            using (Bitmap bitmap = Filled(colour))
+            {
+                bitmap.Save(path, format);
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// 名刺ファイルの表面または裏面の画像の左上付近の色を読みます。
+        /// </summary>
+        private static Color Pixel(string cardFile, bool back)
+        {
+            using (IO01_NameCardFileReader reader = new IO01_NameCardFileReader(cardFile))
+            using (Bitmap image = (Bitmap)(back ? reader.ReadBackImage() : reader.ReadFrontImage()))
+            {
+                return image.GetPixel(10, 10);
+            }
+        }
+
+        private static void AssertColour(Color expected, Color actual)
+        {
+            Assert.True(Math.Abs(expected.R - actual.R) <= 24 && Math.Abs(expected.G - actual.G) <= 24 && Math.Abs(expected.B - actual.B) <= 24,
+                "期待 " + expected + "、実際 " + actual);
+        }
+    }
+}
