@@ -163,6 +163,8 @@ namespace LansaNo.AldaVik.Forms
         public UI01_MainForm()
         {
             InitializeComponent();
+            // Mono の BindingSource は初期化の終わりにビューの RowFilter を自分の Filter (null) で消すので、同じ条件を BindingSource に持たせる
+            this.nameCardDataBindingSource.Filter = "(Visible = True) AND (IsDeleted = False)";
             if (!this.DesignMode)
             {
                 DataManager manager = DataManager.Instance;
@@ -701,7 +703,9 @@ namespace LansaNo.AldaVik.Forms
         /// </summary>
         public void SetRecentFoldersMenu()
         {
-            ContextMenuStrip strip = new ContextMenuStrip();
+            // 既定のドロップダウンを使い回す（Mono は差し替えたドロップダウンの項目のクリックを DropDownItemClicked へ伝えない）
+            ToolStripDropDownMenu strip = (ToolStripDropDownMenu)this.RecentFoldersToolStripMenuItem.DropDown;
+            strip.Items.Clear();
             strip.RenderMode = ToolStripRenderMode.System;
             strip.ShowImageMargin = false;
 
@@ -718,9 +722,7 @@ namespace LansaNo.AldaVik.Forms
                 item.ToolTipText = path;
                 item.ShowShortcutKeys = true;
                 this.RecentFoldersToolStripMenuItem.DropDownItems.Add(item);
-                strip.Items.Add(item);
             }
-            this.RecentFoldersToolStripMenuItem.DropDown = strip;
         }
 
         /// <summary>

@@ -361,8 +361,8 @@ namespace LansaNo.AldaVik.Forms
 				{
 					if (!row.Selected)
 					{
-						// チェックON済み行なら「選択」
-						if (((bool)row.Cells[checkedColumn.Index].Value))
+						// チェックON済み行なら「選択」（一覧を消している途中の行は値が null）
+						if (true.Equals(row.Cells[checkedColumn.Index].Value))
 						{
 							row.Selected = true;
 						}

@@ -316,6 +316,8 @@ namespace LansaNo.AldaVik.Forms
                 column.HeaderCell.SortGlyphDirection = this.sortOrder;
             this.sortedColumn = column;
 
+            // Mono は並べ替えで行を作り直すとき、消える行の選択を外した通知の中でチェック行が選び直され、消えた行が選択に残るので、その間は選択の同期を止める
+            this.SuspendSelectionChange();
             this.suspendBinding = true;
             try
             {
@@ -324,6 +326,7 @@ namespace LansaNo.AldaVik.Forms
             finally
             {
                 this.suspendBinding = false;
+                this.ResumeSelectionChange();
             }
         }
 

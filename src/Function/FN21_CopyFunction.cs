@@ -87,6 +87,8 @@ namespace LansaNo.AldaVik.Function
                     text.Append("\r\n").Append(string.Join("\t", valueList.ToArray()));
                     mappingTable[nameCardData.InternalId] = new List<string>(columnList);
                 }
+                // 最後の行も改行で終える（一列だけで最後の値が空のとき、その行が読み落とされないように）
+                text.Append("\r\n");
 
                 // クリップボードへ格納し、追跡を開始
                 Clipboard.SetText(text.ToString(), TextDataFormat.UnicodeText);
