@@ -115,6 +115,9 @@ namespace LansaNo.AldaVik.Function
                     {
                         // 展開先アプリケーションホームフォルダを選択させます
                         if (this.SelectBackupDataExpandFolder(mainForm, out currentFolderName) == FunctionResult.Cancel) return FunctionResult.Cancel;
+
+                        // 展開前の空の状態を保存時点とします（展開した名刺は未保存として扱い、閉じる時に保存を確認させるため）
+                        dm.Backup();
                     }
 
                     // この時点ではデータがないのと全部の名刺読み込みがあるので・・・
@@ -425,7 +428,6 @@ namespace LansaNo.AldaVik.Function
                 if (string.IsNullOrEmpty(dm.FolderName))
                 {
                     dm.FolderName = folderName;
-                    dm.Backup();
                 }
             }
 
