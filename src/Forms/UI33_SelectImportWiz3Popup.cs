@@ -361,6 +361,15 @@ namespace LansaNo.AldaVik.Forms
                     }
                 }
 
+                // ファイルに取り込む行がない
+                int firstRowIndex = this.headerCheckBox.Checked ? 1 : 0;
+                if (this.allData.Count <= firstRowIndex)
+                {
+                    UI02_MessagePopup.ShowME17_NoDataInImportFileFailed(this, ImportFileData.FileName);
+                    this.DialogResult = DialogResult.None;
+                    return;
+                }
+
                 // 必須項目が指定されていない
                 if (missingFields.Count > 0)
                 {
@@ -372,7 +381,7 @@ namespace LansaNo.AldaVik.Forms
                 // 1行ずつ、取り込み項目の順に並べ替える
                 List<string[]> items = new List<string[]>();
                 bool hasValue = false;
-                for (int rowIndex = this.headerCheckBox.Checked ? 1 : 0; rowIndex < this.allData.Count; rowIndex++)
+                for (int rowIndex = firstRowIndex; rowIndex < this.allData.Count; rowIndex++)
                 {
                     string[] row = this.allData[rowIndex];
                     string[] item = new string[fieldCount];

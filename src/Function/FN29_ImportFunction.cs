@@ -692,7 +692,8 @@ namespace LansaNo.AldaVik.Function
                 if (xmlDirName == null || xmlDirName == "")
                 {
                     //フォルダ指定がない場合、取込ファイルと同名のフォルダを参照
-                    newPath = Path.Combine(dirName + "\\" + ncFileName, imageName);
+                    // Mono では "\\" が区切りにならないので Path.Combine でつなぐ
+                    newPath = Path.Combine(Path.Combine(dirName, ncFileName), imageName);
                     if (!File.Exists(newPath))
                     {
                         //フォルダ指定がない場合、元ファイルのフォルダに画像があるパターン

@@ -1,0 +1,348 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Windows.Forms;
+using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Forms;
+using LansaNo.AldaVik.IO;
+using Xunit;
+
+namespace LansaNo.AldaVik.Tests
+{
+    /// <summary>
+    /// データ取り込み (FN29: UI31～UI36)。取り込むのは、別の名刺フォルダをプログラム自身の
+    /// データ書き出し (FN28 → FN17) で書き出した CSV とその画像フォルダ。
+    /// </summary>
+    public class ImportTests
+    {
+        [Fact]
+        public void ImportAddsTheExportedCardsWithTheirImagesAndLists()
+        {
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm mainForm = Start();
+                try
+                {
+                    string csv = ExportCsv(mainForm, TestData.MakePitrecFolder(null, 4));
+                    // 1枚目の表面画像は、書き出された画像を差し替えておく（生成される画像にない色）
+                    TestData.SaveImage(Path.ChangeExtension(csv, null), "0001_" + TestData.Serial + ".bmp", Color.Magenta, 800, 480);
+                    string folder = TestData.MakePitrecFolder(null, 2);
+                    Open(mainForm, folder);
+
+                    DialogDriver driver = new DialogDriver();
+                    ChooseFile(driver, csv, true);
+                    StrongBox<bool> imageLinkShown = FinishImport(driver);
+                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+
+                    DataManager dm = DataManager.Instance;
+                    Assert.Equal(6, dm.NameCardTable.UsingCount);
+                    List<NameCardData> imported = Imported(folder);
+                    Assert.Equal(new[] { "氏名１", "氏名２", "氏名３", "氏名４" }, imported.Select(c => c.Name).OrderBy(n => n));
+                    NameCardData card1 = imported.Single(c => c.Name == "氏名１");
+                    NameCardData card2 = imported.Single(c => c.Name == "氏名２");
+                    Assert.Equal(1, card1.StarMark);
+                    Assert.Equal(1, imported.Single(c => c.Name == "氏名３").WarehouseMark);
+                    Assert.Equal(new[] { "取引先" }, card1.MyList.Select(m => m.Name));
+                    Assert.Equal(new[] { "しおり１", "後で" }, card2.Bookmark.Select(b => b.Name).OrderBy(n => n));
+                    // しおりとマイリストは名前の同じ既存のものにまとまる
+                    Assert.Equal(new[] { "しおり１", "後で" }, dm.BookmarkTable.UsingList.Select(b => b.Name).OrderBy(n => n));
+                    Assert.Equal(new[] { "取引先" }, dm.MyListTable.UsingList.Select(m => m.Name));
+
+                    Assert.Equal(Color.Magenta.ToArgb() & 0xF8FCF8, FrontCenter(card1).ToArgb() & 0xF8FCF8);
+                    Assert.NotEqual(Color.Magenta.ToArgb() & 0xF8FCF8, FrontCenter(card2).ToArgb() & 0xF8FCF8);
+                    Assert.False(imageLinkShown.Value);
+                }
+                finally
+                {
+                    Close(mainForm);
+                }
+            });
+        }
+
+        [Fact]
+        public void ImportReplacingDeletesTheFolderCards()
+        {
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm mainForm = Start();
+                try
+                {
+                    string csv = ExportCsv(mainForm, TestData.MakePitrecFolder(null, 4));
+                    string folder = TestData.MakePitrecFolder(null, 2);
+                    Open(mainForm, folder);
+
+                    DialogDriver driver = new DialogDriver();
+                    ChooseFile(driver, csv, false);
+                    FinishImport(driver);
+                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+
+                    DataManager dm = DataManager.Instance;
+                    Assert.Equal(4, dm.NameCardTable.UsingCount);
+                    Assert.Equal(4, Imported(folder).Count);
+                    Assert.Equal(new[] { "しおり１", "後で" }, dm.BookmarkTable.UsingList.Select(b => b.Name).OrderBy(n => n));
+                    Assert.Equal(new[] { "取引先" }, dm.MyListTable.UsingList.Select(m => m.Name));
+                }
+                finally
+                {
+                    Close(mainForm);
+                }
+            });
+        }
+
+        [Fact]
+        public void ImportWithoutANameColumnShowsMW42()
+        {
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm mainForm = Start();
+                try
+                {
+                    Open(mainForm, TestData.MakePitrecFolder(null, 2));
+                    string csv = Path.Combine(TestData.NewFolder(), "氏名なし.csv");
+                    File.WriteAllLines(csv, new[] { "No.,会社名,会社名読み,氏名読み", "1,会社X,カイシャX,シメイX" }, Encoding.GetEncoding("Shift_JIS"));
+
+                    DialogDriver driver = new DialogDriver();
+                    ChooseFile(driver, csv, true);
+                    driver.Answer<UI33_SelectImportWiz3Popup>(f =>
+                    {
+                        Field<Button>(f, "NextButton").PerformClick();
+                        return DialogResult.Cancel;
+                    });
+                    driver.AnswerMessage(DialogResult.OK);
+                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+
+                    Assert.StartsWith("取り込み必須項目が指定されていません。", Assert.Single(driver.Messages));
+                    Assert.Contains("氏名を指定", driver.Messages[0]);
+                    Assert.Equal(2, DataManager.Instance.NameCardTable.UsingCount);
+                }
+                finally
+                {
+                    Close(mainForm);
+                }
+            });
+        }
+
+        [Fact]
+        public void ImportOfAnEmptyCsvShowsME17()
+        {
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm mainForm = Start();
+                try
+                {
+                    Open(mainForm, TestData.MakePitrecFolder(null, 2));
+                    string csv = Path.Combine(TestData.NewFolder(), "空.csv");
+                    File.WriteAllText(csv, "");
+
+                    DialogDriver driver = new DialogDriver();
+                    ChooseFile(driver, csv, true);
+                    driver.Answer<UI33_SelectImportWiz3Popup>(f =>
+                    {
+                        Field<Button>(f, "NextButton").PerformClick();
+                        return DialogResult.Cancel;
+                    });
+                    driver.AnswerMessage(DialogResult.OK);
+                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+
+                    Assert.Equal("取り込みファイル“ " + csv + " ”に取り込み可能なデータがありません。", Assert.Single(driver.Messages));
+                    Assert.Equal(2, DataManager.Instance.NameCardTable.UsingCount);
+                }
+                finally
+                {
+                    Close(mainForm);
+                }
+            });
+        }
+
+        [Fact]
+        public void UndoTakesBackAReplacingImport()
+        {
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm mainForm = Start();
+                try
+                {
+                    string csv = ExportCsv(mainForm, TestData.MakePitrecFolder(null, 4));
+                    string folder = TestData.MakePitrecFolder(null, 2);
+                    Open(mainForm, folder);
+                    DialogDriver driver = new DialogDriver();
+                    ChooseFile(driver, csv, false);
+                    FinishImport(driver);
+                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+
+                    new DialogDriver().Run(() => Field<ToolStripMenuItem>(mainForm, "undoToolStripMenuItem").PerformClick());
+
+                    DataManager dm = DataManager.Instance;
+                    Assert.Equal(new[] { "氏名1", "氏名2" }, dm.NameCardTable.UsingList.Select(c => c.Name).OrderBy(n => n));
+                    Assert.Empty(Imported(folder));
+                    Assert.Equal(new[] { "しおり１", "後で" }, dm.BookmarkTable.UsingList.Select(b => b.Name).OrderBy(n => n));
+                    Assert.Equal(new[] { "取引先" }, dm.MyListTable.UsingList.Select(m => m.Name));
+                }
+                finally
+                {
+                    Close(mainForm);
+                }
+            });
+        }
+
+        [Fact]
+        public void ImportedCardsAreThereAfterSaveAndReopen()
+        {
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm mainForm = Start();
+                try
+                {
+                    string csv = ExportCsv(mainForm, TestData.MakePitrecFolder(null, 4));
+                    string folder = TestData.MakePitrecFolder(null, 2);
+                    Open(mainForm, folder);
+                    DialogDriver driver = new DialogDriver();
+                    ChooseFile(driver, csv, true);
+                    FinishImport(driver);
+                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+
+                    driver = new DialogDriver();
+                    driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
+                    driver.AnswerMessage(DialogResult.OK);
+                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "overwriteToolStripMenuItem").PerformClick());
+                    Open(mainForm, folder);
+
+                    DataManager dm = DataManager.Instance;
+                    Assert.Equal(new[] { "氏名1", "氏名１", "氏名2", "氏名２", "氏名３", "氏名４" }, dm.NameCardTable.UsingList.Select(c => c.Name).OrderBy(n => n));
+                    Assert.Empty(Imported(folder));
+                    Assert.Equal(new[] { "しおり１", "後で" }, dm.NameCardTable.UsingList.Single(c => c.Name == "氏名２").Bookmark.Select(b => b.Name).OrderBy(n => n));
+                    Assert.Equal(6, Directory.GetFiles(folder, "*_" + TestData.Serial + ".nc").Length);
+                    Assert.Equal(new[] { folder }, Directory.GetDirectories(Path.GetDirectoryName(folder)));
+                }
+                finally
+                {
+                    Close(mainForm);
+                }
+            });
+        }
+
+        /// <summary>
+        /// メイン画面を表示する（起動中画面が出て自ら閉じる）。
+        /// </summary>
+        private static UI01_MainForm Start()
+        {
+            UI01_MainForm mainForm = new UI01_MainForm();
+            DialogDriver driver = new DialogDriver();
+            driver.Answer<UI23_SplashWindow>(f => DialogResult.None);
+            driver.Run(() => mainForm.Show());
+            return mainForm;
+        }
+
+        /// <summary>
+        /// メイン画面を破棄する（テストごとに作るので、DataManager の通知も外す）。
+        /// </summary>
+        private static void Close(UI01_MainForm mainForm)
+        {
+            DataManager.Instance.DataChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mainForm, "DataManager_DataChanged");
+            mainForm.Dispose();
+        }
+
+        /// <summary>
+        /// 名刺フォルダ <paramref name="folder"/> を開き、データ書き出しで CSV に書き出してそのパスを返す。
+        /// 画像は CSV と同じ名前のフォルダに書かれる。
+        /// </summary>
+        internal static string ExportCsv(UI01_MainForm mainForm, string folder)
+        {
+            Open(mainForm, folder);
+            string csv = Path.Combine(TestData.NewFolder(), "書き出し.csv");
+            DialogDriver driver = new DialogDriver();
+            driver.AnswerFile(csv);
+            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
+            driver.AnswerMessage(DialogResult.OK);
+            driver.Run(() => Field<ToolStripMenuItem>(mainForm, "exportToolStripMenuItem").PerformClick());
+            return csv;
+        }
+
+        /// <summary>
+        /// 名刺フォルダを開く（開いているフォルダは編集なしで閉じる）。
+        /// </summary>
+        private static void Open(UI01_MainForm mainForm, string folder)
+        {
+            DialogDriver driver = new DialogDriver();
+            driver.AnswerFolder(folder);
+            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
+            driver.Run(() => Field<ToolStripMenuItem>(mainForm, "openToolStripMenuItem").PerformClick());
+            Assert.Equal(folder, DataManager.Instance.FolderName);
+        }
+
+        /// <summary>
+        /// 取り込みウィザードの Step1、2 への応答を積む：ファイル <paramref name="csv"/> を参照で選び、追加か置き換えかを選ぶ。
+        /// </summary>
+        private static void ChooseFile(DialogDriver driver, string csv, bool add)
+        {
+            driver.Answer<UI31_SelectImportWiz1Popup>(f =>
+            {
+                Field<Button>(f, "SelectPopupButton").PerformClick();
+                Field<Button>(f, "NextButton").PerformClick();
+                return DialogResult.None;
+            });
+            driver.AnswerFile(csv);
+            driver.Answer<UI32_SelectImportWiz2Popup>(f =>
+            {
+                Field<RadioButton>(f, add ? "addRadioButton" : "replaceRadioButton").Checked = true;
+                Field<Button>(f, "NextButton").PerformClick();
+                return DialogResult.None;
+            });
+        }
+
+        /// <summary>
+        /// 取り込みウィザードの Step3 以降への応答を積む：項目の割り当てと取り込むデータはそのままで取り込み、完了画面を閉じる。
+        /// 戻り値は完了画面に名刺画像の一括変更へのリンクが出ていたかどうか（完了画面を閉じたあとで読む）。
+        /// </summary>
+        private static StrongBox<bool> FinishImport(DialogDriver driver)
+        {
+            StrongBox<bool> linkShown = new StrongBox<bool>();
+            driver.Answer<UI33_SelectImportWiz3Popup>(f =>
+            {
+                Field<Button>(f, "NextButton").PerformClick();
+                return DialogResult.None;
+            });
+            driver.Answer<UI34_SelectImportWiz4Popup>(f =>
+            {
+                Field<Button>(f, "ImportButton").PerformClick();
+                return DialogResult.None;
+            });
+            driver.Answer<UI35_SelectImportWiz5Popup>(f => DialogResult.None);
+            driver.Answer<UI36_SelectImportWiz6Popup>(f =>
+            {
+                linkShown.Value = Field<LinkLabel>(f, "intakeImageLinkLabel").Visible;
+                return DialogResult.OK;
+            });
+            return linkShown;
+        }
+
+        /// <summary>
+        /// 取り込まれた（フォルダ <paramref name="folder"/> の外の取り込み用フォルダにある）使用中の名刺データ
+        /// </summary>
+        private static List<NameCardData> Imported(string folder)
+            => DataManager.Instance.NameCardTable.UsingList.Where(c => Path.GetDirectoryName(c.FileName) != folder).ToList();
+
+        /// <summary>
+        /// 名刺ファイルの表面画像の中央の色
+        /// </summary>
+        private static Color FrontCenter(NameCardData card)
+        {
+            using (IO01_NameCardFileReader reader = new IO01_NameCardFileReader(card.FileName))
+            using (Bitmap image = new Bitmap(reader.ReadFrontImage()))
+            {
+                return image.GetPixel(image.Width / 2, image.Height / 2);
+            }
+        }
+
+        /// <summary>
+        /// フォームの非公開のコントロールを返す。
+        /// </summary>
+        private static T Field<T>(object form, string name)
+            => (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);
+    }
+}
