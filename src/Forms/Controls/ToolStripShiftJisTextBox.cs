@@ -23,6 +23,8 @@ namespace LansaNo.AldaVik.Forms.Controls
         {
             ShiftJisTextBox.AcceptKeys = AcceptKeys.Pitrec;
             ShiftJisTextBox.ShiftJisMaxLength = 400;
+            // Mono の ToolStripControlHost は入力による TextChanged を伝えないので（検索キーワードが登録されない）、自分で伝える
+            if (System.Type.GetType("Mono.Runtime") != null) ShiftJisTextBox.TextChanged += (sender, e) => OnTextChanged(e);
         }
 
         public void Clear()
