@@ -126,5 +126,25 @@ namespace LansaNo.AldaVik.Forms.Controls
             }
         }
 
+        /// <summary>
+        /// セルがクリックされたときに発生するイベント。
+        /// （Mono はセルの右クリックメニューを CellContextMenuStripNeeded で問い合わせないので、右クリックで問い合わせて表示する）
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnCellMouseClick(e);
+
+            if (e.Button == MouseButtons.Right && e.ColumnIndex >= 0 && e.RowIndex >= 0 && Type.GetType("Mono.Runtime") != null)
+            {
+                DataGridViewCellContextMenuStripNeededEventArgs args = new DataGridViewCellContextMenuStripNeededEventArgs(e.ColumnIndex, e.RowIndex);
+                OnCellContextMenuStripNeeded(args);
+                if (args.ContextMenuStrip != null)
+                {
+                    args.ContextMenuStrip.Show(this, PointToClient(Control.MousePosition));
+                }
+            }
+        }
+
     }
 }
