@@ -500,7 +500,6 @@ namespace LansaNo.AldaVik.Forms
                     return;
                 }
 
-                OperationsHistoryData operations = new OperationsHistoryData();
                 NameCardData beforeData = data.Clone() as NameCardData;
 
                 if (e.Column.ColumnName == "StarMark")
@@ -600,30 +599,42 @@ namespace LansaNo.AldaVik.Forms
                     data.BackImageMark = value;
                 }
 
-                DataManager.Instance.SuspendEvent();
-                operations.BeforeList.Add(beforeData);
-                operations.AfterList.Add(data.Clone() as NameCardData);
-                DataManager.Instance.OperationsHistoryTable.Add(operations);
-
-                this.isDataShowing = true;
-                try
-                {
-                    ResetNameCardDataBindings(data);
-
-                    //ユーザーインターフェイスに関わる部分を更新する
-                    this.SetToggleButtonChecked();
-                    this.SetControlEnabled();
-                    this.SetToolBarText();
-                }
-                finally
-                {
-                    this.isDataShowing = false;
-                    DataManager.Instance.ResumeEvent(false);
-                }
+                this.AddOperationsHistory(beforeData, data);
             }
             catch (Exception ex)
             {
                 UI02_MessagePopup.ShowMEXX_UnknownError(this);
+            }
+        }
+
+        /// <summary>
+        /// 1枚の名刺データの変更を操作履歴に登録し、名刺一覧・画面の表示を更新する
+        /// </summary>
+        /// <param name="beforeData">変更前の名刺データ</param>
+        /// <param name="data">変更後の名刺データ</param>
+        private void AddOperationsHistory(NameCardData beforeData, NameCardData data)
+        {
+            OperationsHistoryData operations = new OperationsHistoryData();
+
+            DataManager.Instance.SuspendEvent();
+            operations.BeforeList.Add(beforeData);
+            operations.AfterList.Add(data.Clone() as NameCardData);
+            DataManager.Instance.OperationsHistoryTable.Add(operations);
+
+            this.isDataShowing = true;
+            try
+            {
+                ResetNameCardDataBindings(data);
+
+                //ユーザーインターフェイスに関わる部分を更新する
+                this.SetToggleButtonChecked();
+                this.SetControlEnabled();
+                this.SetToolBarText();
+            }
+            finally
+            {
+                this.isDataShowing = false;
+                DataManager.Instance.ResumeEvent(false);
             }
         }
 

@@ -344,7 +344,7 @@ namespace LansaNo.AldaVik.Forms
         /// </summary>
         /// <param name="control">探し始めるコントロール</param>
         /// <returns>アクティブなコントロール</returns>
-        private static Control GetActiveControl(Control control)
+        public static Control GetActiveControl(Control control)
         {
             ContainerControl container = control as ContainerControl;
             while (container != null && container.ActiveControl != null)
@@ -744,28 +744,7 @@ namespace LansaNo.AldaVik.Forms
                 if (data.InternalId != beforeData.InternalId || data.Equals(beforeData))
                     return;
 
-                OperationsHistoryData operations = new OperationsHistoryData();
-
-                DataManager.Instance.SuspendEvent();
-                operations.BeforeList.Add(beforeData);
-                operations.AfterList.Add(data.Clone() as NameCardData);
-                DataManager.Instance.OperationsHistoryTable.Add(operations);
-
-                this.isDataShowing = true;
-                try
-                {
-                    ResetNameCardDataBindings(data);
-
-                    //ユーザーインターフェイスに関わる部分を更新する
-                    this.SetToggleButtonChecked();
-                    this.SetControlEnabled();
-                    this.SetToolBarText();
-                }
-                finally
-                {
-                    this.isDataShowing = false;
-                    DataManager.Instance.ResumeEvent(false);
-                }
+                this.AddOperationsHistory(beforeData, data);
             }
             catch (Exception)
             {

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -124,17 +123,12 @@ namespace LansaNo.AldaVik.Function
         /// <returns>フォーカスのあるデータグリッドビュー、どちらにもフォーカスが無い場合は null を返却します。</returns>
         protected DataGridView GetFocusedDataGridView(UI01_MainForm mainForm)
         {
-            // 入れ子のコンテナをたどってアクティブなコントロールを求める
-            Control activeControl = mainForm.ActiveControl;
-            while (activeControl is ContainerControl && ((ContainerControl)activeControl).ActiveControl != null)
-            {
-                activeControl = ((ContainerControl)activeControl).ActiveControl;
-            }
+            Control activeControl = UI01_MainForm.GetActiveControl(mainForm);
 
             foreach (DataGridView dataGridView in new DataGridView[] { mainForm.ListDataGridView, mainForm.PersonalDataGridView })
             {
                 if (dataGridView.ContainsFocus
-                    || (activeControl != null && (activeControl == dataGridView || dataGridView.Contains(activeControl))))
+                    || activeControl == dataGridView || dataGridView.Contains(activeControl))
                 {
                     return dataGridView;
                 }

@@ -1,7 +1,5 @@
 using System.IO;
 using System.Drawing;
-using System.Drawing.Imaging;
-using System.Runtime.InteropServices;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.IO.Converter;
 

@@ -1,5 +1,3 @@
-using System;
-using System.Text;
 using System.IO;
 using LansaNo.AldaVik.Data;
 
