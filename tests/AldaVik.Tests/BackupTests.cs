@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.Function;
 using LansaNo.AldaVik.IO;
 using Xunit;
+using static LansaNo.AldaVik.Tests.TestForms;
 
 namespace LansaNo.AldaVik.Tests
 {
@@ -23,7 +23,7 @@ namespace LansaNo.AldaVik.Tests
         {
             DialogDriver.OnUiThread(() =>
             {
-                UI01_MainForm mainForm = OpenFolder(TestData.MakePitrecFolder());
+                UI01_MainForm mainForm = Open(TestData.MakePitrecFolder());
                 try
                 {
                     // すべてのデータ、パスワード付き
@@ -65,7 +65,7 @@ namespace LansaNo.AldaVik.Tests
             DialogDriver.OnUiThread(() =>
             {
                 string folder = TestData.MakePitrecFolder();
-                UI01_MainForm mainForm = OpenFolder(folder);
+                UI01_MainForm mainForm = Open(folder);
                 string backup = MakeBackup(mainForm, "makeBackupToolStripMenuItem", "allRadioButton", Password);
                 Close(mainForm);
 
@@ -73,10 +73,9 @@ namespace LansaNo.AldaVik.Tests
                 dm.Initialize();
                 string target = Path.Combine(TestData.NewFolder(), "PITREC");
                 Directory.CreateDirectory(target);
-                mainForm = new UI01_MainForm();
+                mainForm = Start();
                 try
                 {
-                    mainForm.Show();
                     DialogDriver driver = new DialogDriver();
                     driver.AnswerFile(backup);
                     driver.Answer<UI06_ConfirmPasswordPopup>(f => EnterPassword(f, "9999"));
@@ -91,7 +90,7 @@ namespace LansaNo.AldaVik.Tests
                         Field<Button>(f, "okButton").PerformClick();
                         return DialogResult.None;
                     });
-                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "openBackupToolStripMenuItem").PerformClick());
+                    Click(mainForm, driver, "openBackupToolStripMenuItem");
                     Assert.Equal("パスワードが違います。\r\n\r\nパスワードを再入力してください。", driver.Messages[0]);
 
                     Assert.Equal(target, dm.FolderName);
@@ -123,10 +122,10 @@ namespace LansaNo.AldaVik.Tests
                     driver2.AnswerMessage(DialogResult.Yes);
                     driver2.Answer<UI24_ProgressPopup>(f => DialogResult.None);
                     driver2.AnswerMessage(DialogResult.OK);
-                    driver2.Run(() => Field<ToolStripMenuItem>(mainForm, "closeToolStripMenuItem").PerformClick());
+                    Click(mainForm, driver2, "closeToolStripMenuItem");
                     Assert.Equal(string.Empty, dm.FolderName);
                     Close(mainForm);
-                    mainForm = OpenFolder(target);
+                    mainForm = Open(target);
                     Assert.Equal(names, dm.NameCardTable.UsingList.Select(c => c.Name).OrderBy(n => n));
                     Assert.All(dm.NameCardTable.UsingList, c => Assert.Equal("N10B7654321", c.SerialNumber));
                 }
@@ -142,7 +141,7 @@ namespace LansaNo.AldaVik.Tests
         {
             DialogDriver.OnUiThread(() =>
             {
-                UI01_MainForm mainForm = OpenFolder(TestData.MakePitrecFolder());
+                UI01_MainForm mainForm = Open(TestData.MakePitrecFolder());
                 try
                 {
                     DataManager dm = DataManager.Instance;
@@ -170,20 +169,6 @@ namespace LansaNo.AldaVik.Tests
                     Close(mainForm);
                 }
             });
-        }
-
-        /// <summary>
-        /// 名刺フォルダを開いたメイン画面を返す。
-        /// </summary>
-        private static UI01_MainForm OpenFolder(string folder)
-        {
-            DataManager.Instance.Initialize();
-            UI01_MainForm mainForm = new UI01_MainForm();
-            mainForm.Show();
-            DialogDriver driver = new DialogDriver();
-            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-            driver.Run(() => Assert.Equal(FunctionResult.Success, new FN03_OpenNameCardFileFunction().Execute(mainForm, folder)));
-            return mainForm;
         }
 
         /// <summary>
@@ -217,7 +202,7 @@ namespace LansaNo.AldaVik.Tests
             }
             driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
             driver.AnswerMessage(DialogResult.OK);
-            driver.Run(() => Field<ToolStripMenuItem>(mainForm, menuItem).PerformClick());
+            Click(mainForm, driver, menuItem);
             Assert.Equal("バックアップデータを作成しました。", driver.Messages.Last());
             return fileName;
         }
@@ -236,28 +221,12 @@ namespace LansaNo.AldaVik.Tests
                 return DialogResult.None;
             });
             driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-            driver.Run(() => Field<ToolStripMenuItem>(mainForm, "openBackupToolStripMenuItem").PerformClick());
-        }
-
-        /// <summary>
-        /// メイン画面を破棄する（テストごとに作るので、DataManager の通知も外す）。
-        /// </summary>
-        private static void Close(UI01_MainForm mainForm)
-        {
-            DataManager.Instance.DataChanged -= (System.EventHandler)System.Delegate.CreateDelegate(typeof(System.EventHandler), mainForm, "DataManager_DataChanged");
-            mainForm.Dispose();
+            Click(mainForm, driver, "openBackupToolStripMenuItem");
         }
 
         private static void Undo(UI01_MainForm mainForm)
         {
-            new DialogDriver().Run(() => Field<ToolStripMenuItem>(mainForm, "undoToolStripMenuItem").PerformClick());
-        }
-
-        private static DialogResult EnterPassword(UI06_ConfirmPasswordPopup popup, string password)
-        {
-            Field<TextBox>(popup, "passwordTextBox").Text = password;
-            Field<Button>(popup, "okButton").PerformClick();
-            return DialogResult.None;
+            Click(mainForm, new DialogDriver(), "undoToolStripMenuItem");
         }
 
         private static BackupData ReadBackup(string fileName)
@@ -267,11 +236,5 @@ namespace LansaNo.AldaVik.Tests
                 return reader.Read();
             }
         }
-
-        /// <summary>
-        /// フォームの非公開フィールド（コントロール）を取得する。
-        /// </summary>
-        private static T Field<T>(object owner, string name)
-            => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
     }
 }

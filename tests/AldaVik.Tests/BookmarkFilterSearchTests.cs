@@ -1,10 +1,9 @@
-using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Forms;
 using Xunit;
+using static LansaNo.AldaVik.Tests.TestForms;
 
 namespace LansaNo.AldaVik.Tests
 {
@@ -48,13 +47,11 @@ namespace LansaNo.AldaVik.Tests
                     Assert.StartsWith("入力されたしおり名称はすでに登録されています。", driver.Messages.Single());
                     Assert.Equal("しおり１:新しおり", form.ListDataGridView[Field<DataGridViewColumn>(form, "bookmarkColumn").Index, 3].FormattedValue);
 
-                    driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-                    driver.AnswerMessage(DialogResult.OK);
-                    driver.Run(() => Field<ToolStripMenuItem>(form, "overwriteToolStripMenuItem").PerformClick());
+                    Save(form, driver);
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
 
                 form = Open(folder);
@@ -67,7 +64,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -97,7 +94,7 @@ namespace LansaNo.AldaVik.Tests
                     Assert.Equal(new[] { "後で" }, second.UsingBookmark.Select(b => b.Name));
                     Assert.Equal(new[] { "後で" }, DataManager.Instance.BookmarkTable.UsingList.Select(b => b.Name));
 
-                    driver.Run(() => Field<ToolStripButton>(form, "undoToolStripButton").PerformClick());
+                    Click(form, driver, "undoToolStripButton");
                     Assert.Equal(new[] { "しおり１" }, first.UsingBookmark.Select(b => b.Name));
                     Assert.Equal(new[] { "しおり１", "後で" }, second.UsingBookmark.Select(b => b.Name));
                     Assert.Equal(new[] { "しおり１", "後で" }, DataManager.Instance.BookmarkTable.UsingList.Select(b => b.Name));
@@ -105,7 +102,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -140,7 +137,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -180,38 +177,9 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
-        }
-
-        /// <summary>
-        /// メイン画面を表示し（起動中画面が出て自ら閉じる）、「開く」でフォルダを開いて名刺一覧にフォーカスを移す。
-        /// </summary>
-        private static UI01_MainForm Open(string folder)
-        {
-            UI01_MainForm form = new UI01_MainForm();
-            DialogDriver driver = new DialogDriver();
-            driver.Answer<UI23_SplashWindow>(f => DialogResult.None);
-            driver.AnswerFolder(folder);
-            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-            driver.Run(() =>
-            {
-                form.Show();
-                Field<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick();
-            });
-            form.ListDataGridView.Focus();
-            Assert.Equal(4, form.ListDataGridView.RowCount);
-            return form;
-        }
-
-        /// <summary>
-        /// メイン画面を破棄する（テストごとに作るので、DataManager の通知も外す）。
-        /// </summary>
-        private static void Dispose(UI01_MainForm form)
-        {
-            DataManager.Instance.DataChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "DataManager_DataChanged");
-            form.Dispose();
         }
 
         /// <summary>
@@ -222,8 +190,7 @@ namespace LansaNo.AldaVik.Tests
             DataGridView grid = form.ListDataGridView;
             int columnIndex = Field<DataGridViewColumn>(form, column).Index;
             grid.CurrentCell = grid[columnIndex, row];
-            typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(columnIndex, row, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0)) });
+            Raise(grid, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(columnIndex, row, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0)));
         }
 
         /// <summary>
@@ -236,12 +203,6 @@ namespace LansaNo.AldaVik.Tests
             Application.DoEvents();
             box.Control.Text = keyword;
         }
-
-        /// <summary>
-        /// メニュー項目またはツールバーのボタンを押す。
-        /// </summary>
-        private static void Click(UI01_MainForm form, DialogDriver driver, string name)
-            => driver.Run(() => Field<ToolStripItem>(form, name).PerformClick());
 
         /// <summary>
         /// 名刺一覧に表示されている会社名。
@@ -274,19 +235,6 @@ namespace LansaNo.AldaVik.Tests
         {
             Field<Button>(popup, "okButton").PerformClick();
             return DialogResult.None;
-        }
-
-        /// <summary>
-        /// フォームの非公開フィールドを基底クラスまでさかのぼって取得する。
-        /// </summary>
-        private static T Field<T>(Form form, string name)
-        {
-            for (Type type = form.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null) return (T)field.GetValue(form);
-            }
-            throw new ArgumentException(name);
         }
     }
 }

@@ -1,10 +1,9 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Forms;
-using LansaNo.AldaVik.Function;
 using Xunit;
+using static LansaNo.AldaVik.Tests.TestForms;
 
 namespace LansaNo.AldaVik.Tests
 {
@@ -49,9 +48,8 @@ namespace LansaNo.AldaVik.Tests
                     driver.Run(() =>
                     {
                         grid.CurrentCell = grid[0, 1];
-                        typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                            .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(0, 1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
-                        Item<ToolStripMenuItem>(form, "multiDeleteToolStripMenuItem").PerformClick();
+                        Raise(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, 1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                        Field<ToolStripMenuItem>(form, "multiDeleteToolStripMenuItem").PerformClick();
                     });
                     Assert.True(second.IsDeleted);
                     Assert.Equal(3, grid.RowCount);
@@ -72,7 +70,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -124,7 +122,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -163,7 +161,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -204,25 +202,9 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
-        }
-
-        /// <summary>
-        /// メイン画面を表示し（起動中画面が出て自ら閉じる）、最近使ったフォルダと同じく FN03 でフォルダを開いて名刺一覧にフォーカスを移す。
-        /// </summary>
-        private static UI01_MainForm Open(string folder)
-        {
-            UI01_MainForm form = new UI01_MainForm();
-            DialogDriver driver = new DialogDriver();
-            driver.Answer<UI23_SplashWindow>(f => DialogResult.None);
-            driver.Run(() => form.Show());
-            // 読み込み中画面（UI24）は数枚ならドライバーが見る前に自ら閉じることがあるので、ドライバーを通さずに開く
-            new FN03_OpenNameCardFileFunction().Execute(form, folder);
-            form.ListDataGridView.Focus();
-            Assert.Equal(4, form.ListDataGridView.RowCount);
-            return form;
         }
 
         /// <summary>
@@ -232,16 +214,6 @@ namespace LansaNo.AldaVik.Tests
         {
             form.DataBoundItem(0).Memo = "メモ１";
             form.DataBoundItem(1).Memo = "メモ２";
-        }
-
-        /// <summary>
-        /// 閉じるときと同じく FN01 でデータを初期化してからメイン画面を破棄する（テストごとに作るので、DataManager の通知も外す）。
-        /// </summary>
-        private static void Dispose(UI01_MainForm form)
-        {
-            new DialogDriver().Run(() => new FN01_InitializeSoftwareFunction().Execute(form));
-            DataManager.Instance.DataChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "DataManager_DataChanged");
-            new DialogDriver().Run(() => form.Dispose());
         }
 
         /// <summary>
@@ -260,12 +232,6 @@ namespace LansaNo.AldaVik.Tests
         }
 
         /// <summary>
-        /// メニュー項目またはツールバーのボタンを押す。
-        /// </summary>
-        private static void Click(UI01_MainForm form, DialogDriver driver, string name)
-            => driver.Run(() => Item<ToolStripItem>(form, name).PerformClick());
-
-        /// <summary>
         /// 名刺一覧の列位置を列名から求める。
         /// </summary>
         private static int Column(UI01_MainForm form, string name)
@@ -276,11 +242,5 @@ namespace LansaNo.AldaVik.Tests
             }
             throw new ArgumentException(name);
         }
-
-        /// <summary>
-        /// メイン画面の非公開フィールドを取得する。
-        /// </summary>
-        private static T Item<T>(UI01_MainForm form, string name)
-            => (T)typeof(UI01_MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
     }
 }

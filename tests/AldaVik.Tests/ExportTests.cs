@@ -3,19 +3,18 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.Forms;
-using LansaNo.AldaVik.Function;
 using LansaNo.AldaVik.Function.Common;
 using LansaNo.AldaVik.IO;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Xunit;
+using static LansaNo.AldaVik.Tests.TestForms;
 
 namespace LansaNo.AldaVik.Tests
 {
@@ -101,24 +100,12 @@ namespace LansaNo.AldaVik.Tests
                 // UI31 ファイルを選ぶ → UI32 置き換え → UI33 項目の割り当て (ヘッダーから) → UI34 取り込み → UI35 → UI36 完了
                 string imageMessage = null;
                 DialogDriver driver = new DialogDriver();
-                driver.Answer<UI31_SelectImportWiz1Popup>(f =>
-                {
-                    Field<Button>(f, "SelectPopupButton").PerformClick();
-                    Field<Button>(f, "NextButton").PerformClick();
-                    return DialogResult.None;
-                });
-                driver.AnswerFile(path);
-                driver.Answer<UI32_SelectImportWiz2Popup>(f =>
-                {
-                    Field<RadioButton>(f, "replaceRadioButton").Checked = true;
-                    Field<Button>(f, "NextButton").PerformClick();
-                    return DialogResult.None;
-                });
+                AnswerImportFile(driver, path, false);
                 driver.Answer<UI33_SelectImportWiz3Popup>(f => { Field<Button>(f, "NextButton").PerformClick(); return DialogResult.None; });
                 driver.Answer<UI34_SelectImportWiz4Popup>(f => { Field<Button>(f, "ImportButton").PerformClick(); return DialogResult.None; });
                 driver.Answer<UI35_SelectImportWiz5Popup>(f => DialogResult.None);
                 driver.Answer<UI36_SelectImportWiz6Popup>(f => { imageMessage = Field<Label>(f, "imageMessageLabel").Text; return DialogResult.OK; });
-                driver.Run(() => Field<ToolStripItem>(mainForm, "importToolStripMenuItem").PerformClick());
+                Click(mainForm, driver, "importToolStripMenuItem");
 
                 Assert.Equal("名刺画像の取り込みに成功しました。", imageMessage);
                 Assert.Equal(before, DataManager.Instance.NameCardTable.UsingList.ConvertAll(Describe));
@@ -126,35 +113,16 @@ namespace LansaNo.AldaVik.Tests
         }
 
         /// <summary>
-        /// UI スレッドでメイン画面を表示し (起動中画面は自ら閉じる)、PITREC フォルダ (名刺4枚) を開いて <paramref name="body"/> を実行する。
-        /// 終わったらデータを初期状態に戻し (次のテストで保存確認が出ないように)、メイン画面を破棄して DataManager の通知も外す。
+        /// UI スレッドでメイン画面を表示し (起動中画面は自ら閉じる)、PITREC フォルダ (名刺4枚) を FN03 で開いて <paramref name="body"/> を実行する。
+        /// 終わったらデータを初期状態に戻し (次のテストで保存確認が出ないように)、メイン画面を破棄する。
         /// </summary>
         private static void WithOpenFolder(Action<UI01_MainForm> body)
         {
-            DialogDriver.OnUiThread(() =>
+            DialogDriver.OnUiThread(() => WithMainForm(mainForm =>
             {
-                UI01_MainForm mainForm = new UI01_MainForm();
-                try
-                {
-                    DialogDriver driver = new DialogDriver();
-                    driver.Answer<UI23_SplashWindow>(f => DialogResult.None);
-                    driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-                    FunctionResult result = FunctionResult.Unknown;
-                    driver.Run(() =>
-                    {
-                        mainForm.Show();
-                        result = new FN03_OpenNameCardFileFunction().Execute(mainForm, TestData.MakePitrecFolder());
-                    });
-                    Assert.Equal(FunctionResult.Success, result);
-                    body(mainForm);
-                }
-                finally
-                {
-                    new FN01_InitializeSoftwareFunction().Execute(mainForm);
-                    DataManager.Instance.DataChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mainForm, "DataManager_DataChanged");
-                    mainForm.Dispose();
-                }
-            });
+                Open(mainForm, TestData.MakePitrecFolder());
+                body(mainForm);
+            }));
         }
 
         /// <summary>
@@ -166,7 +134,7 @@ namespace LansaNo.AldaVik.Tests
             driver.AnswerFile(fileName);
             driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
             driver.AnswerMessage(DialogResult.OK);
-            driver.Run(() => Field<ToolStripItem>(mainForm, "exportToolStripMenuItem").PerformClick());
+            Click(mainForm, driver, "exportToolStripMenuItem");
             Assert.Equal(new[] { "データ書き出しが完了しました。" }, driver.Messages);
         }
 
@@ -182,11 +150,5 @@ namespace LansaNo.AldaVik.Tests
                     card.StarMark, card.WarehouseMark, card.BookingDate, card.BookmarkString, card.MyListString, image.GetPixel(5, 5)));
             }
         }
-
-        /// <summary>
-        /// 画面の private フィールド (メニュー項目やボタン) を返す。
-        /// </summary>
-        private static T Field<T>(object form, string name)
-            => (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
     }
 }

@@ -1,15 +1,14 @@
 using System;
 using System.Collections.Specialized;
-using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.Function;
 using LansaNo.AldaVik.IO;
 using Xunit;
+using static LansaNo.AldaVik.Tests.TestForms;
 
 namespace LansaNo.AldaVik.Tests
 {
@@ -31,11 +30,11 @@ namespace LansaNo.AldaVik.Tests
                 {
                     DialogDriver driver = new DialogDriver();
                     driver.AnswerFolder(folder);
-                    driver.Answer<UI06_ConfirmPasswordPopup>(f => Password(f, "4321"));
+                    driver.Answer<UI06_ConfirmPasswordPopup>(f => EnterPassword(f, "4321"));
                     driver.AnswerMessage(DialogResult.OK);
-                    driver.Answer<UI06_ConfirmPasswordPopup>(f => Password(f, "1234"));
+                    driver.Answer<UI06_ConfirmPasswordPopup>(f => EnterPassword(f, "1234"));
                     driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-                    driver.Run(() => Item<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick());
+                    Click(form, driver, "openToolStripMenuItem");
 
                     Assert.Equal(new[] { MW13 }, driver.Messages);
                     DataManager dm = DataManager.Instance;
@@ -47,7 +46,7 @@ namespace LansaNo.AldaVik.Tests
                     NameCardData card2 = dm.NameCardTable.List.Single(c => c.MemoNumber == 2);
                     Assert.Same(dm.BookmarkTable.List[1], card2.Bookmark[1]);
                     Assert.Same(dm.MyListTable.List[0], dm.NameCardTable.List.Single(c => c.MemoNumber == 1).MyList[0]);
-                    Assert.Equal(4, Item<DataGridView>(form, "listDataGridView").RowCount);
+                    Assert.Equal(4, Field<DataGridView>(form, "listDataGridView").RowCount);
                     Assert.False(dm.IsEdited());
                     Assert.Equal(folder, ((StringCollection)Settings["RecentFolders"]).Cast<string>().Last());
                     Assert.Equal(folder, form.RecentFoldersToolStripMenuItem.DropDownItems[0].Tag);
@@ -67,14 +66,14 @@ namespace LansaNo.AldaVik.Tests
                     DialogDriver driver = new DialogDriver();
                     driver.AnswerFolder(protectedFolder);
                     driver.Answer<UI06_ConfirmPasswordPopup>(f => DialogResult.Cancel);
-                    driver.Run(() => Item<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick());
+                    Click(form, driver, "openToolStripMenuItem");
 
                     DataManager dm = DataManager.Instance;
                     Assert.True(string.IsNullOrEmpty(dm.FolderName));
                     Assert.Null(dm.SerialPasswordData);
                     Assert.Equal(0, dm.NameCardTable.Count);
                     Assert.Equal(0, dm.BookmarkTable.Count);
-                    Assert.Equal(0, Item<DataGridView>(form, "listDataGridView").RowCount);
+                    Assert.Equal(0, Field<DataGridView>(form, "listDataGridView").RowCount);
                     Assert.Null(form.Current);
                 });
             });
@@ -145,11 +144,11 @@ namespace LansaNo.AldaVik.Tests
                     DialogDriver driver = new DialogDriver();
                     driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
                     driver.AnswerMessage(DialogResult.OK);
-                    driver.Run(() => Item<ToolStripMenuItem>(form, "overwriteToolStripMenuItem").PerformClick());
+                    Click(form, driver, "overwriteToolStripMenuItem");
                     Assert.Equal(new[] { "保存しました。" }, driver.Messages);
                     Assert.False(DataManager.Instance.IsEdited());
 
-                    Close(form);
+                    CloseFolder(form);
                     Open(form, folder);
                     Assert.Equal("新しい会社", DataManager.Instance.NameCardTable.List.Single(c => c.MemoNumber == 2).CompanyName);
                     Assert.Equal(new[] { "しおり１", "後で" }, DataManager.Instance.NameCardTable.List.Single(c => c.MemoNumber == 2).Bookmark.Select(b => b.Name));
@@ -170,7 +169,7 @@ namespace LansaNo.AldaVik.Tests
                 WithMainForm(form =>
                 {
                     DialogDriver driver = new DialogDriver();
-                    driver.Answer<UI06_ConfirmPasswordPopup>(f => Password(f, "1234"));
+                    driver.Answer<UI06_ConfirmPasswordPopup>(f => EnterPassword(f, "1234"));
                     driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
                     driver.Run(() => Assert.Equal(FunctionResult.Success, new FN03_OpenNameCardFileFunction().Execute(form, folder)));
                     EditCompanyName(form, "会社4", "別名の会社");
@@ -183,7 +182,7 @@ namespace LansaNo.AldaVik.Tests
                     driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
                     driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
                     driver.AnswerMessage(DialogResult.OK);
-                    driver.Run(() => Item<ToolStripMenuItem>(form, "saveAsToolStripMenuItem").PerformClick());
+                    Click(form, driver, "saveAsToolStripMenuItem");
 
                     Assert.Equal(new[] { "保存しました。" }, driver.Messages);
                     Assert.Empty(Directory.GetFiles(notPitrec));
@@ -197,9 +196,9 @@ namespace LansaNo.AldaVik.Tests
                         Assert.Equal("会社4", reader.Read().CompanyName);
                     }
 
-                    Close(form);
+                    CloseFolder(form);
                     driver = new DialogDriver();
-                    driver.Answer<UI06_ConfirmPasswordPopup>(f => Password(f, "1234"));
+                    driver.Answer<UI06_ConfirmPasswordPopup>(f => EnterPassword(f, "1234"));
                     driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
                     driver.Run(() => Assert.Equal(FunctionResult.Success, new FN03_OpenNameCardFileFunction().Execute(form, target)));
                     Assert.Equal(4, DataManager.Instance.NameCardTable.Count);
@@ -217,7 +216,7 @@ namespace LansaNo.AldaVik.Tests
                 string folder = TestData.MakePitrecFolder();
                 WithMainForm(form =>
                 {
-                    ToolStripMenuItem close = Item<ToolStripMenuItem>(form, "closeToolStripMenuItem");
+                    ToolStripMenuItem close = Field<ToolStripMenuItem>(form, "closeToolStripMenuItem");
                     Open(form, folder);
                     new DialogDriver().Run(() => close.PerformClick());
                     Assert.True(string.IsNullOrEmpty(DataManager.Instance.FolderName));
@@ -235,44 +234,13 @@ namespace LansaNo.AldaVik.Tests
                     driver.Run(() => close.PerformClick());
                     Assert.Equal(new[] { MQ01 }, driver.Messages);
                     Assert.True(string.IsNullOrEmpty(DataManager.Instance.FolderName));
-                    Assert.Equal(0, Item<DataGridView>(form, "listDataGridView").RowCount);
+                    Assert.Equal(0, Field<DataGridView>(form, "listDataGridView").RowCount);
                     using (IO01_NameCardFileReader reader = new IO01_NameCardFileReader(Path.Combine(folder, "0001_" + TestData.Serial + ".nc")))
                     {
                         Assert.Equal("会社1", reader.Read().CompanyName);
                     }
                 });
             });
-        }
-
-        /// <summary>
-        /// メイン画面を表示して（起動中画面は自ら閉じ、読み込み時に DataManager が初期化される）<paramref name="body"/> を実行し、
-        /// 破棄する（テストごとに作るので、DataManager の通知も外す）。
-        /// </summary>
-        private static void WithMainForm(Action<UI01_MainForm> body)
-        {
-            UI01_MainForm form = new UI01_MainForm();
-            try
-            {
-                DialogDriver driver = new DialogDriver();
-                driver.Answer<UI23_SplashWindow>(f => DialogResult.None);
-                driver.Run(() => form.Show());
-                body(form);
-            }
-            finally
-            {
-                DataManager.Instance.DataChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "DataManager_DataChanged");
-                form.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// パスワードのない名刺フォルダを FN03 で開く。
-        /// </summary>
-        private static void Open(UI01_MainForm form, string folder)
-        {
-            DialogDriver driver = new DialogDriver();
-            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-            driver.Run(() => Assert.Equal(FunctionResult.Success, new FN03_OpenNameCardFileFunction().Execute(form, folder)));
         }
 
         /// <summary>
@@ -288,7 +256,7 @@ namespace LansaNo.AldaVik.Tests
         /// <summary>
         /// 編集のないまま名刺フォルダを閉じる。
         /// </summary>
-        private static void Close(UI01_MainForm form)
+        private static void CloseFolder(UI01_MainForm form)
         {
             new DialogDriver().Run(() => Assert.Equal(FunctionResult.Success, new FN04_CloseNameCardFileFunction().Execute(form)));
         }
@@ -298,7 +266,7 @@ namespace LansaNo.AldaVik.Tests
         /// </summary>
         private static void EditCompanyName(UI01_MainForm form, string before, string after)
         {
-            DataGridView grid = Item<DataGridView>(form, "listDataGridView");
+            DataGridView grid = Field<DataGridView>(form, "listDataGridView");
             DataGridViewColumn column = grid.Columns["companyNameColumn"];
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[column.Index].Value == before);
             grid.Focus();
@@ -308,27 +276,5 @@ namespace LansaNo.AldaVik.Tests
             Assert.True(grid.EndEdit());
             Assert.True(DataManager.Instance.IsEdited());
         }
-
-        /// <summary>
-        /// パスワード確認画面にパスワードを入れて OK を押す。
-        /// </summary>
-        private static DialogResult Password(UI06_ConfirmPasswordPopup popup, string password)
-        {
-            Item<Control>(popup, "passwordTextBox").Text = password;
-            Item<Button>(popup, "okButton").PerformClick();
-            return DialogResult.None;
-        }
-
-        /// <summary>
-        /// プログラムの設定（Settings は internal なので設定名で読み書きする）
-        /// </summary>
-        private static ApplicationSettingsBase Settings
-            => (ApplicationSettingsBase)typeof(UI01_MainForm).Assembly.GetType("LansaNo.AldaVik.Properties.Settings").GetProperty("Default").GetValue(null);
-
-        /// <summary>
-        /// フォームの非公開フィールドを取得する。
-        /// </summary>
-        private static T Item<T>(Form form, string name)
-            => (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
     }
 }

@@ -3,14 +3,13 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.Forms;
-using LansaNo.AldaVik.Function;
 using LansaNo.AldaVik.IO;
 using Xunit;
+using static LansaNo.AldaVik.Tests.TestForms;
 
 namespace LansaNo.AldaVik.Tests
 {
@@ -45,30 +44,30 @@ namespace LansaNo.AldaVik.Tests
                     ConfirmCreateImage(true);
                     driver.AnswerFile(png);
                     driver.Answer<UI29_ConfirmCreateImagePopup>(f => DialogResult.Yes);
-                    driver.Run(() => Item<ToolStripMenuItem>(form, "swpFrontToolStripMenuItem").PerformClick());
+                    Click(form, driver, "swpFrontToolStripMenuItem");
                     AssertColour(Color.Lime, Pixel(card.FileName, false));
 
                     ConfirmCreateImage(false);
                     foreach (var front in new[] { Tuple.Create(jpeg, Color.Blue), Tuple.Create(tiff, Color.Yellow) })
                     {
                         driver.AnswerFile(front.Item1);
-                        driver.Run(() => Item<ToolStripMenuItem>(form, "swpFrontToolStripMenuItem").PerformClick());
+                        Click(form, driver, "swpFrontToolStripMenuItem");
                         AssertColour(front.Item2, Pixel(card.FileName, false));
                     }
 
                     driver.AnswerFile(bmp);
-                    driver.Run(() => Item<ToolStripMenuItem>(form, "swapBackToolStripMenuItem").PerformClick());
+                    Click(form, driver, "swapBackToolStripMenuItem");
                     Assert.Equal(1, card.BackImageMark);
                     AssertColour(Color.Magenta, Pixel(card.FileName, true));
                     AssertColour(Color.Yellow, Pixel(card.FileName, false));
                     driver.Run(() => form.changeViewSideToolStripButton.PerformClick());
-                    AssertColour(Color.Magenta, ((Bitmap)Item<PictureBox>(form, "cardImagePictureBox").Image).GetPixel(10, 10));
+                    AssertColour(Color.Magenta, ((Bitmap)Field<PictureBox>(form, "cardImagePictureBox").Image).GetPixel(10, 10));
 
-                    driver.Run(() => Item<ToolStripMenuItem>(form, "undoToolStripMenuItem").PerformClick());
+                    Click(form, driver, "undoToolStripMenuItem");
                     Assert.Equal(0, card.BackImageMark);
                     AssertColour(Color.Yellow, Pixel(card.FileName, false));
 
-                    Redo(form, driver);
+                    Click(form, driver, "redoToolStripMenuItem");
                     Save(form, driver);
                     Assert.Equal(cardFile, card.FileName);
                     AssertColour(Color.Yellow, Pixel(cardFile, false));
@@ -76,7 +75,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Close(form);
+                    CloseForm(form);
                 }
             });
         }
@@ -106,8 +105,8 @@ namespace LansaNo.AldaVik.Tests
                     driver.AnswerFolder(images);
                     driver.Answer<UI27_SwapImagePopup>(popup =>
                     {
-                        DataGridView grid = Item<DataGridView>(popup, "swapImageDataGridView");
-                        DataGridViewComboBoxColumn cardColumn = Item<DataGridViewComboBoxColumn>(popup, "nameCardColumn");
+                        DataGridView grid = Field<DataGridView>(popup, "swapImageDataGridView");
+                        DataGridViewComboBoxColumn cardColumn = Field<DataGridViewComboBoxColumn>(popup, "nameCardColumn");
                         Assert.Equal(3, grid.Rows.Count);
                         foreach (DataGridViewRow row in grid.Rows)
                         {
@@ -115,7 +114,7 @@ namespace LansaNo.AldaVik.Tests
                             int n = int.Parse(((string)row.Cells[0].Value).Substring(5, 1));
                             row.Cells[1].Value = cardColumn.Items.Cast<string>().Single(s => s.Contains("氏名" + cards[n - 1].MemoNumber));
                         }
-                        Item<Button>(popup, "okButton").PerformClick();
+                        Field<Button>(popup, "okButton").PerformClick();
                         return DialogResult.None;
                     });
                     driver.Answer<UI29_ConfirmCreateImagePopup>(f => DialogResult.Yes);
@@ -125,11 +124,11 @@ namespace LansaNo.AldaVik.Tests
                         AssertColour(colours[i], Pixel(cards[i].FileName, false));
                     }
 
-                    driver.Run(() => Item<ToolStripMenuItem>(form, "undoToolStripMenuItem").PerformClick());
+                    Click(form, driver, "undoToolStripMenuItem");
                     Assert.Equal(cardFiles, cards.Select(c => c.FileName).ToArray());
                     Assert.False(DataManager.Instance.OperationsHistoryTable.HasPrevious());
 
-                    Redo(form, driver);
+                    Click(form, driver, "redoToolStripMenuItem");
                     Save(form, driver);
                     for (int i = 0; i < cards.Length; i++)
                     {
@@ -138,7 +137,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Close(form);
+                    CloseForm(form);
                 }
             });
         }
@@ -162,14 +161,14 @@ namespace LansaNo.AldaVik.Tests
                     ConfirmCreateImage(false);
                     driver.Answer<UI27_SwapImagePopup>(popup =>
                     {
-                        DataGridView grid = Item<DataGridView>(popup, "swapImageDataGridView");
-                        DataGridViewComboBoxColumn cardColumn = Item<DataGridViewComboBoxColumn>(popup, "nameCardColumn");
+                        DataGridView grid = Field<DataGridView>(popup, "swapImageDataGridView");
+                        DataGridViewComboBoxColumn cardColumn = Field<DataGridViewComboBoxColumn>(popup, "nameCardColumn");
                         Assert.Equal(new[] { "front.png", "back.jpg" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray());
                         string item = cardColumn.Items.Cast<string>().Single(s => s.Contains(card.Name));
                         grid.Rows[0].Cells[1].Value = item;
                         grid.Rows[1].Cells[1].Value = item;
                         grid.Rows[1].Cells[2].Value = "裏面";
-                        Item<Button>(popup, "okButton").PerformClick();
+                        Field<Button>(popup, "okButton").PerformClick();
                         return DialogResult.None;
                     });
                     DataObject data = new DataObject(DataFormats.FileDrop, new[] { front, back, Path.Combine(images, "notes.txt") });
@@ -187,7 +186,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Close(form);
+                    CloseForm(form);
                 }
             });
         }
@@ -223,13 +222,13 @@ namespace LansaNo.AldaVik.Tests
 
                     ConfirmCreateImage(true);
                     driver.Answer<UI29_ConfirmCreateImagePopup>(f => DialogResult.Yes);
-                    driver.Run(() => Item<ToolStripMenuItem>(form, "redToolStripMenuItem").PerformClick());
+                    Click(form, driver, "redToolStripMenuItem");
                     AssertColour(CommonConstants.DummyImageBackgroundRed, Pixel(card.FileName, false));
 
-                    driver.Run(() => Item<ToolStripMenuItem>(form, "undoToolStripMenuItem").PerformClick());
+                    Click(form, driver, "undoToolStripMenuItem");
                     Assert.Equal(cardFile, card.FileName);
 
-                    Redo(form, driver);
+                    Click(form, driver, "redoToolStripMenuItem");
                     Save(form, driver);
                     AssertColour(CommonConstants.DummyImageBackgroundRed, Pixel(cardFile, false));
                     AssertColour(Color.Blue, Pixel(cardFile, true));
@@ -250,71 +249,27 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Close(form);
+                    CloseForm(form);
                 }
             });
         }
 
         /// <summary>
-        /// メイン画面を表示し（起動中画面が出て自ら閉じる）、FN03 で名刺フォルダを開きます。
+        /// 画像作成前の確認を既定の表示に戻してからメイン画面を閉じます。
         /// </summary>
-        private static UI01_MainForm Open(string folder)
-        {
-            UI01_MainForm form = new UI01_MainForm();
-            DialogDriver driver = new DialogDriver();
-            driver.Answer<UI23_SplashWindow>(f => DialogResult.None);
-            driver.Run(() => form.Show());
-            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-            driver.Run(() => Assert.Equal(FunctionResult.Success, new FN03_OpenNameCardFileFunction().Execute(form, folder)));
-            return form;
-        }
-
-        /// <summary>
-        /// メイン画面を破棄します（テストごとに作るので、DataManager の通知も外し、画像作成前の確認を既定の表示に戻す）。
-        /// </summary>
-        private static void Close(UI01_MainForm form)
+        private static void CloseForm(UI01_MainForm form)
         {
             ConfirmCreateImage(true);
-            DataManager.Instance.DataChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "DataManager_DataChanged");
-            form.Dispose();
+            Close(form);
         }
 
         /// <summary>
-        /// 繰り返しメニューを押します。
-        /// </summary>
-        private static void Redo(UI01_MainForm form, DialogDriver driver)
-            => driver.Run(() => Item<ToolStripMenuItem>(form, "redoToolStripMenuItem").PerformClick());
-
-        /// <summary>
-        /// 上書き保存メニューを押し、保存完了のメッセージを閉じます。
-        /// </summary>
-        private static void Save(UI01_MainForm form, DialogDriver driver)
-        {
-            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-            driver.AnswerMessage(DialogResult.OK);
-            driver.Run(() => Item<ToolStripMenuItem>(form, "overwriteToolStripMenuItem").PerformClick());
-        }
-
-        /// <summary>
-        /// 画像作成前の確認 (UI29) を表示するかどうかを設定します（Settings は internal なので設定名で書く）。
+        /// 画像作成前の確認 (UI29) を表示するかどうかを設定します。
         /// </summary>
         private static void ConfirmCreateImage(bool confirm)
         {
-            Type settings = typeof(UI01_MainForm).Assembly.GetType("LansaNo.AldaVik.Properties.Settings");
-            settings.GetProperty("DisplayCreateImageMessage").SetValue(settings.GetProperty("Default").GetValue(null), !confirm);
+            Settings["DisplayCreateImageMessage"] = !confirm;
         }
-
-        /// <summary>
-        /// フォームの非公開フィールドの値を取得します。
-        /// </summary>
-        private static T Item<T>(Form form, string name)
-            => (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-
-        /// <summary>
-        /// フォームの保護されたイベント発生メソッドを呼びます（ファイルのドラッグ・ドロップ）。
-        /// </summary>
-        private static void Raise(Form form, string method, DragEventArgs e)
-            => typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { e });
 
         private static Bitmap Filled(Color colour)
         {

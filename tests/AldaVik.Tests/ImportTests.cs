@@ -1,9 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
@@ -11,6 +9,7 @@ using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.IO;
 using Xunit;
+using static LansaNo.AldaVik.Tests.TestForms;
 
 namespace LansaNo.AldaVik.Tests
 {
@@ -32,12 +31,12 @@ namespace LansaNo.AldaVik.Tests
                     // 1枚目の表面画像は、書き出された画像を差し替えておく（生成される画像にない色）
                     TestData.SaveImage(Path.ChangeExtension(csv, null), "0001_" + TestData.Serial + ".bmp", Color.Magenta, 800, 480);
                     string folder = TestData.MakePitrecFolder(null, 2);
-                    Open(mainForm, folder);
+                    OpenFromMenu(mainForm, folder);
 
                     DialogDriver driver = new DialogDriver();
-                    ChooseFile(driver, csv, true);
+                    AnswerImportFile(driver, csv, true);
                     StrongBox<bool> imageLinkShown = FinishImport(driver);
-                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+                    Click(mainForm, driver, "importToolStripMenuItem");
 
                     DataManager dm = DataManager.Instance;
                     Assert.Equal(6, dm.NameCardTable.UsingCount);
@@ -74,12 +73,12 @@ namespace LansaNo.AldaVik.Tests
                 {
                     string csv = ExportCsv(mainForm, TestData.MakePitrecFolder(null, 4));
                     string folder = TestData.MakePitrecFolder(null, 2);
-                    Open(mainForm, folder);
+                    OpenFromMenu(mainForm, folder);
 
                     DialogDriver driver = new DialogDriver();
-                    ChooseFile(driver, csv, false);
+                    AnswerImportFile(driver, csv, false);
                     FinishImport(driver);
-                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+                    Click(mainForm, driver, "importToolStripMenuItem");
 
                     DataManager dm = DataManager.Instance;
                     Assert.Equal(4, dm.NameCardTable.UsingCount);
@@ -102,19 +101,19 @@ namespace LansaNo.AldaVik.Tests
                 UI01_MainForm mainForm = Start();
                 try
                 {
-                    Open(mainForm, TestData.MakePitrecFolder(null, 2));
+                    OpenFromMenu(mainForm, TestData.MakePitrecFolder(null, 2));
                     string csv = Path.Combine(TestData.NewFolder(), "氏名なし.csv");
                     File.WriteAllLines(csv, new[] { "No.,会社名,会社名読み,氏名読み", "1,会社X,カイシャX,シメイX" }, Encoding.GetEncoding("Shift_JIS"));
 
                     DialogDriver driver = new DialogDriver();
-                    ChooseFile(driver, csv, true);
+                    AnswerImportFile(driver, csv, true);
                     driver.Answer<UI33_SelectImportWiz3Popup>(f =>
                     {
                         Field<Button>(f, "NextButton").PerformClick();
                         return DialogResult.Cancel;
                     });
                     driver.AnswerMessage(DialogResult.OK);
-                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+                    Click(mainForm, driver, "importToolStripMenuItem");
 
                     Assert.StartsWith("取り込み必須項目が指定されていません。", Assert.Single(driver.Messages));
                     Assert.Contains("氏名を指定", driver.Messages[0]);
@@ -135,19 +134,19 @@ namespace LansaNo.AldaVik.Tests
                 UI01_MainForm mainForm = Start();
                 try
                 {
-                    Open(mainForm, TestData.MakePitrecFolder(null, 2));
+                    OpenFromMenu(mainForm, TestData.MakePitrecFolder(null, 2));
                     string csv = Path.Combine(TestData.NewFolder(), "空.csv");
                     File.WriteAllText(csv, "");
 
                     DialogDriver driver = new DialogDriver();
-                    ChooseFile(driver, csv, true);
+                    AnswerImportFile(driver, csv, true);
                     driver.Answer<UI33_SelectImportWiz3Popup>(f =>
                     {
                         Field<Button>(f, "NextButton").PerformClick();
                         return DialogResult.Cancel;
                     });
                     driver.AnswerMessage(DialogResult.OK);
-                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+                    Click(mainForm, driver, "importToolStripMenuItem");
 
                     Assert.Equal("取り込みファイル“ " + csv + " ”に取り込み可能なデータがありません。", Assert.Single(driver.Messages));
                     Assert.Equal(2, DataManager.Instance.NameCardTable.UsingCount);
@@ -169,13 +168,13 @@ namespace LansaNo.AldaVik.Tests
                 {
                     string csv = ExportCsv(mainForm, TestData.MakePitrecFolder(null, 4));
                     string folder = TestData.MakePitrecFolder(null, 2);
-                    Open(mainForm, folder);
+                    OpenFromMenu(mainForm, folder);
                     DialogDriver driver = new DialogDriver();
-                    ChooseFile(driver, csv, false);
+                    AnswerImportFile(driver, csv, false);
                     FinishImport(driver);
-                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+                    Click(mainForm, driver, "importToolStripMenuItem");
 
-                    new DialogDriver().Run(() => Field<ToolStripMenuItem>(mainForm, "undoToolStripMenuItem").PerformClick());
+                    Click(mainForm, new DialogDriver(), "undoToolStripMenuItem");
 
                     DataManager dm = DataManager.Instance;
                     Assert.Equal(new[] { "氏名1", "氏名2" }, dm.NameCardTable.UsingList.Select(c => c.Name).OrderBy(n => n));
@@ -200,17 +199,14 @@ namespace LansaNo.AldaVik.Tests
                 {
                     string csv = ExportCsv(mainForm, TestData.MakePitrecFolder(null, 4));
                     string folder = TestData.MakePitrecFolder(null, 2);
-                    Open(mainForm, folder);
+                    OpenFromMenu(mainForm, folder);
                     DialogDriver driver = new DialogDriver();
-                    ChooseFile(driver, csv, true);
+                    AnswerImportFile(driver, csv, true);
                     FinishImport(driver);
-                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "importToolStripMenuItem").PerformClick());
+                    Click(mainForm, driver, "importToolStripMenuItem");
 
-                    driver = new DialogDriver();
-                    driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-                    driver.AnswerMessage(DialogResult.OK);
-                    driver.Run(() => Field<ToolStripMenuItem>(mainForm, "overwriteToolStripMenuItem").PerformClick());
-                    Open(mainForm, folder);
+                    Save(mainForm, new DialogDriver());
+                    OpenFromMenu(mainForm, folder);
 
                     DataManager dm = DataManager.Instance;
                     Assert.Equal(new[] { "氏名1", "氏名１", "氏名2", "氏名２", "氏名３", "氏名４" }, dm.NameCardTable.UsingList.Select(c => c.Name).OrderBy(n => n));
@@ -227,72 +223,19 @@ namespace LansaNo.AldaVik.Tests
         }
 
         /// <summary>
-        /// メイン画面を表示する（起動中画面が出て自ら閉じる）。
-        /// </summary>
-        private static UI01_MainForm Start()
-        {
-            UI01_MainForm mainForm = new UI01_MainForm();
-            DialogDriver driver = new DialogDriver();
-            driver.Answer<UI23_SplashWindow>(f => DialogResult.None);
-            driver.Run(() => mainForm.Show());
-            return mainForm;
-        }
-
-        /// <summary>
-        /// メイン画面を破棄する（テストごとに作るので、DataManager の通知も外す）。
-        /// </summary>
-        private static void Close(UI01_MainForm mainForm)
-        {
-            DataManager.Instance.DataChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mainForm, "DataManager_DataChanged");
-            mainForm.Dispose();
-        }
-
-        /// <summary>
         /// 名刺フォルダ <paramref name="folder"/> を開き、データ書き出しで CSV に書き出してそのパスを返す。
         /// 画像は CSV と同じ名前のフォルダに書かれる。
         /// </summary>
         internal static string ExportCsv(UI01_MainForm mainForm, string folder)
         {
-            Open(mainForm, folder);
+            OpenFromMenu(mainForm, folder);
             string csv = Path.Combine(TestData.NewFolder(), "書き出し.csv");
             DialogDriver driver = new DialogDriver();
             driver.AnswerFile(csv);
             driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
             driver.AnswerMessage(DialogResult.OK);
-            driver.Run(() => Field<ToolStripMenuItem>(mainForm, "exportToolStripMenuItem").PerformClick());
+            Click(mainForm, driver, "exportToolStripMenuItem");
             return csv;
-        }
-
-        /// <summary>
-        /// 名刺フォルダを開く（開いているフォルダは編集なしで閉じる）。
-        /// </summary>
-        private static void Open(UI01_MainForm mainForm, string folder)
-        {
-            DialogDriver driver = new DialogDriver();
-            driver.AnswerFolder(folder);
-            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-            driver.Run(() => Field<ToolStripMenuItem>(mainForm, "openToolStripMenuItem").PerformClick());
-            Assert.Equal(folder, DataManager.Instance.FolderName);
-        }
-
-        /// <summary>
-        /// 取り込みウィザードの Step1、2 への応答を積む：ファイル <paramref name="csv"/> を参照で選び、追加か置き換えかを選ぶ。
-        /// </summary>
-        private static void ChooseFile(DialogDriver driver, string csv, bool add)
-        {
-            driver.Answer<UI31_SelectImportWiz1Popup>(f =>
-            {
-                Field<Button>(f, "SelectPopupButton").PerformClick();
-                Field<Button>(f, "NextButton").PerformClick();
-                return DialogResult.None;
-            });
-            driver.AnswerFile(csv);
-            driver.Answer<UI32_SelectImportWiz2Popup>(f =>
-            {
-                Field<RadioButton>(f, add ? "addRadioButton" : "replaceRadioButton").Checked = true;
-                Field<Button>(f, "NextButton").PerformClick();
-                return DialogResult.None;
-            });
         }
 
         /// <summary>
@@ -338,11 +281,5 @@ namespace LansaNo.AldaVik.Tests
                 return image.GetPixel(image.Width / 2, image.Height / 2);
             }
         }
-
-        /// <summary>
-        /// フォームの非公開のコントロールを返す。
-        /// </summary>
-        private static T Field<T>(object form, string name)
-            => (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);
     }
 }

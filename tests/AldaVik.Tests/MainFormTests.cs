@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Forms;
 using Xunit;
+using static LansaNo.AldaVik.Tests.TestForms;
 
 namespace LansaNo.AldaVik.Tests
 {
@@ -22,15 +22,15 @@ namespace LansaNo.AldaVik.Tests
                 UI01_MainForm form = Open(TestData.MakePitrecFolder());
                 try
                 {
-                    Assert.Equal(4, Get<DataGridView>(form, "listDataGridView").RowCount);
-                    Assert.Equal("4/4枚", Get<ToolStripLabel>(form, "nameCardNumberToolStripLabel").Text);
+                    Assert.Equal(4, Field<DataGridView>(form, "listDataGridView").RowCount);
+                    Assert.Equal("4/4枚", Field<ToolStripLabel>(form, "nameCardNumberToolStripLabel").Text);
                     Assert.Equal("会社1", form.Current.CompanyName);
-                    Assert.Equal(12, Get<DataGridView>(form, "personalDataGridView").RowCount);
-                    Assert.Equal(new System.Drawing.Size(800, 480), Get<PictureBox>(form, "cardImagePictureBox").Image.Size);
+                    Assert.Equal(12, Field<DataGridView>(form, "personalDataGridView").RowCount);
+                    Assert.Equal(new System.Drawing.Size(800, 480), Field<PictureBox>(form, "cardImagePictureBox").Image.Size);
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -43,9 +43,9 @@ namespace LansaNo.AldaVik.Tests
                 UI01_MainForm form = Open(TestData.MakePitrecFolder());
                 try
                 {
-                    DataGridView list = Get<DataGridView>(form, "listDataGridView");
-                    DataGridViewColumn company = Get<DataGridViewColumn>(form, "companyNameKanaColumn");
-                    DataGridViewColumn name = Get<DataGridViewColumn>(form, "nameKanaColumn");
+                    DataGridView list = Field<DataGridView>(form, "listDataGridView");
+                    DataGridViewColumn company = Field<DataGridViewColumn>(form, "companyNameKanaColumn");
+                    DataGridViewColumn name = Field<DataGridViewColumn>(form, "nameKanaColumn");
 
                     ClickHeader(list, company);
                     Assert.Equal(new[] { "会社1", "会社2", "会社3", "会社4" }, CompanyNames(form));
@@ -63,7 +63,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -76,25 +76,25 @@ namespace LansaNo.AldaVik.Tests
                 UI01_MainForm form = Open(TestData.MakePitrecFolder());
                 try
                 {
-                    PictureBox picture = Get<PictureBox>(form, "cardImagePictureBox");
-                    ToolStripLabel number = Get<ToolStripLabel>(form, "numberToolStripLabel");
+                    PictureBox picture = Field<PictureBox>(form, "cardImagePictureBox");
+                    ToolStripLabel number = Field<ToolStripLabel>(form, "numberToolStripLabel");
                     System.Drawing.Image first = picture.Image;
 
-                    Get<Button>(form, "nextNameCardButton").PerformClick();
+                    Field<Button>(form, "nextNameCardButton").PerformClick();
                     Assert.Equal("会社2", form.Current.CompanyName);
                     Assert.Equal("No.2", number.Text);
                     Assert.NotSame(first, picture.Image);
-                    Assert.Equal("会社2", Get<DataGridView>(form, "personalDataGridView")["personalValueColumn", 1].FormattedValue);
+                    Assert.Equal("会社2", Field<DataGridView>(form, "personalDataGridView")["personalValueColumn", 1].FormattedValue);
 
                     // 先頭から戻ると末尾へ
-                    Get<Button>(form, "previousNameCardButton").PerformClick();
-                    Get<Button>(form, "previousNameCardButton").PerformClick();
+                    Field<Button>(form, "previousNameCardButton").PerformClick();
+                    Field<Button>(form, "previousNameCardButton").PerformClick();
                     Assert.Equal("会社4", form.Current.CompanyName);
                     Assert.Equal("No.4", number.Text);
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -107,8 +107,8 @@ namespace LansaNo.AldaVik.Tests
                 UI01_MainForm form = Open(TestData.MakePitrecFolder());
                 try
                 {
-                    PictureBox picture = Get<PictureBox>(form, "cardImagePictureBox");
-                    ToolStripButton side = Get<ToolStripButton>(form, "changeViewSideToolStripButton");
+                    PictureBox picture = Field<PictureBox>(form, "cardImagePictureBox");
+                    ToolStripButton side = Field<ToolStripButton>(form, "changeViewSideToolStripButton");
 
                     // 裏面の無い名刺の裏面は「画像なし」
                     side.PerformClick();
@@ -121,7 +121,7 @@ namespace LansaNo.AldaVik.Tests
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -134,13 +134,13 @@ namespace LansaNo.AldaVik.Tests
                 UI01_MainForm form = Open(TestData.MakePitrecFolder());
                 try
                 {
-                    PictureBox picture = Get<PictureBox>(form, "cardImagePictureBox");
-                    ToolStripDropDownButton rate = Get<ToolStripDropDownButton>(form, "zoomRateToolStripDropDownButton");
-                    ToolStripMenuItem plus = Get<ToolStripMenuItem>(form, "zoomRatePlusToolStripMenuItem");
-                    ToolStripMenuItem minus = Get<ToolStripMenuItem>(form, "zoomRateMinusToolStripMenuItem");
+                    PictureBox picture = Field<PictureBox>(form, "cardImagePictureBox");
+                    ToolStripDropDownButton rate = Field<ToolStripDropDownButton>(form, "zoomRateToolStripDropDownButton");
+                    ToolStripMenuItem plus = Field<ToolStripMenuItem>(form, "zoomRatePlusToolStripMenuItem");
+                    ToolStripMenuItem minus = Field<ToolStripMenuItem>(form, "zoomRateMinusToolStripMenuItem");
                     Assert.Equal(new System.Drawing.Size(364, 220), picture.ClientSize);
 
-                    Get<ToolStripMenuItem>(form, "zoomRate25ToolStripMenuItem").PerformClick();
+                    Field<ToolStripMenuItem>(form, "zoomRate25ToolStripMenuItem").PerformClick();
                     Assert.Equal(new System.Drawing.Size(91, 55), picture.ClientSize);
                     Assert.Equal("25%", rate.Text.Trim());
                     List<int> widths = new List<int>();
@@ -155,13 +155,13 @@ namespace LansaNo.AldaVik.Tests
                     Assert.Equal(new System.Drawing.Size(546, 330), picture.ClientSize);
 
                     // 拡大ボタンを押して画像をクリックすると1段拡大
-                    Get<ToolStripButton>(form, "zoomToolStripButton").PerformClick();
+                    Field<ToolStripButton>(form, "zoomToolStripButton").PerformClick();
                     Raise(picture, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
                     Assert.Equal(new System.Drawing.Size(728, 440), picture.ClientSize);
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -174,7 +174,7 @@ namespace LansaNo.AldaVik.Tests
                 UI01_MainForm form = Open(TestData.MakePitrecFolder());
                 try
                 {
-                    DataGridView personal = Get<DataGridView>(form, "personalDataGridView");
+                    DataGridView personal = Field<DataGridView>(form, "personalDataGridView");
                     NameCardData card = form.Current;
 
                     personal.CurrentCell = personal["personalValueColumn", 1];
@@ -182,16 +182,16 @@ namespace LansaNo.AldaVik.Tests
                     personal.EditingControl.Text = "新会社";
                     personal.EndEdit();
                     Assert.Equal("新会社", card.CompanyName);
-                    Assert.Equal("新会社", Get<DataGridView>(form, "listDataGridView")[Get<DataGridViewColumn>(form, "companyNameColumn").Index, 0].FormattedValue);
+                    Assert.Equal("新会社", Field<DataGridView>(form, "listDataGridView")[Field<DataGridViewColumn>(form, "companyNameColumn").Index, 0].FormattedValue);
                     Assert.True(DataManager.Instance.IsEdited());
 
-                    Get<ToolStripButton>(form, "undoToolStripButton").PerformClick();
+                    Field<ToolStripButton>(form, "undoToolStripButton").PerformClick();
                     Assert.Equal("会社1", form.Current.CompanyName);
                     Assert.Equal("会社1", personal["personalValueColumn", 1].FormattedValue);
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -205,14 +205,14 @@ namespace LansaNo.AldaVik.Tests
                 try
                 {
                     // 名刺 2 と 4 のチェックボックスをクリックしてから一覧を右クリックすると一括操作メニュー
-                    DataGridView list = Get<DataGridView>(form, "listDataGridView");
-                    int checkedColumn = Get<DataGridViewColumn>(form, "checkedColumn").Index;
+                    DataGridView list = Field<DataGridView>(form, "listDataGridView");
+                    int checkedColumn = Field<DataGridViewColumn>(form, "checkedColumn").Index;
                     foreach (int row in new[] { 1, 3 })
                     {
                         Raise(list, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(checkedColumn, row, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                     }
                     Raise(list, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(3, 1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
-                    ContextMenuStrip menu = Get<ContextMenuStrip>(form, "multiContextMenuStrip");
+                    ContextMenuStrip menu = Field<ContextMenuStrip>(form, "multiContextMenuStrip");
                     Assert.True(menu.Visible);
 
                     DialogDriver driver = new DialogDriver();
@@ -230,12 +230,12 @@ namespace LansaNo.AldaVik.Tests
                         Enumerable.Range(0, 4).Select(i => form.DataBoundItem(i).CompanyNameKana).ToArray());
 
                     // 一度の元に戻すで両方戻る
-                    Get<ToolStripButton>(form, "undoToolStripButton").PerformClick();
+                    Field<ToolStripButton>(form, "undoToolStripButton").PerformClick();
                     Assert.Equal(new[] { "会社1", "会社2", "会社3", "会社4" }, CompanyNames(form));
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
@@ -245,7 +245,7 @@ namespace LansaNo.AldaVik.Tests
         {
             DialogDriver.OnUiThread(() =>
             {
-                UI01_MainForm form = Open(null);
+                UI01_MainForm form = Start();
                 try
                 {
                     DialogDriver driver = new DialogDriver();
@@ -255,65 +255,23 @@ namespace LansaNo.AldaVik.Tests
                         shown = f.Controls.Find("productNameLabel", true)[0].Text + " " + f.Controls.Find("versionLabel", true)[0].Text;
                         return DialogResult.OK;
                     });
-                    driver.Run(() => Get<ToolStripMenuItem>(form, "versionToolStripMenuItem").PerformClick());
+                    Click(form, driver, "versionToolStripMenuItem");
                     Assert.Equal("PITREC on PC Version 1.9.0", shown);
                 }
                 finally
                 {
-                    Dispose(form);
+                    Close(form);
                 }
             });
         }
 
         private static string[] CompanyNames(UI01_MainForm form)
-            => Enumerable.Range(0, Get<DataGridView>(form, "listDataGridView").RowCount).Select(i => form.DataBoundItem(i).CompanyName).ToArray();
+            => Enumerable.Range(0, Field<DataGridView>(form, "listDataGridView").RowCount).Select(i => form.DataBoundItem(i).CompanyName).ToArray();
 
         /// <summary>
         /// 列ヘッダーを左クリックする。
         /// </summary>
         private static void ClickHeader(DataGridView grid, DataGridViewColumn column)
             => Raise(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(column.Index, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-
-        /// <summary>
-        /// コントロールの保護された On～ メソッドを呼んで、ユーザー操作のイベントを起こす。
-        /// </summary>
-        private static void Raise(Control control, string method, EventArgs e)
-            => control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
-
-        /// <summary>
-        /// メイン画面を表示し（起動中画面が出て自ら閉じる）、「開く」でフォルダを開く（null なら開かない）。
-        /// </summary>
-        private static UI01_MainForm Open(string folder)
-        {
-            UI01_MainForm form = new UI01_MainForm();
-            DialogDriver driver = new DialogDriver();
-            driver.Answer<UI23_SplashWindow>(f => DialogResult.None);
-            if (folder != null)
-            {
-                driver.AnswerFolder(folder);
-                driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
-            }
-            driver.Run(() =>
-            {
-                form.Show();
-                if (folder != null) Get<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick();
-            });
-            return form;
-        }
-
-        /// <summary>
-        /// メイン画面を破棄する（テストごとに作るので、DataManager の通知も外す）。
-        /// </summary>
-        private static void Dispose(UI01_MainForm form)
-        {
-            DataManager.Instance.DataChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "DataManager_DataChanged");
-            form.Dispose();
-        }
-
-        /// <summary>
-        /// メイン画面の非公開フィールドを取得する。
-        /// </summary>
-        private static T Get<T>(UI01_MainForm form, string name)
-            => (T)typeof(UI01_MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
     }
 }

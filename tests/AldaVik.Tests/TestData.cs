@@ -1,8 +1,14 @@
 using System;
+using System.Configuration;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Forms;
+using LansaNo.AldaVik.Function;
+using Xunit;
 
 namespace LansaNo.AldaVik.Tests
 {
@@ -145,5 +151,162 @@ namespace LansaNo.AldaVik.Tests
             }
             return folder;
         }
+    }
+
+    /// <summary>
+    /// メイン画面を使うテストの共通の操作（各テストファイルで <c>using static</c> して使う）
+    /// </summary>
+    internal static class TestForms
+    {
+        /// <summary>
+        /// メイン画面を表示して返す（起動中画面 UI23 が出て自ら閉じ，読み込み時に DataManager が初期化される）．
+        /// </summary>
+        internal static UI01_MainForm Start()
+        {
+            UI01_MainForm form = new UI01_MainForm();
+            DialogDriver driver = new DialogDriver();
+            driver.Answer<UI23_SplashWindow>(f => DialogResult.None);
+            driver.Run(() => form.Show());
+            return form;
+        }
+
+        /// <summary>
+        /// メイン画面を表示し，「開く」で名刺フォルダを開いて名刺一覧にフォーカスを移す．
+        /// 一覧にはフォルダの名刺ファイルがすべて並んでいること．
+        /// </summary>
+        internal static UI01_MainForm Open(string folder)
+        {
+            UI01_MainForm form = Start();
+            OpenFromMenu(form, folder);
+            form.ListDataGridView.Focus();
+            Assert.Equal(Directory.GetFiles(folder, "????_*.nc").Length, form.ListDataGridView.RowCount);
+            return form;
+        }
+
+        /// <summary>
+        /// パスワードのない名刺フォルダを FN03 で開く（最近使ったフォルダと同じ入口）．
+        /// </summary>
+        internal static void Open(UI01_MainForm form, string folder)
+        {
+            DialogDriver driver = new DialogDriver();
+            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
+            driver.Run(() => Assert.Equal(FunctionResult.Success, new FN03_OpenNameCardFileFunction().Execute(form, folder)));
+        }
+
+        /// <summary>
+        /// 「開く」メニューからパスワードのない名刺フォルダを開く（開いているフォルダは編集なしで閉じる）．
+        /// </summary>
+        internal static void OpenFromMenu(UI01_MainForm form, string folder)
+        {
+            DialogDriver driver = new DialogDriver();
+            driver.AnswerFolder(folder);
+            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
+            driver.Run(() => Field<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick());
+            Assert.Equal(folder, DataManager.Instance.FolderName);
+        }
+
+        /// <summary>
+        /// 閉じるときと同じく FN01 でデータを初期化してからメイン画面を破棄する
+        /// （テストごとに作るので，DataManager の通知も外す）．
+        /// </summary>
+        internal static void Close(UI01_MainForm form)
+        {
+            try
+            {
+                new DialogDriver().Run(() => new FN01_InitializeSoftwareFunction().Execute(form));
+            }
+            finally
+            {
+                DataManager.Instance.DataChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "DataManager_DataChanged");
+                new DialogDriver().Run(() => form.Dispose());
+            }
+        }
+
+        /// <summary>
+        /// メイン画面を表示して <paramref name="body"/> を実行し，<see cref="Close"/> する．
+        /// </summary>
+        internal static void WithMainForm(Action<UI01_MainForm> body)
+        {
+            UI01_MainForm form = Start();
+            try
+            {
+                body(form);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        /// <summary>
+        /// メニュー項目またはツールバーのボタンを押す．
+        /// </summary>
+        internal static void Click(UI01_MainForm form, DialogDriver driver, string name)
+            => driver.Run(() => Field<ToolStripItem>(form, name).PerformClick());
+
+        /// <summary>
+        /// 上書き保存メニューを押し，保存完了のメッセージを閉じる．
+        /// </summary>
+        internal static void Save(UI01_MainForm form, DialogDriver driver)
+        {
+            driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
+            driver.AnswerMessage(DialogResult.OK);
+            Click(form, driver, "overwriteToolStripMenuItem");
+        }
+
+        /// <summary>
+        /// 取り込みウィザードの Step1，2 への応答を積む：ファイル <paramref name="path"/> を参照で選び，追加か置き換えかを選ぶ．
+        /// </summary>
+        internal static void AnswerImportFile(DialogDriver driver, string path, bool add)
+        {
+            driver.Answer<UI31_SelectImportWiz1Popup>(f =>
+            {
+                Field<Button>(f, "SelectPopupButton").PerformClick();
+                Field<Button>(f, "NextButton").PerformClick();
+                return DialogResult.None;
+            });
+            driver.AnswerFile(path);
+            driver.Answer<UI32_SelectImportWiz2Popup>(f =>
+            {
+                Field<RadioButton>(f, add ? "addRadioButton" : "replaceRadioButton").Checked = true;
+                Field<Button>(f, "NextButton").PerformClick();
+                return DialogResult.None;
+            });
+        }
+
+        /// <summary>
+        /// パスワード確認画面 (UI06) にパスワードを入れて OK を押す．
+        /// </summary>
+        internal static DialogResult EnterPassword(UI06_ConfirmPasswordPopup popup, string password)
+        {
+            Field<TextBox>(popup, "passwordTextBox").Text = password;
+            Field<Button>(popup, "okButton").PerformClick();
+            return DialogResult.None;
+        }
+
+        /// <summary>
+        /// 非公開フィールド（コントロールやメニュー項目）を基底クラスまでさかのぼって取得する．
+        /// </summary>
+        internal static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+            throw new ArgumentException(name);
+        }
+
+        /// <summary>
+        /// コントロールの保護された On～ メソッドを呼んで，ユーザー操作のイベントを起こす．
+        /// </summary>
+        internal static void Raise(Control control, string method, EventArgs e)
+            => control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+
+        /// <summary>
+        /// プログラムの設定（Settings は internal なので設定名で読み書きする）
+        /// </summary>
+        internal static ApplicationSettingsBase Settings
+            => (ApplicationSettingsBase)typeof(UI01_MainForm).Assembly.GetType("LansaNo.AldaVik.Properties.Settings").GetProperty("Default").GetValue(null);
     }
 }
