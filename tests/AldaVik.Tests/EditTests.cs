@@ -230,17 +230,5 @@ namespace LansaNo.AldaVik.Tests
                 grid[column, row].Selected = true;
             }
         }
-
-        /// <summary>
-        /// 名刺一覧の列位置を列名から求める。
-        /// </summary>
-        private static int Column(UI01_MainForm form, string name)
-        {
-            foreach (DataGridViewColumn column in form.ListDataGridView.Columns)
-            {
-                if (column.DataPropertyName == name) return column.Index;
-            }
-            throw new ArgumentException(name);
-        }
     }
 }

@@ -285,6 +285,18 @@ namespace LansaNo.AldaVik.Tests
         }
 
         /// <summary>
+        /// 名刺一覧の、指定のプロパティ名の列の番号を返す．
+        /// </summary>
+        internal static int Column(UI01_MainForm form, string name)
+        {
+            foreach (DataGridViewColumn column in form.ListDataGridView.Columns)
+            {
+                if (column.DataPropertyName == name) return column.Index;
+            }
+            throw new ArgumentException(name);
+        }
+
+        /// <summary>
         /// 非公開フィールド（コントロールやメニュー項目）を基底クラスまでさかのぼって取得する．
         /// </summary>
         internal static T Field<T>(object owner, string name)

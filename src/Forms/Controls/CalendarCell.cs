@@ -22,7 +22,10 @@ namespace LansaNo.AldaVik.Forms.Controls
             CalendarEditingControl ctl = this.DataGridView.EditingControl as CalendarEditingControl;
             // Do nothing for the new row.
             if (this.RowIndex < 0) { return; }
-            this.DataGridView.EditingPanel.BorderStyle = BorderStyle.None;
+            // Mono では基底クラスが編集コントロールを標準のテキストボックスに差し替えるため、設定し直す
+            if (ctl == null) { ctl = ShiftJisTextBoxCell.RestoreEditingControl<CalendarEditingControl>(this.DataGridView); }
+            // Mono の DataGridView は EditingPanel が未実装のため、Windows でのみ枠を消す
+            if (Type.GetType("Mono.Runtime") == null) { this.DataGridView.EditingPanel.BorderStyle = BorderStyle.None; }
 
             //　列に設定されている上限・下限をカレンダーコントロールに反映する
             if (ctl != null)

@@ -83,6 +83,12 @@ namespace LansaNo.AldaVik.Forms.Controls
                 return;
             }
 
+            // Mono では基底クラスが編集コントロールを標準のテキストボックスに差し替えるため、日付は設定し直す
+            if(Value is DateTime && !(DataGridView.EditingControl is CalendarEditingControl))
+            {
+                ShiftJisTextBoxCell.RestoreEditingControl<CalendarEditingControl>(DataGridView);
+            }
+
             // 編集を開始するコントロールに合わせた、初期化処理を行います
             if(DataGridView.EditingControl is CalendarEditingControl)
             {

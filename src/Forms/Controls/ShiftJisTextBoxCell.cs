@@ -32,9 +32,7 @@ namespace LansaNo.AldaVik.Forms.Controls
             if (control == null)
             {
                 // Mono では基底クラスが編集コントロールを標準のテキストボックスに差し替えるため、設定し直す
-                control = new ShiftJisTextBoxEditingControl();
-                typeof(DataGridView).GetProperty("EditingControlInternal", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this.DataGridView, control, null);
-                control.EditingControlDataGridView = this.DataGridView;
+                control = RestoreEditingControl<ShiftJisTextBoxEditingControl>(this.DataGridView);
                 control.BorderStyle = BorderStyle.None;
                 control.Multiline = (dataGridViewCellStyle.WrapMode == DataGridViewTriState.True);
                 control.AcceptsReturn = control.Multiline;
@@ -61,6 +59,17 @@ namespace LansaNo.AldaVik.Forms.Controls
             {
                 control.ScrollBars = ScrollBars.None;
             }
+        }
+
+        /// <summary>
+        /// Mono で基底クラスが標準のテキストボックスに差し替えた編集コントロールを、新しく作った指定の型のコントロールに戻します。
+        /// </summary>
+        internal static T RestoreEditingControl<T>(DataGridView dataGridView) where T : Control, IDataGridViewEditingControl, new()
+        {
+            T control = new T();
+            typeof(DataGridView).GetProperty("EditingControlInternal", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dataGridView, control, null);
+            control.EditingControlDataGridView = dataGridView;
+            return control;
         }
 
         /// <summary>
