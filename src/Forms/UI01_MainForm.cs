@@ -951,13 +951,14 @@ namespace LansaNo.AldaVik.Forms
 
         /// <summary>
         /// 単一操作メニューの削除が押されたとき（Deleteキーと同じ）
+        /// （切り取り等と同じくフォーカスのあるグリッドが対象。Mono では SourceControl が設定されない）
         /// </summary>
         private void singleDeleteToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
                 KeyEventArgs args = new KeyEventArgs(Keys.Delete);
-                if (this.singleContextMenuStrip.SourceControl == this.personalDataGridView)
+                if (this.personalDataGridView.ContainsFocus)
                     this.personalDataGridView_KeyDown(this.personalDataGridView, args);
                 else
                     this.listDataGridView_KeyDown(this.listDataGridView, args);

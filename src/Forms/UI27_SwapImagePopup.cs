@@ -28,7 +28,7 @@ namespace LansaNo.AldaVik.Forms
         private const string BackText = "裏面";
 
         /// <summary>
-        /// 差し替える画像ファイル（行と同じ順）。
+        /// 差し替える画像ファイル（各行のTagにも持たせる）。
         /// </summary>
         private string[] imageFiles;
 
@@ -81,7 +81,8 @@ namespace LansaNo.AldaVik.Forms
                 this.swapImageDataGridView.Rows.Clear();
                 foreach (string imageFile in this.imageFiles)
                 {
-                    this.swapImageDataGridView.Rows.Add(Path.GetFileName(imageFile), string.Empty, SurfaceText);
+                    int rowIndex = this.swapImageDataGridView.Rows.Add(Path.GetFileName(imageFile), string.Empty, SurfaceText);
+                    this.swapImageDataGridView.Rows[rowIndex].Tag = imageFile;
                 }
             }
             catch (Exception)
@@ -145,7 +146,7 @@ namespace LansaNo.AldaVik.Forms
                 DataGridViewCell cell = this.swapImageDataGridView.CurrentCell;
                 if (cell != null)
                 {
-                    this.previewPictureBox.Image = ImageUtility.FromFile(this.imageFiles[cell.RowIndex]);
+                    this.previewPictureBox.Image = ImageUtility.FromFile(this.swapImageDataGridView.Rows[cell.RowIndex].Tag as string);
                 }
             }
             catch (Exception)
@@ -226,7 +227,7 @@ namespace LansaNo.AldaVik.Forms
 
                     // 1枚ずつ差し替え、成功したものだけ履歴に加える
                     OperationsHistoryData swapOperations = new OperationsHistoryData();
-                    if (function.SwapImage(this.Owner as UI01_MainForm, data, this.imageFiles[row.Index], isBack, swapOperations) != FunctionResult.Success)
+                    if (function.SwapImage(this.Owner as UI01_MainForm, data, row.Tag as string, isBack, swapOperations) != FunctionResult.Success)
                     {
                         failed = true;
                         continue;

@@ -172,7 +172,7 @@ namespace LansaNo.AldaVik.Function
                     {
                         selected = UI02_MessagePopup.ShowMQ07_ContinueSearchByBottom(mainForm);
                     }
-                    if (selected == DialogResult.Cancel) { result = FunctionResult.Cancel; }
+                    if (selected != DialogResult.Yes) { result = FunctionResult.Cancel; }
                     else { rowIndex = forwardRowIndex; }
                 }
                 else

@@ -167,6 +167,11 @@ namespace LansaNo.AldaVik.Tests
                     Click(form, driver, "searchPrevToolStripButton");
                     Assert.Equal(3, grid.CurrentCell.RowIndex);
 
+                    // 最後を越えるときの MQ06 に「いいえ」なら、そこで検索をやめる
+                    driver.AnswerMessage(DialogResult.No);
+                    Click(form, driver, "searchNextToolStripButton");
+                    Assert.Equal(3, grid.CurrentCell.RowIndex);
+
                     // 「氏名2」は会社名にはないので、最後まで探し（MQ06）、先頭から続けても見つからない（MI04）
                     TypeKeyword(form, "氏名2");
                     driver.AnswerMessage(DialogResult.Yes);

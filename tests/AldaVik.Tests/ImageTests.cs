@@ -164,10 +164,14 @@ namespace LansaNo.AldaVik.Tests
                         DataGridView grid = Field<DataGridView>(popup, "swapImageDataGridView");
                         DataGridViewComboBoxColumn cardColumn = Field<DataGridViewComboBoxColumn>(popup, "nameCardColumn");
                         Assert.Equal(new[] { "front.png", "back.jpg" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray());
+                        // 画像ファイルの列で並べ替えても（back.jpg, front.png の順）、行に書かれたファイルを使う
+                        Raise(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                        grid.CurrentCell = grid[0, 1];
+                        AssertColour(Color.Lime, ((Bitmap)Field<PictureBox>(popup, "previewPictureBox").Image).GetPixel(10, 10));
                         string item = cardColumn.Items.Cast<string>().Single(s => s.Contains(card.Name));
                         grid.Rows[0].Cells[1].Value = item;
+                        grid.Rows[0].Cells[2].Value = "裏面";
                         grid.Rows[1].Cells[1].Value = item;
-                        grid.Rows[1].Cells[2].Value = "裏面";
                         Field<Button>(popup, "okButton").PerformClick();
                         return DialogResult.None;
                     });

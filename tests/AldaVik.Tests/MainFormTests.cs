@@ -188,6 +188,15 @@ namespace LansaNo.AldaVik.Tests
                     Field<ToolStripButton>(form, "undoToolStripButton").PerformClick();
                     Assert.Equal("会社1", form.Current.CompanyName);
                     Assert.Equal("会社1", personal["personalValueColumn", 1].FormattedValue);
+
+                    // 個人情報の右クリックメニューの削除は、Deleteキーと同じく個人情報のメモを消す
+                    int memo = personal.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["personalHeaderTextColumn"].Value == "メモ").Index;
+                    personal.CurrentCell = personal["personalValueColumn", memo];
+                    Raise(personal, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(personal.CurrentCell.ColumnIndex, memo, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
+                    Field<ContextMenuStrip>(form, "singleContextMenuStrip").Items["singleDeleteToolStripMenuItem"].PerformClick();
+                    personal.EndEdit();
+                    Assert.True(string.IsNullOrEmpty(card.Memo));
+                    Assert.Equal("会社1", card.CompanyName);
                 }
                 finally
                 {
