@@ -76,17 +76,19 @@ namespace LansaNo.AldaVik.Function
         private void WriteExportFileOnBackground(UI01_MainForm mainForm,
             IO03_NameCardExportFileWriter fileWriter, List<NameCardData> usingNameCardList, string csvFolderName, out bool cancelled)
         {
-            UI24_ProgressPopup popup = new UI24_ProgressPopup();
-            popup.Argument = new object[] { 
-                fileWriter, usingNameCardList, csvFolderName };
-            popup.BackgroundWorker.DoWork += 
-                new DoWorkEventHandler(BackgroundWorker_DoWork);
-            popup.DisplayMessage = "データを書き出しています。";
-            popup.ShowDialog(mainForm);
+            using (UI24_ProgressPopup popup = new UI24_ProgressPopup())
+            {
+                popup.Argument = new object[] { 
+                    fileWriter, usingNameCardList, csvFolderName };
+                popup.BackgroundWorker.DoWork += 
+                    new DoWorkEventHandler(BackgroundWorker_DoWork);
+                popup.DisplayMessage = "データを書き出しています。";
+                popup.ShowDialog(mainForm);
 
-            if (popup.Error != null) throw popup.Error;
+                if (popup.Error != null) throw popup.Error;
 
-            cancelled = popup.Cancelled;
+                cancelled = popup.Cancelled;
+            }
         }
 
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
@@ -130,9 +132,11 @@ namespace LansaNo.AldaVik.Function
                         csvFolderName,
                         writingNameCardData.MemoNumber.ToString("0000") + "_" + writingNameCardData.SerialNumber + ".bmp");
 
-                    Image frontImage = fileReader.ReadFrontImage();
-                    frontImage.Save(writingNameCardData.FrontImageFileName,
-                        System.Drawing.Imaging.ImageFormat.Bmp);
+                    using (Image frontImage = fileReader.ReadFrontImage())
+                    {
+                        frontImage.Save(writingNameCardData.FrontImageFileName,
+                            System.Drawing.Imaging.ImageFormat.Bmp);
+                    }
 
                     writingNameCardData.FrontImageFileName = Path.GetFileName(
                         writingNameCardData.FrontImageFileName);
@@ -144,9 +148,11 @@ namespace LansaNo.AldaVik.Function
                             writingNameCardData.MemoNumber.ToString("0000") + 
                                 "_" + writingNameCardData.SerialNumber + "_back.bmp");
 
-                        Image backImage = fileReader.ReadBackImage();
-                        backImage.Save(writingNameCardData.BackImageFileName,
-                            System.Drawing.Imaging.ImageFormat.Bmp);
+                        using (Image backImage = fileReader.ReadBackImage())
+                        {
+                            backImage.Save(writingNameCardData.BackImageFileName,
+                                System.Drawing.Imaging.ImageFormat.Bmp);
+                        }
 
                         writingNameCardData.BackImageFileName = Path.GetFileName(
                             writingNameCardData.BackImageFileName);
@@ -187,21 +193,23 @@ namespace LansaNo.AldaVik.Function
 
             csvFileName = string.Empty;
 
-            UI14_InuptCsvFileNamePopup popup = new UI14_InuptCsvFileNamePopup();
-            popup.FolderName = folderName;
-            popup.SerialNumber = dataManager.SerialPasswordData.SerialNumber;
-
-            do
+            using (UI14_InuptCsvFileNamePopup popup = new UI14_InuptCsvFileNamePopup())
             {
-                if (popup.ShowDialog(mainForm) == DialogResult.Cancel)
+                popup.FolderName = folderName;
+                popup.SerialNumber = dataManager.SerialPasswordData.SerialNumber;
+
+                do
                 {
-                    return FunctionResult.Cancel;
-                }
+                    if (popup.ShowDialog(mainForm) == DialogResult.Cancel)
+                    {
+                        return FunctionResult.Cancel;
+                    }
 
-                csvFileName = Path.Combine(
-                    folderName, popup.CsvFileName);
+                    csvFileName = Path.Combine(
+                        folderName, popup.CsvFileName);
 
-            } while (File.Exists(csvFileName) && UI02_MessagePopup.ShowMQ09_OverwriteAtExport(mainForm, Path.GetFileName(csvFileName)) != DialogResult.Yes);
+                } while (File.Exists(csvFileName) && UI02_MessagePopup.ShowMQ09_OverwriteAtExport(mainForm, Path.GetFileName(csvFileName)) != DialogResult.Yes);
+            }
 
             return FunctionResult.Success;
         }

@@ -69,23 +69,25 @@ namespace LansaNo.AldaVik.Function
                             UI02_MessagePopup.ShowMW32_BookmarkNoEntry(mainForm);
                             return FunctionResult.Cancel;
                         }
-                        UI15_SelectFilteringBookmarkPopup popup = new UI15_SelectFilteringBookmarkPopup();
-                        if (popup.ShowDialog(mainForm) != DialogResult.OK)
+                        using (UI15_SelectFilteringBookmarkPopup popup = new UI15_SelectFilteringBookmarkPopup())
                         {
-                            return FunctionResult.Cancel;
-                        }
-                        // Old bookmarks are cleared only after OK, so the chosen set replaces the
-                        // previous one rather than adding to it.
-                        filterConditionData.ClearBookmark();
-                        using (List<BookmarkData>.Enumerator enumerator = popup.SelectedBookmark.GetEnumerator())
-                        {
-                            while (enumerator.MoveNext())
+                            if (popup.ShowDialog(mainForm) != DialogResult.OK)
                             {
-                                BookmarkData data = enumerator.Current;
-                                filterConditionData.AddBookmark(data);
+                                return FunctionResult.Cancel;
                             }
-                            // Leaves the switch after the using block disposes the enumerator.
-                            break;
+                            // Old bookmarks are cleared only after OK, so the chosen set replaces the
+                            // previous one rather than adding to it.
+                            filterConditionData.ClearBookmark();
+                            using (List<BookmarkData>.Enumerator enumerator = popup.SelectedBookmark.GetEnumerator())
+                            {
+                                while (enumerator.MoveNext())
+                                {
+                                    BookmarkData data = enumerator.Current;
+                                    filterConditionData.AddBookmark(data);
+                                }
+                                // Leaves the switch after the using block disposes the enumerator.
+                                break;
+                            }
                         }
                     }
                 case FilterType.BookmarkClear:
@@ -99,13 +101,15 @@ namespace LansaNo.AldaVik.Function
                             UI02_MessagePopup.ShowMW33_MyListNoEntry(mainForm);
                             return FunctionResult.Cancel;
                         }
-                        UI16_SelectFilteringMyListPopup popup2 = new UI16_SelectFilteringMyListPopup();
-                        if (popup2.ShowDialog(mainForm) != DialogResult.OK)
+                        using (UI16_SelectFilteringMyListPopup popup2 = new UI16_SelectFilteringMyListPopup())
                         {
-                            return FunctionResult.Cancel;
+                            if (popup2.ShowDialog(mainForm) != DialogResult.OK)
+                            {
+                                return FunctionResult.Cancel;
+                            }
+                            // Only one card list can be active; a new choice replaces the old one.
+                            filterConditionData.MyList = popup2.SelectedMyList;
                         }
-                        // Only one card list can be active; a new choice replaces the old one.
-                        filterConditionData.MyList = popup2.SelectedMyList;
                         break;
                     }
                 case FilterType.MyListClear:

@@ -45,11 +45,13 @@ namespace LansaNo.AldaVik.Function
                 if (!Settings.Default.DisplayCreateImageMessage)
                 {
                     // 新規名刺ファイル作成確認
-                    var ui29 = new UI29_ConfirmCreateImagePopup();
-                    var result = ui29.ShowDialog(mainForm);
-                    if (result == DialogResult.No || result == DialogResult.Cancel)
+                    using (var ui29 = new UI29_ConfirmCreateImagePopup())
                     {
-                        return FunctionResult.Cancel;
+                        var result = ui29.ShowDialog(mainForm);
+                        if (result == DialogResult.No || result == DialogResult.Cancel)
+                        {
+                            return FunctionResult.Cancel;
+                        }
                     }
                 }
 
@@ -81,18 +83,19 @@ namespace LansaNo.AldaVik.Function
                 }
 
                 // 表面イメージ作成
-                var image = this.CreateSurfaceImage(currentData.CompanyName, currentData.CompanyNameKana, currentData.Name, currentData.NameKana, new Size(910, 550), color);
+                using (var image = this.CreateSurfaceImage(currentData.CompanyName, currentData.CompanyNameKana, currentData.Name, currentData.NameKana, new Size(910, 550), color))
+                {
+                    // RGB565に変換
+                    var image1 = NameCardImageConverter.ToRGB565ByteArray(image, new Size(800, 480));
+                    var image2 = NameCardImageConverter.ToRGB565ByteArray(image, new Size(208, 125));
+                    var image3 = NameCardImageConverter.ToRGB565ByteArray(image, new Size(84, 50));
 
-                // RGB565に変換
-                var image1 = NameCardImageConverter.ToRGB565ByteArray(image, new Size(800, 480));
-                var image2 = NameCardImageConverter.ToRGB565ByteArray(image, new Size(208, 125));
-                var image3 = NameCardImageConverter.ToRGB565ByteArray(image, new Size(84, 50));
-
-                // 配列の先頭から名刺データ、サムネイル、イメージを格納
-                array.CopyTo(saveArray, 0);
-                Array.Copy(image3, 0, saveArray, 12638, image3.Length);
-                Array.Copy(image2, 0, saveArray, 21038, image2.Length);
-                Array.Copy(image1, 0, saveArray, 73038, image1.Length);
+                    // 配列の先頭から名刺データ、サムネイル、イメージを格納
+                    array.CopyTo(saveArray, 0);
+                    Array.Copy(image3, 0, saveArray, 12638, image3.Length);
+                    Array.Copy(image2, 0, saveArray, 21038, image2.Length);
+                    Array.Copy(image1, 0, saveArray, 73038, image1.Length);
+                }
 
                 using (var writer = new IO01_NameCardFileWriter(newFilePath))
                 {

@@ -51,11 +51,13 @@ namespace LansaNo.AldaVik.Function
                     //
                     // 確認メッセージを表示する
                     //
-                    UI29_ConfirmCreateImagePopup popup = new UI29_ConfirmCreateImagePopup();
-                    DialogResult result = popup.ShowDialog(mainForm);
-                    if ((result == DialogResult.No) || (result == DialogResult.Cancel))
+                    using (UI29_ConfirmCreateImagePopup popup = new UI29_ConfirmCreateImagePopup())
                     {
-                        return FunctionResult.Cancel;
+                        DialogResult result = popup.ShowDialog(mainForm);
+                        if ((result == DialogResult.No) || (result == DialogResult.Cancel))
+                        {
+                            return FunctionResult.Cancel;
+                        }
                     }
                 }
 
@@ -76,11 +78,17 @@ namespace LansaNo.AldaVik.Function
                 //
                 // 背景作成
                 //
-                byte[] nameCardDataByte = NameCardDataConverter.ToByteArray(nameCardData);
+                // 書き込む名刺データは裏面画像ありとする（操作履歴の変更前は変更前のままにするため複製に設定する）
+                NameCardData backImageCardData = nameCardData.Clone() as NameCardData;
+                backImageCardData.BackImageMark = 1;
+                byte[] nameCardDataByte = NameCardDataConverter.ToByteArray(backImageCardData);
 
                 byte[] nameCardSaveByte = new byte[1033038];
-                Image surfaceImage = CreateSurfaceImage(nameCardData.Memo, new Size(910, 550));
-                byte[] surfaceImageByte = NameCardImageConverter.ToRGB565ByteArray(surfaceImage, new Size(400, 240));
+                byte[] surfaceImageByte;
+                using (Image surfaceImage = CreateSurfaceImage(nameCardData.Memo, new Size(910, 550)))
+                {
+                    surfaceImageByte = NameCardImageConverter.ToRGB565ByteArray(surfaceImage, new Size(400, 240));
+                }
 
                 nameCardDataByte.CopyTo(nameCardSaveByte, 0);
                 surfaceImageByte.CopyTo(nameCardSaveByte, 841038);
@@ -190,6 +198,7 @@ namespace LansaNo.AldaVik.Function
 
             memoFont.Dispose();
             memoFormat.Dispose();
+            surfaceGraphics.Dispose();
 
             return surfaceBitmap;
         }

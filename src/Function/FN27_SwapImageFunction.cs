@@ -92,26 +92,27 @@ namespace LansaNo.AldaVik.Function
                     }
 
                     string[] imageFileArray = argImageName.ToArray();
-                    UI27_SwapImagePopup frmSwapImage = new UI27_SwapImagePopup(imageFileArray);
-
-                    while (result == FunctionResult.Unknown)
+                    using (UI27_SwapImagePopup frmSwapImage = new UI27_SwapImagePopup(imageFileArray))
                     {
-                        DialogResult dialogResult = frmSwapImage.ShowDialog(mainForm);
+                        while (result == FunctionResult.Unknown)
+                        {
+                            DialogResult dialogResult = frmSwapImage.ShowDialog(mainForm);
 
-                        //------------
-                        //キャンセル
-                        //------------
-                        if (dialogResult == DialogResult.Cancel)
-                        {
-                            //キャンセルなら処理せず終了
-                            return FunctionResult.Cancel;
-                        }
-                        //------------
-                        //作成
-                        //------------
-                        else if (dialogResult == DialogResult.OK)
-                        {
-                            return FunctionResult.Success;
+                            //------------
+                            //キャンセル
+                            //------------
+                            if (dialogResult == DialogResult.Cancel)
+                            {
+                                //キャンセルなら処理せず終了
+                                return FunctionResult.Cancel;
+                            }
+                            //------------
+                            //作成
+                            //------------
+                            else if (dialogResult == DialogResult.OK)
+                            {
+                                return FunctionResult.Success;
+                            }
                         }
                     }
                 }
@@ -129,18 +130,21 @@ namespace LansaNo.AldaVik.Function
                     //作成前の確認メッセージを表示しないようにチェックが入っていなければ確認メッセージを表示する
                     if (!Settings.Default.DisplayCreateImageMessage)
                     {
-                        UI29_ConfirmCreateImagePopup frmConfirmCreateImage = new UI29_ConfirmCreateImagePopup();
-                        //POPUP
-                        DialogResult dialogResult = frmConfirmCreateImage.ShowDialog(mainForm);
-
-                        if (dialogResult == DialogResult.No || dialogResult == DialogResult.Cancel)
+                        using (UI29_ConfirmCreateImagePopup frmConfirmCreateImage = new UI29_ConfirmCreateImagePopup())
                         {
-                            return FunctionResult.Cancel;
+                            //POPUP
+                            DialogResult dialogResult = frmConfirmCreateImage.ShowDialog(mainForm);
+
+                            if (dialogResult == DialogResult.No || dialogResult == DialogResult.Cancel)
+                            {
+                                return FunctionResult.Cancel;
+                            }
                         }
                     }
                     if (SwapImage(mainForm, imageFileName, (bool)args[1]) != FunctionResult.Success)
                     {
                         UI02_MessagePopup.ShowME11_SwapImageFailed(mainForm);
+                        return FunctionResult.Fail;
                     }
                 }
                 return FunctionResult.Success;

@@ -118,17 +118,19 @@ namespace LansaNo.AldaVik.Function
 		private void WriteExportFileOnBackground(UI01_MainForm mainForm, IO09_NameCardExportExcelWriter excelFileWriter, List<NameCardData> usingNameCardList, string excelFileName, string excelFolderName, out bool cancelled)
 		{
 			// 書き出し時間バー表示
-			UI24_ProgressPopup progressPopup = new UI24_ProgressPopup();
-			progressPopup.Argument = new object[] { excelFileWriter, usingNameCardList, excelFileName, excelFolderName };
-			progressPopup.BackgroundWorker.DoWork += new DoWorkEventHandler(BackgroundWorker_DoWork);
-			progressPopup.DisplayMessage = "データを書き出しています。";
-			progressPopup.ShowDialog(mainForm);
-			if (progressPopup.Error != null)
+			using (UI24_ProgressPopup progressPopup = new UI24_ProgressPopup())
 			{
-				throw progressPopup.Error;
-			}
+				progressPopup.Argument = new object[] { excelFileWriter, usingNameCardList, excelFileName, excelFolderName };
+				progressPopup.BackgroundWorker.DoWork += new DoWorkEventHandler(BackgroundWorker_DoWork);
+				progressPopup.DisplayMessage = "データを書き出しています。";
+				progressPopup.ShowDialog(mainForm);
+				if (progressPopup.Error != null)
+				{
+					throw progressPopup.Error;
+				}
 
-			cancelled = progressPopup.Cancelled;
+				cancelled = progressPopup.Cancelled;
+			}
 		}
 
 		private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
@@ -180,16 +182,20 @@ namespace LansaNo.AldaVik.Function
 				{
 					// 表生成
 					nameCardData.FrontImageFileName = System.IO.Path.Combine(outputImageFolderName, nameCardData.MemoNumber.ToString("0000") + "_" + nameCardData.SerialNumber + ".bmp");
-					Image imgOutFront = ncReader.ReadFrontImage();
-					imgOutFront.Save(nameCardData.FrontImageFileName, System.Drawing.Imaging.ImageFormat.Bmp);
+					using (Image imgOutFront = ncReader.ReadFrontImage())
+					{
+						imgOutFront.Save(nameCardData.FrontImageFileName, System.Drawing.Imaging.ImageFormat.Bmp);
+					}
 					nameCardData.FrontImageFileName = Path.GetFileName(nameCardData.FrontImageFileName);
 
 					// 裏生成
 					if (nameCardData.BackImageMark == 1)
 					{
 						nameCardData.BackImageFileName = System.IO.Path.Combine(outputImageFolderName, nameCardData.MemoNumber.ToString("0000") + "_" + nameCardData.SerialNumber + "_back.bmp");
-						Image imgOutBack = ncReader.ReadBackImage();
-						imgOutBack.Save(nameCardData.BackImageFileName, System.Drawing.Imaging.ImageFormat.Bmp);
+						using (Image imgOutBack = ncReader.ReadBackImage())
+						{
+							imgOutBack.Save(nameCardData.BackImageFileName, System.Drawing.Imaging.ImageFormat.Bmp);
+						}
 						nameCardData.BackImageFileName = Path.GetFileName(nameCardData.BackImageFileName);
 					}
 					else

@@ -359,6 +359,8 @@ namespace LansaNo.AldaVik.Function
             catch (Exception)
             {
                 UI02_MessagePopup.ShowME10_ImportFileFailed(mainForm);
+                // 取り込み前のデータに戻す（削除フラグと途中まで取り込んだデータ）
+                RollBack(allNameCardList, allBookmarkList, allMyListList, usingNameCardList, usingBookmarkList, usingMyListList);
                 return FunctionResult.Fail;
             }
             finally
@@ -522,7 +524,11 @@ namespace LansaNo.AldaVik.Function
                 NameCardData data = new NameCardData();
 
                 SerialPasswordData serialPasswordData = new SerialPasswordData();
-                serialPasswordData = dm.SerialPasswordData;
+                if (dm.SerialPasswordData != null)
+                {
+                    // シリアル・パスワードがない初回取込時は、空のシリアル番号のまま（TerminateOnSuccess で作成する）
+                    serialPasswordData = dm.SerialPasswordData;
+                }
 
                 data.SerialNumber = serialPasswordData.SerialNumber;
 

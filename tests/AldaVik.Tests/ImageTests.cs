@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Data.Constants;
@@ -250,6 +251,34 @@ namespace LansaNo.AldaVik.Tests
                         }
                         Assert.True(drawn);
                     }
+                }
+                finally
+                {
+                    CloseForm(form);
+                }
+            });
+        }
+
+        [Fact]
+        public void CreateBackImageWritesAFileMarkedDoubleSided()
+        {
+            string folder = TestData.MakePitrecFolder();
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm form = Open(folder);
+                try
+                {
+                    NameCardData card = form.Current;
+                    Assert.Equal(0, card.BackImageMark);
+                    ConfirmCreateImage(false);
+                    // 裏面画像の作成はメニューに出ていないので、メニューの処理を直接呼ぶ
+                    new DialogDriver().Run(() => typeof(UI01_MainForm).GetMethod("createBackImageToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty }));
+                    Assert.Equal(1, card.BackImageMark);
+                    using (IO01_NameCardFileReader reader = new IO01_NameCardFileReader(card.FileName))
+                    {
+                        Assert.Equal(1, reader.Read().BackImageMark);
+                    }
+                    AssertColour(Color.White, Pixel(card.FileName, true));
                 }
                 finally
                 {

@@ -94,6 +94,46 @@ namespace LansaNo.AldaVik.Tests
         }
 
         [Fact]
+        public void AReplacingImportThatFailsKeepsTheFolderCards()
+        {
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm mainForm = Start();
+                try
+                {
+                    string csv = ExportCsv(mainForm, TestData.MakePitrecFolder(null, 4));
+                    string folder = TestData.MakePitrecFolder(null, 2);
+                    // 取り込み用フォルダと同じ名前のファイルがあり、フォルダが作れずに取り込みが失敗する
+                    File.WriteAllText(Path.Combine(folder, Path.GetFileNameWithoutExtension(csv)), "");
+                    OpenFromMenu(mainForm, folder);
+
+                    DialogDriver driver = new DialogDriver();
+                    AnswerImportFile(driver, csv, false);
+                    driver.Answer<UI33_SelectImportWiz3Popup>(f =>
+                    {
+                        Field<Button>(f, "NextButton").PerformClick();
+                        return DialogResult.None;
+                    });
+                    driver.Answer<UI34_SelectImportWiz4Popup>(f =>
+                    {
+                        Field<Button>(f, "ImportButton").PerformClick();
+                        return DialogResult.None;
+                    });
+                    driver.AnswerMessage(DialogResult.OK);
+                    Click(mainForm, driver, "importToolStripMenuItem");
+
+                    Assert.Equal("データ取り込みに失敗しました。", Assert.Single(driver.Messages));
+                    Assert.Equal(new[] { "氏名1", "氏名2" }, DataManager.Instance.NameCardTable.UsingList.Select(c => c.Name).OrderBy(n => n));
+                    Assert.Equal(new[] { "しおり１", "後で" }, DataManager.Instance.BookmarkTable.UsingList.Select(b => b.Name).OrderBy(n => n));
+                }
+                finally
+                {
+                    Close(mainForm);
+                }
+            });
+        }
+
+        [Fact]
         public void ImportWithoutANameColumnShowsMW42()
         {
             DialogDriver.OnUiThread(() =>
