@@ -1,7 +1,7 @@
 /*
  * Runs the exit menu command. If a card folder is open, it hands over to the close-card-file
- * function, and a Cancel from that function is returned as Cancel. With no folder open, it returns
- * Success.
+ * function and returns that function's result (Success, Cancel or Fail). With no folder open, it
+ * returns Success.
  */
 using System;
 using LansaNo.AldaVik.Data;
@@ -39,10 +39,7 @@ namespace LansaNo.AldaVik.Function
                     FN00_FunctionBase functionBase = new FN04_CloseNameCardFileFunction();
                     // The same mainForm and args are passed through, so closing before exit
                     // behaves the same as the close command.
-                    if (functionBase.Execute(mainForm, args) == FunctionResult.Cancel)
-                    {
-                        ret = FunctionResult.Cancel;
-                    }
+                    ret = functionBase.Execute(mainForm, args);
                 }
                 else
                 {

@@ -277,6 +277,14 @@ namespace LansaNo.AldaVik.Function
             List<NameCardData> copyResult = CopyNameCardFileOnBackground(mainForm, usingNameCardList, folderName, out copyCancelled);
             if (copyCancelled)
             {
+                // コピー済みの名刺のファイル名を元のフォルダへ戻す
+                foreach (NameCardData nameCardData in usingNameCardList)
+                {
+                    if (nameCardData.FileName == Path.Combine(folderName, Path.GetFileName(nameCardData.FileName)))
+                    {
+                        nameCardData.FileName = Path.Combine(DataManager.Instance.FolderName, Path.GetFileName(nameCardData.FileName));
+                    }
+                }
                 return FunctionResult.Cancel;
             }
 
@@ -624,6 +632,8 @@ namespace LansaNo.AldaVik.Function
             }
             catch (Exception ex)
             {
+                // 書き込めなかった場合は保存失敗として呼び出し元へ伝える
+                throw;
             }
         }
 
@@ -647,6 +657,8 @@ namespace LansaNo.AldaVik.Function
             }
             catch (Exception ex)
             {
+                // 書き込めなかった場合は保存失敗として呼び出し元へ伝える
+                throw;
             }
         }
     }

@@ -13,7 +13,7 @@ using static LansaNo.AldaVik.Tests.TestForms;
 namespace LansaNo.AldaVik.Tests
 {
     /// <summary>
-    /// 名刺フォルダを開く (FN03)、最近使ったフォルダ、上書き保存・別名で保存 (FN05)、閉じる (FN04)。
+    /// 名刺フォルダを開く (FN03)、最近使ったフォルダ、上書き保存・別名で保存 (FN05)、閉じる (FN04)、終了 (FN02)。
     /// </summary>
     public class FolderTests
     {
@@ -141,6 +141,20 @@ namespace LansaNo.AldaVik.Tests
                     Open(form, folder);
                     EditCompanyName(form, "会社2", "新しい会社");
 
+                    // マイリスト・しおりのファイルが書けなければ ME02 で保存失敗を伝え、編集は残る
+                    foreach (string file in new[] { "mylist.nc", "bookmark.nc" })
+                    {
+                        string path = Path.Combine(folder, file);
+                        File.Move(path, path + ".bak");
+                        Directory.CreateDirectory(path);
+                        DialogDriver failing = new DialogDriver();
+                        Save(form, failing);
+                        Assert.Equal(new[] { "名刺データの保存に失敗しました。" }, failing.Messages);
+                        Assert.True(DataManager.Instance.IsEdited());
+                        Directory.Delete(path);
+                        File.Move(path + ".bak", path);
+                    }
+
                     DialogDriver driver = new DialogDriver();
                     driver.Answer<UI24_ProgressPopup>(f => DialogResult.None);
                     driver.AnswerMessage(DialogResult.OK);
@@ -217,6 +231,11 @@ namespace LansaNo.AldaVik.Tests
                 WithMainForm(form =>
                 {
                     ToolStripMenuItem close = Field<ToolStripMenuItem>(form, "closeToolStripMenuItem");
+                    // 終了 (FN02) は開いているフォルダを閉じ、閉じた結果を返す
+                    Open(form, folder);
+                    new DialogDriver().Run(() => Assert.Equal(FunctionResult.Success, new FN02_TerminateSoftwareFunction().Execute(form)));
+                    Assert.True(string.IsNullOrEmpty(DataManager.Instance.FolderName));
+
                     Open(form, folder);
                     new DialogDriver().Run(() => close.PerformClick());
                     Assert.True(string.IsNullOrEmpty(DataManager.Instance.FolderName));

@@ -55,8 +55,12 @@ namespace LansaNo.AldaVik.Tests
                         AssertColour(front.Item2, Pixel(card.FileName, false));
                     }
 
-                    driver.AnswerFile(bmp);
-                    Click(form, driver, "swapBackToolStripMenuItem");
+                    // 他で書き込みを許さずに開かれている（読み取り専用の）画像も読める
+                    using (new FileStream(bmp, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    {
+                        driver.AnswerFile(bmp);
+                        Click(form, driver, "swapBackToolStripMenuItem");
+                    }
                     Assert.Equal(1, card.BackImageMark);
                     AssertColour(Color.Magenta, Pixel(card.FileName, true));
                     AssertColour(Color.Yellow, Pixel(card.FileName, false));

@@ -25,7 +25,7 @@ namespace LansaNo.AldaVik.Function.Common
             }
             try
             {
-                using (FileStream fileStream = new FileStream(fileName, FileMode.Open))
+                using (FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 {
                     using (Image img = Image.FromStream(fileStream))
                     {
