@@ -63,26 +63,27 @@ namespace LansaNo.AldaVik.Function
 
 				// f[^Ǎݎs܂Ń[v
 				// [U[ɑ΂ă_CAO\
-				UI06_ConfirmPasswordPopup popup = new UI06_ConfirmPasswordPopup();
-
-				System.Windows.Forms.DialogResult dr;
-				while (result == FunctionResult.Unknown)
+				using (UI06_ConfirmPasswordPopup popup = new UI06_ConfirmPasswordPopup())
 				{
-					dr = popup.ShowDialog(mainForm);
-					// [UɃLZ邽NZ
-					if (dr != System.Windows.Forms.DialogResult.OK)
+					System.Windows.Forms.DialogResult dr;
+					while (result == FunctionResult.Unknown)
 					{
-						return FunctionResult.Cancel;
-					}
+						dr = popup.ShowDialog(mainForm);
+						// [UɃLZ邽NZ
+						if (dr != System.Windows.Forms.DialogResult.OK)
+						{
+							return FunctionResult.Cancel;
+						}
 
-					if (serialPasswordData.Password.Equals(popup.InputPassword))
-					{
-						dataManager.SerialPasswordData = serialPasswordData;
-						result = FunctionResult.Success;
-					}
-					else
-					{
-						UI02_MessagePopup.ShowMW13_PasswordIncorrect(mainForm);
+						if (serialPasswordData.Password.Equals(popup.InputPassword))
+						{
+							dataManager.SerialPasswordData = serialPasswordData;
+							result = FunctionResult.Success;
+						}
+						else
+						{
+							UI02_MessagePopup.ShowMW13_PasswordIncorrect(mainForm);
+						}
 					}
 				}
 			}
@@ -237,6 +238,7 @@ namespace LansaNo.AldaVik.Function
 					DataManager.Instance.SerialPasswordData = popup.SelectedSerialNumber;
 					result = FunctionResult.Success;
 				}
+				popup.Dispose();
 			}
 			return result;
 		}

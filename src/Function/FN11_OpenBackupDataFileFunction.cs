@@ -227,12 +227,14 @@ namespace LansaNo.AldaVik.Function
         /// <returns></returns>
         private FunctionResult SelectBackupDataExpandMethod(UI01_MainForm mainForm, BackupData backupData, ref bool isAdd)
         {
-            UI08_SelectBackupExpandMethodPopup form = new UI08_SelectBackupExpandMethodPopup();
-            if (form.ShowDialog(mainForm) == DialogResult.Cancel)
+            using (UI08_SelectBackupExpandMethodPopup form = new UI08_SelectBackupExpandMethodPopup())
             {
-                return FunctionResult.Cancel;
+                if (form.ShowDialog(mainForm) == DialogResult.Cancel)
+                {
+                    return FunctionResult.Cancel;
+                }
+                isAdd = form.IsAdd;
             }
-            isAdd = form.IsAdd;
 
             // 追加で制限オーバー判定
             if (isAdd)
@@ -398,11 +400,13 @@ namespace LansaNo.AldaVik.Function
                     DialogResult result = UI02_MessagePopup.ShowMQ13_ChangeSerialNumber(mainForm);
                     if (result == DialogResult.Yes)
                     {
-                        UI26_InputSerialNumberPopup form = new UI26_InputSerialNumberPopup();
-                        form.BeforeSerialNumber = newSerialNumber;
-                        if (form.ShowDialog() == DialogResult.OK)
+                        using (UI26_InputSerialNumberPopup form = new UI26_InputSerialNumberPopup())
                         {
-                            newSerialNumber = form.AfterSerialNumber;
+                            form.BeforeSerialNumber = newSerialNumber;
+                            if (form.ShowDialog() == DialogResult.OK)
+                            {
+                                newSerialNumber = form.AfterSerialNumber;
+                            }
                         }
                     }
 
@@ -479,17 +483,19 @@ namespace LansaNo.AldaVik.Function
         /// <param name="cancelled"></param>
         private void ReadOnBackground(UI01_MainForm mainForm, BackupData backupData, IO02_BackupDataFileReader fileReader, string transactionFolderName, out bool cancelled)
         {
-            UI24_ProgressPopup form = new UI24_ProgressPopup();
-            form.Argument = new object[] { mainForm, fileReader, backupData, transactionFolderName };
-            form.BackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(BackgroundWorker_DoWork);
-            form.DisplayMessage = "バックアップデータを展開しています。";
-            form.ShowDialog(mainForm);
-
-            if (form.Error != null)
+            using (UI24_ProgressPopup form = new UI24_ProgressPopup())
             {
-                throw form.Error;
+                form.Argument = new object[] { mainForm, fileReader, backupData, transactionFolderName };
+                form.BackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(BackgroundWorker_DoWork);
+                form.DisplayMessage = "バックアップデータを展開しています。";
+                form.ShowDialog(mainForm);
+
+                if (form.Error != null)
+                {
+                    throw form.Error;
+                }
+                cancelled = form.Cancelled;
             }
-            cancelled = form.Cancelled;
         }
 
         /// <summary>

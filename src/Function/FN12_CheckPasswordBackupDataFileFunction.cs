@@ -31,21 +31,23 @@ namespace LansaNo.AldaVik.Function
                 var result = FunctionResult.Unknown;
                 if (!password.Equals(BackupDataFileAnalyzer.DefaultPassword))
                 {
-                    var passwordPopup = new UI06_ConfirmPasswordPopup();
-                    while (result == FunctionResult.Unknown)
+                    using (var passwordPopup = new UI06_ConfirmPasswordPopup())
                     {
-                        var dialogResult = passwordPopup.ShowDialog(mainForm);
-                        if (dialogResult == DialogResult.Cancel)
+                        while (result == FunctionResult.Unknown)
                         {
-                            return FunctionResult.Cancel;
-                        }
-                        if (password.Equals(passwordPopup.InputPassword))
-                        {
-                            result = FunctionResult.Success;
-                        }
-                        else
-                        {
-                            UI02_MessagePopup.ShowMW13_PasswordIncorrect(mainForm);
+                            var dialogResult = passwordPopup.ShowDialog(mainForm);
+                            if (dialogResult == DialogResult.Cancel)
+                            {
+                                return FunctionResult.Cancel;
+                            }
+                            if (password.Equals(passwordPopup.InputPassword))
+                            {
+                                result = FunctionResult.Success;
+                            }
+                            else
+                            {
+                                UI02_MessagePopup.ShowMW13_PasswordIncorrect(mainForm);
+                            }
                         }
                     }
                 }

@@ -138,16 +138,16 @@ namespace LansaNo.AldaVik.Function {
         /// <returns>選択した種類</returns>
         private string SelectBackupType(UI01_MainForm mainForm) {
             // 種類選択ポップアップフォームのインスタンスを作成する
-            UI09_SelectBackupTypePopup selectBackupTypePopup = new UI09_SelectBackupTypePopup();
+            using (UI09_SelectBackupTypePopup selectBackupTypePopup = new UI09_SelectBackupTypePopup()) {
+                // フォームをダイアログで表示し、ユーザーが中断を選んだ場合は
+                if (selectBackupTypePopup.ShowDialog(mainForm) == DialogResult.Cancel) {
+                    // 含まないを返す
+                    return null;
+                }
 
-            // フォームをダイアログで表示し、ユーザーが中断を選んだ場合は
-            if (selectBackupTypePopup.ShowDialog(mainForm) == DialogResult.Cancel) {
-                // 含まないを返す
-                return null;
+                // OKを押した場合のバックアップの種類を返す
+                return selectBackupTypePopup.BackupType;
             }
-
-            // OKを押した場合のバックアップの種類を返す
-            return selectBackupTypePopup.BackupType;
         }
 
         /// <summary>
@@ -635,28 +635,35 @@ namespace LansaNo.AldaVik.Function {
         /// <param name="cancelled">キャンセルされていたらtrueが返ってくる</param>
         private void WriteOnBackground(UI01_MainForm mainForm, BackupData backupData, IO02_BackupDataFileWriter fileWriter, List<NameCardData> targetNameCardList, out bool cancelled) {
             // 進捗中表示ポップアップのインスタンスを作成する
-            UI24_ProgressPopup progressPopup = new UI24_ProgressPopup();
+            using (UI24_ProgressPopup progressPopup = new UI24_ProgressPopup()) {
+                // ポップアップで非同期処理を行わせるための引数をセットする
+                progressPopup.Argument = new object[]{mainForm, fileWriter, backupData, targetNameCardList};
 
-            // ポップアップで非同期処理を行わせるための引数をセットする
-            progressPopup.Argument = new object[]{mainForm, fileWriter, backupData, targetNameCardList};
+                // ポップアップのイベントハンドラをセットする
+                progressPopup.BackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BackgroundWorker_DoWork);
 
-            // ポップアップのイベントハンドラをセットする
-            progressPopup.BackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BackgroundWorker_DoWork);
+                // ポップアップの進捗中の表示文字列をセットする
+                progressPopup.DisplayMessage = "バックアップデータを作成しています。";
 
-            // ポップアップの進捗中の表示文字列をセットする
-            progressPopup.DisplayMessage = "バックアップデータを作成しています。";
+                // ポップアップを表示する
+                progressPopup.ShowDialog(mainForm);
 
-            // ポップアップを表示する
-            progressPopup.ShowDialog(mainForm);
+                // バックグラウンドでエラーが有った、あるいはキャンセルされた場合は
+                if (progressPopup.Error != null || progressPopup.Cancelled) {
+                    // 書きかけのバックアップデータファイルを閉じて削除する
+                    fileWriter.Dispose();
+                    System.IO.File.Delete(fileWriter.FileName);
+                }
 
-            // バックグラウンドでエラーが有った場合は
-            if (progressPopup.Error != null) {
-                // 例外を投げる
-                throw progressPopup.Error;
+                // バックグラウンドでエラーが有った場合は
+                if (progressPopup.Error != null) {
+                    // 例外を投げる
+                    throw progressPopup.Error;
+                }
+
+                // バックグラウンドでキャンセルされていた時はtrue
+                cancelled = progressPopup.Cancelled;
             }
-
-            // バックグラウンドでキャンセルされていた時はtrue
-            cancelled = progressPopup.Cancelled;
         }
 
         /// <summary>

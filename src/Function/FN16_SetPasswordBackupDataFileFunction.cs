@@ -79,6 +79,7 @@ namespace LansaNo.AldaVik.Function
                         functionResult = FunctionResult.Success;
                     }
                 } while (functionResult == FunctionResult.Unknown);
+                frm.Dispose();
             }
 
             return functionResult;

@@ -312,8 +312,8 @@ namespace LansaNo.AldaVik.Function.Common
         {
             string ret = "";
 
-            // バイト数が50を超えている時
-            if (Encoding.GetEncoding("Shift_JIS").GetByteCount(src) > 50)
+            // バイト数が50を超えていて、区切りの\がある時
+            if (Encoding.GetEncoding("Shift_JIS").GetByteCount(src) > 50 && src.IndexOf('\\') >= 0)
             {
                 string[] splitPath = src.Split('\\');
                 ret = "&" + Convert.ToString(seqNo) + " " +
@@ -348,7 +348,7 @@ namespace LansaNo.AldaVik.Function.Common
 
                 }
             }
-            else //バイト数が50以下の時
+            else //バイト数が50以下、または区切りがない時
             {
                 ret = "&" + Convert.ToString(seqNo) + " " + src;
             }
