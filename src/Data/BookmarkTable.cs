@@ -57,6 +57,12 @@ namespace LansaNo.AldaVik.Data
 
             for (int sourceIndex = 0; sourceIndex < targetList.Count; sourceIndex++)
             {
+                // 直前と同じ名前は、直前と同じしおりに置き換えて追加しない
+                if (sourceIndex > 0 && targetList[sourceIndex].CompareTo(targetList[sourceIndex - 1]) == 0)
+                {
+                    targetList[sourceIndex] = targetList[sourceIndex - 1];
+                    continue;
+                }
                 bool isMatch = false;
 
                 //　追加インポートリストと、比較リストの各要素を比較
@@ -116,6 +122,9 @@ namespace LansaNo.AldaVik.Data
 
             for (int sourceIndex = 0; sourceIndex < targetList.Count; sourceIndex++)
             {
+                // 直前と同じ名前は数えない
+                if (sourceIndex > 0 && targetList[sourceIndex].CompareTo(targetList[sourceIndex - 1]) == 0)
+                    continue;
                 bool isMatch = false;
 
                 //　追加インポートリストと、比較リストの各要素を比較

@@ -125,7 +125,10 @@ namespace LansaNo.AldaVik.Data
 
         public override object Clone()
         {
-            return this.MemberwiseClone();
+            // しおりリストは複製して、コピー側の変更が元に及ばないようにする
+            FilterConditionData data = this.MemberwiseClone() as FilterConditionData;
+            data.bookmarkList = new List<BookmarkData>(this.bookmarkList);
+            return data;
         }
     }
 }

@@ -92,7 +92,8 @@ namespace LansaNo.AldaVik.Data
 					fileName = value;
 					isLoaded = false;
 
-					if (FileType == ImportFileType.Xls || FileType == ImportFileType.Xlsx)
+					// Excelがないときはワークブックを開かず、読めないファイルとして扱う
+					if ((FileType == ImportFileType.Xls || FileType == ImportFileType.Xlsx) && excelApplication != null)
 					{
 						// ワークブックを開く
 						excelWorkbooks = excelApplication.GetProperty("WorkBooks");
@@ -223,7 +224,7 @@ namespace LansaNo.AldaVik.Data
 						parser.Close();
 					}
 				}
-				else if (FileType == ImportFileType.Xls || FileType == ImportFileType.Xlsx)
+				else if ((FileType == ImportFileType.Xls || FileType == ImportFileType.Xlsx) && excelCells != null)
 				{
 					// ブック
 					int Column;
@@ -268,8 +269,8 @@ namespace LansaNo.AldaVik.Data
 					allData = new List<string[]>();
 				}
 
-				// An unknown file type is also marked loaded, so it keeps returning an empty list
-				// without retrying.
+				// An unknown file type, or a workbook that could not be opened, is also marked
+				// loaded, so it keeps returning an empty list without retrying.
 				isLoaded = true;
 
 				return allData;

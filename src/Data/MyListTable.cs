@@ -52,6 +52,12 @@ namespace LansaNo.AldaVik.Data
             int index = 0;
             for (int i = 0; i < targetList.Count; i++)
             {
+                // 直前と同じ名前は、直前と同じリストに置き換えて追加しない
+                if (i > 0 && targetList[i].CompareTo(targetList[i - 1]) == 0)
+                {
+                    targetList[i] = targetList[i - 1];
+                    continue;
+                }
                 bool flag2 = false;
                 // The index only moves forward, so each existing item is compared at most once per
                 // pass; this needs both lists sorted by CompareTo.
@@ -72,8 +78,8 @@ namespace LansaNo.AldaVik.Data
                 }
                 if (flag2)
                 {
-                    // Steps past the matched existing item so a duplicate in the incoming list is
-                    // treated as new.
+                    // Steps past the matched existing item; a duplicate in the incoming list was
+                    // already replaced above.
                     index++;
                     continue;
                 }
@@ -136,6 +142,9 @@ namespace LansaNo.AldaVik.Data
             int index = 0;
             for (int i = 0; i < targetList.Count; i++)
             {
+                // 直前と同じ名前は数えない
+                if (i > 0 && targetList[i].CompareTo(targetList[i - 1]) == 0)
+                    continue;
                 bool flag = false;
                 while (index < usingList.Count)
                 {

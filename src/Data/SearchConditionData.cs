@@ -80,7 +80,10 @@ namespace LansaNo.AldaVik.Data
         /// <returns></returns>
         public override object Clone()
         {
-            return this.MemberwiseClone();
+            // 検索条件リストは複製して、コピー側の変更が元に及ばないようにする
+            SearchConditionData data = this.MemberwiseClone() as SearchConditionData;
+            data.list = new List<string>(this.list);
+            return data;
         }
     }
 }

@@ -51,9 +51,18 @@ namespace LansaNo.AldaVik.Drawing
             this.fileName = fileName;
             this.imageFileHeader = new TiffImageFileHeader();
             this.imageFileDirectories = new List<TiffImageFileDirectory>();
-            this.reader = new BinaryReader(new FileStream(this.fileName, FileMode.Open));
-            ReadImageFileHeader(reader);
-            ReadImageFileDirectory(reader, imageFileHeader.FirstIfdOffset);
+            this.reader = new BinaryReader(new FileStream(this.fileName, FileMode.Open, FileAccess.Read));
+            try
+            {
+                ReadImageFileHeader(reader);
+                ReadImageFileDirectory(reader, imageFileHeader.FirstIfdOffset);
+            }
+            catch
+            {
+                // 不正なファイルのときは、ファイルを閉じてから例外を返す
+                this.reader.Close();
+                throw;
+            }
         }
         #endregion
 

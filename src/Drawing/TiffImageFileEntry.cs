@@ -96,9 +96,11 @@ namespace LansaNo.AldaVik.Drawing
             StringBuilder valueString = new StringBuilder();
             valueString.Append("List[");
             // Value[0] is written before the loop so that separators fall only between items:
-            // values 1, 2 and 3 give "List[1, 2, 3]". This step needs Value to hold at least one
-            // item.
-            valueString.Append(Value[0].ToString());
+            // values 1, 2 and 3 give "List[1, 2, 3]". An empty Value gives "List[]".
+            if (Value.Count > 0)
+            {
+                valueString.Append(Value[0].ToString());
+            }
 
             for (int ii = 1; ii < Value.Count; ii++)
             {

@@ -107,6 +107,7 @@ namespace LansaNo.AldaVik.IO {
 		protected override void Close() {
 			if (this.isOpen) {
 				this.excelSheet.SetProperty("EnableCalculation", true);    // 自動計算ON
+				this.excelApp.SetProperty("Calculation", -4105);	// 自動モードに戻す（ブックに保存されるため）
 
 				// ブックを保存してエクセル終了
 				this.excelBook.InvokeMethod("Save");

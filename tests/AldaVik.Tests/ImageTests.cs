@@ -26,10 +26,7 @@ namespace LansaNo.AldaVik.Tests
             string png = TestData.SaveImage(images, "front.png", Color.Lime, 910, 550);
             string jpeg = SaveAs(images, "front.jpg", Color.Blue, ImageFormat.Jpeg);
             string tiff = Path.Combine(images, "front.tif");
-            using (Bitmap bitmap = Filled(Color.Yellow))
-            {
-                File.WriteAllBytes(tiff, TiffJpegDecoderTests.CreateJpegTiff(bitmap));
-            }
+            File.WriteAllText(tiff, "not a tiff");
             string bmp = SaveAs(images, "back.bmp", Color.Magenta, ImageFormat.Bmp);
 
             DialogDriver.OnUiThread(() =>
@@ -48,10 +45,23 @@ namespace LansaNo.AldaVik.Tests
                     AssertColour(Color.Lime, Pixel(card.FileName, false));
 
                     ConfirmCreateImage(false);
+                    // TIFF でないファイルは ME11 で断られ、ファイルは開いたままにならない
+                    driver.AnswerFile(tiff);
+                    driver.AnswerMessage(DialogResult.OK);
+                    Click(form, driver, "swpFrontToolStripMenuItem");
+                    Assert.Equal("名刺画像の変更に失敗しました。", Assert.Single(driver.Messages));
+                    using (Bitmap bitmap = Filled(Color.Yellow))
+                    {
+                        File.WriteAllBytes(tiff, TiffJpegDecoderTests.CreateJpegTiff(bitmap));
+                    }
                     foreach (var front in new[] { Tuple.Create(jpeg, Color.Blue), Tuple.Create(tiff, Color.Yellow) })
                     {
                         driver.AnswerFile(front.Item1);
-                        Click(form, driver, "swpFrontToolStripMenuItem");
+                        // TIFF は他で読み取り用に開かれていても読める
+                        using (front.Item1 == tiff ? new FileStream(tiff, FileMode.Open, FileAccess.Read, FileShare.Read) : null)
+                        {
+                            Click(form, driver, "swpFrontToolStripMenuItem");
+                        }
                         AssertColour(front.Item2, Pixel(card.FileName, false));
                     }
 

@@ -94,6 +94,35 @@ namespace LansaNo.AldaVik.Tests
         }
 
         [Fact]
+        public void ImportMergesARepeatedListOrBookmarkNameIntoOne()
+        {
+            DialogDriver.OnUiThread(() =>
+            {
+                UI01_MainForm mainForm = Start();
+                try
+                {
+                    OpenFromMenu(mainForm, TestData.MakePitrecFolder(null, 2));
+                    string csv = Path.Combine(TestData.NewFolder(), "重複.csv");
+                    File.WriteAllLines(csv, new[] { "No.,会社名,会社名読み,氏名,氏名読み,しおり,マイリスト", "1,会社X,カイシャX,氏名X,シメイX,しおり１:しおり１,得意先:得意先" }, Encoding.GetEncoding("Shift_JIS"));
+
+                    DialogDriver driver = new DialogDriver();
+                    AnswerImportFile(driver, csv, true);
+                    FinishImport(driver);
+                    Click(mainForm, driver, "importToolStripMenuItem");
+
+                    DataManager dm = DataManager.Instance;
+                    Assert.Equal(3, dm.NameCardTable.UsingCount);
+                    Assert.Equal(new[] { "しおり１", "後で" }, dm.BookmarkTable.UsingList.Select(b => b.Name).OrderBy(n => n));
+                    Assert.Equal(new[] { "取引先", "得意先" }, dm.MyListTable.UsingList.Select(m => m.Name).OrderBy(n => n));
+                }
+                finally
+                {
+                    Close(mainForm);
+                }
+            });
+        }
+
+        [Fact]
         public void ImportWithoutANameColumnShowsMW42()
         {
             DialogDriver.OnUiThread(() =>

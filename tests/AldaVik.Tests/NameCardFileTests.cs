@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.IO;
 using Xunit;
@@ -44,6 +45,23 @@ namespace LansaNo.AldaVik.Tests
                     Assert.True(f.R > 200 && f.G < 50 && f.B < 50, "front " + f);
                     Assert.True(b.B > 200 && b.R < 50 && b.G < 50, "back " + b);
                 }
+            }
+        }
+
+        [Fact]
+        public void SpecialCharacterAfterAnOddNumberOfSingleByteCharactersIsWrittenInTheDeviceCode()
+        {
+            NameCardData data = TestData.MakeCard(TestData.NewFolder());
+            data.CompanyName = "ABC㈱";
+            using (IO01_NameCardFileWriter writer = new IO01_NameCardFileWriter(data.FileName))
+            {
+                writer.CreateFile(data);
+            }
+            // 会社名は 32 バイト目から。「㈱」は本体の符号 0x81D2 で書かれる
+            Assert.Equal(new byte[] { 0x41, 0x42, 0x43, 0x81, 0xD2, 0x00 }, File.ReadAllBytes(data.FileName).Skip(32).Take(6));
+            using (IO01_NameCardFileReader reader = new IO01_NameCardFileReader(data.FileName))
+            {
+                Assert.Equal("ABC㈱", reader.Read().CompanyName);
             }
         }
     }

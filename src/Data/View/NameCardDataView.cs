@@ -217,6 +217,15 @@ namespace LansaNo.AldaVik.Data.View
 							}
 							row[12] = nameCaedData.BackImageMark;
 						}
+						if ((string)row[13] != nameCaedData.ViewHistoryDateString)
+						{
+							if (!edit)
+							{
+								row.BeginEdit();
+								edit = true;
+							}
+							row[13] = nameCaedData.ViewHistoryDateString;
+						}
 						if ((bool)row[14] != nameCaedData.Visible)
 						{
 							if (!edit)

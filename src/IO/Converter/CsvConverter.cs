@@ -28,8 +28,8 @@ namespace LansaNo.AldaVik.IO.Converter
                     fomatParam.Append(",");
                 }
                 // Embedded quotes are doubled, so ("a", 1, "b\"c") gives "a","1","b""c". An empty
-                // argument list gives an empty string.
-                itemValue = data[i].ToString();
+                // argument list gives an empty string, and a null item an empty quoted field.
+                itemValue = (data[i] ?? "").ToString();
                 itemValue = itemValue.Replace("\"", "\"\"");    // 2つ重ねる。
                 fomatParam.Append("\"");                        // 囲む。
                 fomatParam.Append(itemValue);

@@ -15,7 +15,7 @@ namespace LansaNo.AldaVik.IO.Converter
         /// <returns></returns>
         public static byte[] ToShiftJIS(byte[] bytes)
         {
-            for (int i = 0; i < bytes.Length - 1; i += 2)
+            for (int i = 0; i < bytes.Length - 1; i += IsLeadByte(bytes[i]) ? 2 : 1)
             {
                 if (bytes[i] == 0x81)
                 {
@@ -62,7 +62,7 @@ namespace LansaNo.AldaVik.IO.Converter
         /// <returns></returns>
         public static byte[] FromShiftJIS(byte[] bytes)
         {
-            for (int i = 0; i < bytes.Length - 1; i += 2)
+            for (int i = 0; i < bytes.Length - 1; i += IsLeadByte(bytes[i]) ? 2 : 1)
             {
                 if (bytes[i] == 0x87)
                 {
@@ -95,6 +95,17 @@ namespace LansaNo.AldaVik.IO.Converter
             }
 
             return bytes;
+        }
+
+        /// <summary>
+        /// Shift-JISの2バイト文字の1バイト目かどうかを返します
+        /// （1バイト文字の後ろでも文字の区切りで調べるため）
+        /// </summary>
+        /// <param name="b"></param>
+        /// <returns></returns>
+        private static bool IsLeadByte(byte b)
+        {
+            return (b >= 0x81 && b <= 0x9F) || (b >= 0xE0 && b <= 0xFC);
         }
     }
 }

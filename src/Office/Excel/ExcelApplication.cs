@@ -56,8 +56,9 @@ namespace LansaNo.AldaVik.Office.Excel
                 {
                     using (ExcelObjectBase res = excel.GetProperty("Version", null))
                     {
-                        // For example, "12.0" is parsed to 12 and "11.0" to 11.
-                        version = float.Parse(res.GetValue());
+                        // For example, "12.0" is parsed to 12 and "11.0" to 11, whatever the
+                        // culture's decimal separator.
+                        version = float.Parse(res.GetValue(), System.Globalization.CultureInfo.InvariantCulture);
                     }
 
                     //ダイアログ表示をしない
