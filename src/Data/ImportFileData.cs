@@ -244,9 +244,13 @@ namespace LansaNo.AldaVik.Data
 					using (ExcelObjectBase Ranges = excelCells.GetProperty("Range", "A1", NumToAlpha(Column) + Row.ToString()))
 					using (ExcelObjectBase Values = Ranges.GetProperty("Value2"))
 					{
-						// Value2 gives a 1-based two-dimensional array; if the result is not such
-						// an array, no rows are added.
+						// Value2 gives a 1-based two-dimensional array; for the single cell A1 it
+						// gives the value itself, which becomes one row of one column.
 						object[,] value = Values.GetData() as object[,];
+						if (value == null && Values.GetData() != null)
+						{
+							allData.Add(new string[] { Values.GetData().ToString() });
+						}
 
 						if (value != null)
 						{
@@ -298,7 +302,8 @@ namespace LansaNo.AldaVik.Data
 				excelApplication = ExcelApplication.CreateExcelApplication();
 				excelApplication.SetProperty("DisplayAlerts", false);
 				excelApplication.SetProperty("ScreenUpdating", false);
-				IgnoreRemoteRequests = bool.Parse(excelApplication.GetProperty("IgnoreRemoteRequests").GetValue());
+				using (ExcelObjectBase ignoreRemoteRequests = excelApplication.GetProperty("IgnoreRemoteRequests"))
+					IgnoreRemoteRequests = bool.Parse(ignoreRemoteRequests.GetValue());
 				if (!IgnoreRemoteRequests)
 					excelApplication.SetProperty("IgnoreRemoteRequests", true);
 			}

@@ -67,7 +67,7 @@ namespace LansaNo.AldaVik.Data
         /// </summary>
         public OperationsHistoryData Next()
         {
-            if (this.currentLocation < this.Count)
+            if (this.currentLocation < this.Count - 1)
             {
                 this.currentLocation++;
                 this.OnDataChanged();

@@ -146,6 +146,10 @@ namespace LansaNo.AldaVik.IO
                 backImageBytes.CopyTo(array, 841038);
             }
 
+            // 画像を解放する。
+            frontImage.Dispose();
+            if (backImage != null) backImage.Dispose();
+
             writer.Seek(0, SeekOrigin.Begin);
             writer.Write(array);
 

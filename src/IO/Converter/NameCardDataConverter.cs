@@ -146,8 +146,8 @@ namespace LansaNo.AldaVik.IO.Converter
             //ブックマーク追加数
             SetInt32(bookmarkList.Count, byteArray, BookmarkNumberIndex, BookmarkNumberLength);
 
-            //メモの長さ
-            SetInt32(data.Memo.Length * 2, byteArray, MemoLengthIndex, MemoLength);
+            //メモの長さ（Shift_JISのバイト数。メモ領域の長さまで）
+            SetInt32(Math.Min(Encoding.GetEncoding("Shift_JIS").GetByteCount(data.Memo), MemoNameLength), byteArray, MemoLengthIndex, MemoLength);
 
             //星印フラグ
             SetInt32(data.StarMark, byteArray, StarMarkIndex, ItemLength);
@@ -308,8 +308,8 @@ namespace LansaNo.AldaVik.IO.Converter
                 }
             }
 
-            //メモ
-            data.Memo = GetString(byteArray, MemoIndex, memoLength);
+            //メモ（メモ領域の長さまで）
+            data.Memo = GetString(byteArray, MemoIndex, Math.Min(memoLength, MemoNameLength));
 
             return data;
         }
@@ -382,6 +382,8 @@ namespace LansaNo.AldaVik.IO.Converter
             int index;
 
             System.Text.Encoding ec = System.Text.Encoding.GetEncoding("Shift_JIS");
+            //  指定長を超える場合は、2バイト文字の途中で切らないよう文字単位で切り詰める。
+            while (ec.GetByteCount(str) > length) { str = str.Remove(str.Length - 1); }
             byte[] source = ec.GetBytes(str);
             source = SpecialCharConverter.FromShiftJIS(source);
             for (index = 0; (index < source.Length) && (index < length); index++)

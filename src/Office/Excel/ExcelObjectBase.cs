@@ -177,7 +177,7 @@ namespace LansaNo.AldaVik.Office.Excel
             string text = string.Empty;
 
             // Used only for error messages: null gives "null", an empty array gives "[]", and
-            // {1,"A"} gives "[1,A]".
+            // {1,"A"} gives "[1,A]". A null item is also written as "null".
             if (array == null) 
             {
                 text = "null";
@@ -188,11 +188,11 @@ namespace LansaNo.AldaVik.Office.Excel
                 buff.Append("[");
                 if (array.Length > 0)
                 {
-                    buff.Append(array[0].ToString());
+                    buff.Append(array[0] ?? "null");
                     for (int i = 1; i < array.Length; i++)
                     {
                         buff.Append(",");
-                        buff.Append(array[i].ToString());
+                        buff.Append(array[i] ?? "null");
                     }
                 }
                 buff.Append("]");
