@@ -36,8 +36,10 @@ namespace LansaNo.AldaVik.Tests
 
             // ImageUtility.FromFile は画像ライブラリで読めない TIFF を Tiff.ToImage で読む。
             // Mono の libgdiplus はこの TIFF を自分で読めてしまうので、Tiff を直接使う。
+            // 他で読み取り用に開かれていても読める。
             try
             {
+                using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
                 using (Tiff tiff = new Tiff(path))
                 using (Bitmap image = (Bitmap)tiff.ToImage())
                 {
