@@ -564,7 +564,7 @@ namespace LansaNo.AldaVik.Forms
 
                 if (e.Column.ColumnName == "Memo")
                 {
-                    if (e.ProposedValue == null)
+                    if (e.ProposedValue == null || e.ProposedValue == DBNull.Value)
                     {
                         e.Row[e.Column] = string.Empty;
                     }

@@ -81,7 +81,10 @@ namespace LansaNo.AldaVik.Forms
         {
             try
             {
-                new UI22_VersionInformationPopup().ShowDialog(this);
+                using (UI22_VersionInformationPopup popup = new UI22_VersionInformationPopup())
+                {
+                    popup.ShowDialog(this);
+                }
             }
             catch (Exception)
             {

@@ -697,15 +697,14 @@ namespace LansaNo.AldaVik.Forms
 			{
 				if (x >= 0 && y >= 0)
 				{
-					// 拡大縮小ボタン操作の場合
-					x = x + oldX;
+					// 拡大縮小ボタン操作の場合（クリック位置はピクチャ上の位置なので、スクロール量は足さない）
 					// 変更前のＰＩＣサイズに対するクリック位置をパーセントで求め
 					float xPer = (float)x / (float)oldSize.Width;
 					// 新しいピクチャサイズでの表示開始位置を算出する
 					x = (int)(changeSize.Width * xPer);
 					// 求めたい位置をここまでに計算し使用する
 					int centerX = (centerImageViewPanel.ClientSize.Width - 20) / 2;
-					newX = (x - centerX) / 2;
+					newX = x - centerX;
 				}
 				else if (!horizontalVisible)
 				{
@@ -722,11 +721,10 @@ namespace LansaNo.AldaVik.Forms
 			{
 				if (x >= 0 && y >= 0)
 				{
-					y = y + oldY;
 					float yPer = (float)y / (float)oldSize.Height;
 					y = (int)(changeSize.Height * yPer);
 					int centerY = (centerImageViewPanel.ClientSize.Height - 20) / 2;
-					newY = (y - centerY) / 2;
+					newY = y - centerY;
 				}
 				else if (!verticalVisible)
 				{

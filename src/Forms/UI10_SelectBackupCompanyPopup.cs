@@ -128,6 +128,7 @@ namespace LansaNo.AldaVik.Forms
 			this.companyNameDataGridView.TabIndex = 0;
 			this.companyNameDataGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.companyViewDataGridView_CellValueChanged);
 			this.companyNameDataGridView.CurrentCellDirtyStateChanged += new System.EventHandler(this.companyViewDataGridView_CurrentCellDirtyStateChanged);
+			this.companyNameDataGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.companyViewDataGridView_CellContentClick);
 			this.companyNameDataGridView.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.companyNameDataGridView_DataError);
 			// 
 			// checkedColumn
@@ -293,6 +294,9 @@ namespace LansaNo.AldaVik.Forms
 				// Replaces the design-time type with the real list, which fills the grid's bound
 				// columns.
 				companyDataBindingSource.DataSource = allCompanyList;
+
+				// 開いた時点ではどの会社も選ばれていないため、OK は押せないようにする
+				okButton.Enabled = false;
 			}
 			catch (Exception)
 			{
@@ -353,6 +357,26 @@ namespace LansaNo.AldaVik.Forms
 					// A checkbox click only marks the cell dirty. Committing here writes the value
 					// to CompanyData.Checked right away, so CellValueChanged runs on the click
 					// rather than when the cell is left.
+					companyNameDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
+				}
+			}
+			catch (Exception)
+			{
+				UI02_MessagePopup.ShowMEXX_UnknownError(this);
+			}
+		}
+
+		/// <summary>
+		/// チェックボックスのクリックで値を確定する（Mono はクリックで CurrentCellDirtyStateChanged を起こさないため）
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void companyViewDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+		{
+			try
+			{
+				if (e.ColumnIndex == this.checkedColumn.Index && companyNameDataGridView.IsCurrentCellInEditMode)
+				{
 					companyNameDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
 				}
 			}

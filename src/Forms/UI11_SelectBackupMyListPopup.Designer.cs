@@ -103,6 +103,7 @@ namespace LansaNo.AldaVik.Forms
             this.myListDataGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.myListDataGridView_CellValueChanged);
             this.myListDataGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.myListDataGridView_CellFormatting);
             this.myListDataGridView.CurrentCellDirtyStateChanged += new System.EventHandler(this.myListDataGridView_CurrentCellDirtyStateChanged);
+            this.myListDataGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.myListDataGridView_CellContentClick);
             this.myListDataGridView.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.myListDataGridView_DataError);
             // 
             // checkedColumn

@@ -40,6 +40,9 @@ namespace LansaNo.AldaVik.Forms
                 foreach (MyListData m in list) m.Checked = false;
 
                 myListDataBindingSource.DataSource = list;
+
+                // 開いた時点ではどのマイリストも選ばれていないため、OK は押せないようにする。
+                okButton.Enabled = false;
             }
             catch (Exception)
             {
@@ -52,6 +55,18 @@ namespace LansaNo.AldaVik.Forms
         {
             try
             {
+                // 1行のみ選択可能なため、チェックを付けた行のほかはチェックを外す。
+                MyListData checkedList = e.RowIndex < 0 ? null : myListDataGridView.Rows[e.RowIndex].DataBoundItem as MyListData;
+                if (checkedList != null && checkedList.Checked)
+                {
+                    foreach (object row in myListDataBindingSource.List)
+                    {
+                        MyListData list = row as MyListData;
+                        if (list != null && list != checkedList) list.Checked = false;
+                    }
+                    myListDataGridView.Invalidate();
+                }
+
                 // 選択されているものを表示用のメンバフィールドにセット。
                 selectedMyList = null;
                 foreach (object row in myListDataBindingSource.List)
@@ -91,6 +106,22 @@ namespace LansaNo.AldaVik.Forms
             }
         }
 
+        private void myListDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            try
+            {
+                // Mono はクリックで CurrentCellDirtyStateChanged を起こさないため、ここでも確定する。
+                if (e.ColumnIndex == checkedColumn.Index && myListDataGridView.IsCurrentCellInEditMode)
+                {
+                    myListDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                }
+            }
+            catch (Exception)
+            {
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+            }
+        }
+
         private void myListDataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             try
@@ -103,13 +134,16 @@ namespace LansaNo.AldaVik.Forms
                 if (data == null) return;
 
                 // マイリストの参照数が0の場合は、使用不可として書式を設定する。
-                if (data.ReferenceCount == 0 && !row.ReadOnly)
+                if (data.ReferenceCount == 0)
                 {
-                    row.ReadOnly = true;
                     e.CellStyle.ForeColor = SystemColors.GrayText;
                     e.CellStyle.SelectionForeColor = SystemColors.GrayText;
-                    myListDataGridView.InvalidateCell(
-                        myListDataGridView[e.ColumnIndex, e.RowIndex]);
+                    if (!row.ReadOnly)
+                    {
+                        row.ReadOnly = true;
+                        myListDataGridView.InvalidateCell(
+                            myListDataGridView[e.ColumnIndex, e.RowIndex]);
+                    }
                 }
             }
             catch (Exception)

@@ -125,6 +125,8 @@ namespace LansaNo.AldaVik.Forms
                     int count = values[0];
                     int total = values[1];
                     remainTime = values[2];
+                    // 残り時間が0になって止めたタイマーを、新しい残り時間で動かし直す
+                    timer.Enabled = true;
 
                     message2Label.Text = string.Format("{0} 件目 / {1} 件中 を処理中．．．", count, total);
                 }

@@ -479,6 +479,8 @@ namespace LansaNo.AldaVik.Forms
             {
                 this.SheetSelectdataGridView.RowCount = 0;
                 this.SheetSelectdataGridView.Enabled = false;
+                // 取り込めるファイルと分かるまで、前に選んだファイルで次へ進めないようにする
+                this.NextButton.Enabled = false;
 
                 // 参照先のファイルの存在を確認
                 if (!File.Exists(importFileName))

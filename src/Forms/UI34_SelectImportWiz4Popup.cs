@@ -1566,7 +1566,7 @@ namespace LansaNo.AldaVik.Forms
 
             if (Value == null ||
                 Value.ToString() == string.Empty ||
-                Value.ToString().Replace("　", "").Length == 0 ||
+                Value.ToString().Replace("　", "").Replace(" ", "").Length == 0 ||
                 Value.ToString().Replace(" ", "").Length == 0)
             {
                 returnValue = true;

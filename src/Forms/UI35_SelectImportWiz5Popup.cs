@@ -169,6 +169,8 @@ namespace LansaNo.AldaVik.Forms
                     int finishedCount = param[0];
                     int currentCount = param[1];
                     this.remainTime = param[2];
+                    // 残り時間が0になって止めたタイマーを、新しい残り時間で動かし直す
+                    this.timer.Enabled = true;
 
                     this.message2Label.Text = string.Format("{0} 件目 / {1} 件中 を処理中．．．", finishedCount, currentCount);
                 }

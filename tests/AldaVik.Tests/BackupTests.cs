@@ -34,6 +34,28 @@ namespace LansaNo.AldaVik.Tests
                     DataManager.Instance.NameCardTable.UsingList[1].Checked = true;
                     DataManager.Instance.NameCardTable.UsingList[3].Checked = true;
                     string selected = MakeBackup(mainForm, "multiMakeBackupToolStripMenuItem", "checkedRadioButton", null);
+                    // 会社: 開いた時点では OK を押せず、チェックした 2 社 (名刺 1・2) だけ
+                    string company = MakeBackup(mainForm, "makeBackupToolStripMenuItem", "companyRadioButton", null, d => d.Answer<UI10_SelectBackupCompanyPopup>(f =>
+                    {
+                        Assert.False(Field<Button>(f, "okButton").Enabled);
+                        ClickCell(Field<DataGridView>(f, "companyNameDataGridView"), 0, 0);
+                        ClickCell(Field<DataGridView>(f, "companyNameDataGridView"), 0, 1);
+                        Field<Button>(f, "okButton").PerformClick();
+                        return DialogResult.None;
+                    }));
+                    // マイリスト: 「取引先」(名刺 1) をチェックしてから「友人」(名刺 2) をチェックすると「友人」だけ
+                    MyListData friend = new MyListData { Name = "友人" };
+                    DataManager.Instance.MyListTable.Add(friend);
+                    DataManager.Instance.NameCardTable.UsingList[1].MyList.Add(friend);
+                    string myList = MakeBackup(mainForm, "makeBackupToolStripMenuItem", "myListRadioButton", null, d => d.Answer<UI11_SelectBackupMyListPopup>(f =>
+                    {
+                        Assert.False(Field<Button>(f, "okButton").Enabled);
+                        DataGridView grid = Field<DataGridView>(f, "myListDataGridView");
+                        ClickCell(grid, 0, 0);
+                        ClickCell(grid, 0, 1);
+                        Field<Button>(f, "okButton").PerformClick();
+                        return DialogResult.None;
+                    }));
 
                     BackupData data = ReadBackup(all);
                     Assert.Equal(Password, data.Password);
@@ -51,6 +73,11 @@ namespace LansaNo.AldaVik.Tests
                     Assert.Equal("選択名刺", data.Type);
                     Assert.Equal(2, data.TotalNameCardCount);
                     Assert.Equal(new[] { "しおり１", "後で" }, data.Bookmark.Select(b => b.Name));
+
+                    Assert.Equal(2, ReadBackup(company).TotalNameCardCount);
+                    data = ReadBackup(myList);
+                    Assert.Equal(1, data.TotalNameCardCount);
+                    Assert.Equal(new[] { "友人" }, data.MyList.Select(m => m.Name));
                 }
                 finally
                 {
@@ -174,7 +201,7 @@ namespace LansaNo.AldaVik.Tests
         /// <summary>
         /// メニュー項目 <paramref name="menuItem"/> からバックアップを種類 <paramref name="radioButton"/> で作成し、そのファイル名を返す。
         /// </summary>
-        private static string MakeBackup(UI01_MainForm mainForm, string menuItem, string radioButton, string password)
+        private static string MakeBackup(UI01_MainForm mainForm, string menuItem, string radioButton, string password, System.Action<DialogDriver> choose = null)
         {
             string fileName = Path.Combine(TestData.NewFolder(), "バックアップ.pbu");
             DialogDriver driver = new DialogDriver();
@@ -184,6 +211,7 @@ namespace LansaNo.AldaVik.Tests
                 Field<Button>(f, "okButton").PerformClick();
                 return DialogResult.None;
             });
+            choose?.Invoke(driver);
             driver.AnswerFile(fileName);
             if (password == null)
             {
@@ -227,6 +255,18 @@ namespace LansaNo.AldaVik.Tests
         private static void Undo(UI01_MainForm mainForm)
         {
             Click(mainForm, new DialogDriver(), "undoToolStripMenuItem");
+        }
+
+        /// <summary>
+        /// 表のセルをマウスでクリックする。
+        /// </summary>
+        private static void ClickCell(DataGridView grid, int column, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            Raise(grid, "OnMouseDown", e);
+            Raise(grid, "OnMouseUp", e);
+            Raise(grid, "OnMouseClick", e);
         }
 
         private static BackupData ReadBackup(string fileName)

@@ -42,6 +42,13 @@ namespace LansaNo.AldaVik.Tests
                     Assert.Equal("新会社", first.CompanyName);
                     Assert.Equal("新会社", grid[form.CompanyNameColumnIndex, 0].Value);
 
+                    // メモのセルで Ctrl+0（空の値）を押すと名刺のメモも消え、元に戻せる
+                    SelectCells(form, form.MemoColumnIndex, 0, 0);
+                    driver.Run(() => Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.D0)));
+                    Assert.Equal("", first.Memo);
+                    Click(form, driver, "undoToolStripMenuItem");
+                    Assert.Equal("メモ1", first.Memo);
+
                     // 名刺 2 にチェックを付けて、一括操作メニューで削除する
                     NameCardData second = form.DataBoundItem(1);
                     driver.AnswerMessage(DialogResult.Yes);

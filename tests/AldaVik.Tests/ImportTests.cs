@@ -33,7 +33,19 @@ namespace LansaNo.AldaVik.Tests
                     string folder = TestData.MakePitrecFolder(null, 2);
                     OpenFromMenu(mainForm, folder);
 
+                    // CSV を選んだあとで取り込めない種類の既存のファイルに変えると、次へは押せない
                     DialogDriver driver = new DialogDriver();
+                    bool nextEnabled = true;
+                    driver.Answer<UI31_SelectImportWiz1Popup>(f =>
+                    {
+                        Field<TextBox>(f, "importTextBox").Text = csv;
+                        Field<TextBox>(f, "importTextBox").Text = Path.Combine(folder, "mylist.nc");
+                        nextEnabled = Field<Button>(f, "NextButton").Enabled;
+                        return DialogResult.Cancel;
+                    });
+                    Click(mainForm, driver, "importToolStripMenuItem");
+                    Assert.False(nextEnabled);
+
                     AnswerImportFile(driver, csv, true);
                     StrongBox<bool> imageLinkShown = FinishImport(driver);
                     Click(mainForm, driver, "importToolStripMenuItem");

@@ -39,7 +39,8 @@ namespace LansaNo.AldaVik.Forms.Controls
             }
 
             //　エディットセルに設定されている日付がカレンダーコントロールの上限より大きいか、あるいは下限より小さい場合
-            DateTime d = (DateTime)this.Value;
+            //　値が空の場合は、新しい行と同じ既定の日付を使う
+            DateTime d = this.Value is DateTime ? (DateTime)this.Value : (DateTime)this.DefaultNewRowValue;
             if (d.CompareTo(ctl.MaxDate) > 0)
             {
                 ctl.MaxDate = d;
@@ -49,9 +50,9 @@ namespace LansaNo.AldaVik.Forms.Controls
                 ctl.MinDate = d;
             }
 
-            if (!ctl.Value.Equals((DateTime)this.Value))
+            if (!ctl.Value.Equals(d))
             {
-                ctl.Value = (DateTime)this.Value;
+                ctl.Value = d;
                 ctl.EditingControlValueChanged = false;
             }
         }
@@ -70,7 +71,7 @@ namespace LansaNo.AldaVik.Forms.Controls
             get
             {
                 // Return the type of the value that CalendarCell contains.
-                return typeof(string);
+                return typeof(DateTime);
             }
         }
 

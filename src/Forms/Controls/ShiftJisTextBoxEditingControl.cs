@@ -172,6 +172,7 @@ namespace LansaNo.AldaVik.Forms.Controls
                 case Keys.Next:
                 case Keys.Prior:
                 case Keys.Decimal:
+                case Keys.Delete:
                     return true;
                 default:
                     return false;
