@@ -700,6 +700,7 @@ namespace LansaNo.AldaVik.Forms
                 //起動中画面
                 UI23_SplashWindow splashWindow = new UI23_SplashWindow();
                 splashWindow.ShowDialog(this);
+                splashWindow.Dispose();
 
                 this.SetRecentFoldersMenu();
             }

@@ -287,6 +287,7 @@ namespace LansaNo.AldaVik.Forms
 						UI17_EditBookmarkPopup dialog = new UI17_EditBookmarkPopup();
 						dialog.TargetNameCardData = cardData;
 						dialog.ShowDialog(this);
+						dialog.Dispose();
 					}
 				}
 				#endregion
@@ -303,6 +304,7 @@ namespace LansaNo.AldaVik.Forms
 						UI18_EditMyListPopup dialog = new UI18_EditMyListPopup();
 						dialog.TargetNameCardData = cardData;
 						dialog.ShowDialog(this);
+						dialog.Dispose();
 					}
 				}
 				#endregion

@@ -1012,7 +1012,9 @@ namespace LansaNo.AldaVik.Forms
                     return;
 
                 UI19_EditCompanyNamePopup dialog = new UI19_EditCompanyNamePopup();
-                if (dialog.ShowDialog(this) != DialogResult.OK || dialog.InputCompanyData == null)
+                DialogResult dialogResult = dialog.ShowDialog(this);
+                dialog.Dispose();
+                if (dialogResult != DialogResult.OK || dialog.InputCompanyData == null)
                     return;
 
                 this.ClipboardData = null;

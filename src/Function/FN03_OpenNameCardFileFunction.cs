@@ -123,6 +123,7 @@ namespace LansaNo.AldaVik.Function
                 progressPopup.BackgroundWorker.DoWork += new DoWorkEventHandler(BackgroundWorker_DoWork);
                 progressPopup.DisplayMessage = "名刺データを読み込んでいます。";
                 progressPopup.ShowDialog(mainForm);
+                progressPopup.Dispose();
 
                 // 処理中にエラーが発生した場合は例外を再スロー
                 if (progressPopup.Error != null)

@@ -155,6 +155,7 @@ namespace LansaNo.AldaVik.Function
                     errorDataPopup = new UI25_SaveErrorDataViewPopup();
                     errorDataPopup.ErrorList = errorList;
                     errorDataPopup.ShowDialog(mainForm);
+                    errorDataPopup.Dispose();
                 }
                 else
                 {
@@ -239,6 +240,7 @@ namespace LansaNo.AldaVik.Function
                     UI21_ConfirmNotUsableFolderPopup confirmNotUsableFolderPopup = new UI21_ConfirmNotUsableFolderPopup();
                     confirmNotUsableFolderPopup.FolderName = Path.GetFileName(folderName);
                     DialogResult dialogResult = confirmNotUsableFolderPopup.ShowDialog(mainForm);
+                    confirmNotUsableFolderPopup.Dispose();
 
                     if (dialogResult == DialogResult.Yes)
                     {
@@ -328,6 +330,7 @@ namespace LansaNo.AldaVik.Function
             progressPopup.DisplayMessage = "名刺データをコピーしています。";
 
             progressPopup.ShowDialog(mainForm);
+            progressPopup.Dispose();
 
             // 処理中にエラーが発生した場合は例外を再スロー
             if (progressPopup.Error != null)
@@ -519,6 +522,7 @@ namespace LansaNo.AldaVik.Function
             progressPopup.DisplayMessage = "名刺データを保存しています。";
 
             progressPopup.ShowDialog(mainForm);
+            progressPopup.Dispose();
 
             // 処理中にエラーが発生した場合は例外を再スロー
             if (progressPopup.Error != null)

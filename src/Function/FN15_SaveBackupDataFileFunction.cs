@@ -295,11 +295,13 @@ namespace LansaNo.AldaVik.Function {
             // フォームをダイアログで表示し、ユーザーが中断を選んだ場合は
             if (selectBackupCompanyPopup.ShowDialog(mainForm) == DialogResult.Cancel) {
                 // 含まないを返す
+                selectBackupCompanyPopup.Dispose();
                 return null;
             }
 
             // OKを押してユーザーが選択した会社名のリストを取得する
             List<CompanyData> selectedCompanyList = selectBackupCompanyPopup.SelectedCompanyList;
+            selectBackupCompanyPopup.Dispose();
 
             // 選択された会社が複数ある場合は
             if (selectedCompanyList.Count > 1) {
@@ -353,11 +355,13 @@ namespace LansaNo.AldaVik.Function {
             // フォームをダイアログで表示し、ユーザーが中断を選んだ場合は
             if (selectBackupMyListPopup.ShowDialog(mainForm) == DialogResult.Cancel) {
                 // 含まないを返す
+                selectBackupMyListPopup.Dispose();
                 return null;
             }
 
             // OKを押してユーザーが選択したマイリストを取得する
             MyListData selectedMyList = selectBackupMyListPopup.SelectedMyList;
+            selectBackupMyListPopup.Dispose();
 
             // 選択されたマイリストの名前を接頭子とする
             prefix = selectedMyList.Name;

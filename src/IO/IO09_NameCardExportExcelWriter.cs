@@ -49,7 +49,8 @@ namespace LansaNo.AldaVik.IO {
 				this.excelApp.SetProperty("DisplayAlerts", false);
 				this.excelApp.SetProperty("ScreenUpdating", false);
 
-				this.IgnoreRemoteRequests = (bool.Parse(this.excelApp.GetProperty("IgnoreRemoteRequests").GetValue()));
+				using (ExcelObjectBase ignoreRemoteRequests = this.excelApp.GetProperty("IgnoreRemoteRequests"))
+					this.IgnoreRemoteRequests = (bool.Parse(ignoreRemoteRequests.GetValue()));
 				if (!this.IgnoreRemoteRequests) {
 					this.excelApp.SetProperty("IgnoreRemoteRequests", true);
 				}
