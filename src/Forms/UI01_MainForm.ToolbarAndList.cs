@@ -202,11 +202,11 @@ namespace LansaNo.AldaVik.Forms
                 ToolStripMenuItem item = sender as ToolStripMenuItem;
                 if ((item != null) && !item.Checked)
                 {
-                    foreach (ToolStripMenuItem item2 in this.searchToolStripDropDownButton.DropDownItems)
+                    foreach (ToolStripMenuItem otherItem in this.searchToolStripDropDownButton.DropDownItems)
                     {
-                        if ((item2 != null) && (item2 != item))
+                        if ((otherItem != null) && (otherItem != item))
                         {
-                            item2.Checked = false;
+                            otherItem.Checked = false;
                         }
                     }
                     item.Checked = true;
@@ -247,13 +247,13 @@ namespace LansaNo.AldaVik.Forms
         {
             try
             {
-                bool flag = true;
+                bool isPlaceholder = true;
                 object tag = this.searchKeywordToolStripTextBox.Tag;
                 if (tag != null)
                 {
-                    bool.TryParse(tag.ToString(), out flag);
+                    bool.TryParse(tag.ToString(), out isPlaceholder);
                 }
-                if (flag)
+                if (isPlaceholder)
                 {
                     this.searchKeywordToolStripTextBox.ForeColor = SystemColors.ControlText;
                     this.searchKeywordToolStripTextBox.Clear();
@@ -289,13 +289,13 @@ namespace LansaNo.AldaVik.Forms
         {
             try
             {
-                bool flag = false;
+                bool isPlaceholder = false;
                 object tag = this.searchKeywordToolStripTextBox.Tag;
                 if (tag != null)
                 {
-                    bool.TryParse(tag.ToString(), out flag);
+                    bool.TryParse(tag.ToString(), out isPlaceholder);
                 }
-                if (!flag)
+                if (!isPlaceholder)
                 {
                     DataManager dataManager = DataManager.Instance;
                     if (this.searchKeywordToolStripTextBox.Text.Length == 0)
@@ -400,17 +400,17 @@ namespace LansaNo.AldaVik.Forms
                     NameCardData data = this.DataBoundItem(e.RowIndex);
                     if (data != null)
                     {
-                        Size proposedSize = TextRenderer.MeasureText(e.Graphics, "０", this.listDataGridView.Font);
-                        int height = proposedSize.Height * 10;
-                        int num3 = this.listDataGridView.RowTemplate.Height - proposedSize.Height;
-                        Size size2 = TextRenderer.MeasureText(e.Graphics, data.Memo, this.listDataGridView.Font, new Size(this.memoColumn.Width, height), TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
-                        if (size2.Height > height)
+                        Size lineSize = TextRenderer.MeasureText(e.Graphics, "０", this.listDataGridView.Font);
+                        int height = lineSize.Height * 10;
+                        int rowPadding = this.listDataGridView.RowTemplate.Height - lineSize.Height;
+                        Size memoSize = TextRenderer.MeasureText(e.Graphics, data.Memo, this.listDataGridView.Font, new Size(this.memoColumn.Width, height), TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+                        if (memoSize.Height > height)
                         {
-                            size2.Height = height;
+                            memoSize.Height = height;
                         }
-                        if ((size2.Height + num3) > this.listDataGridView.RowTemplate.Height)
+                        if ((memoSize.Height + rowPadding) > this.listDataGridView.RowTemplate.Height)
                         {
-                            this.listDataGridView.Rows[e.RowIndex].Height = size2.Height + num3;
+                            this.listDataGridView.Rows[e.RowIndex].Height = memoSize.Height + rowPadding;
                         }
                     }
                 }
@@ -453,8 +453,8 @@ namespace LansaNo.AldaVik.Forms
             if (data != null)
             {
                 Rectangle bounds = e.CellBounds;
-                Rectangle rectangle2 = new Rectangle(bounds.X, e.CellBounds.Y, e.CellBounds.Width - 4, e.CellBounds.Height - 2);
-                TextRenderer.DrawText(e.Graphics, data.Number.ToString(), e.CellStyle.Font, rectangle2, e.CellStyle.ForeColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+                Rectangle numberBounds = new Rectangle(bounds.X, e.CellBounds.Y, e.CellBounds.Width - 4, e.CellBounds.Height - 2);
+                TextRenderer.DrawText(e.Graphics, data.Number.ToString(), e.CellStyle.Font, numberBounds, e.CellStyle.ForeColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
                 e.Handled = true;
             }
         }
@@ -464,84 +464,84 @@ namespace LansaNo.AldaVik.Forms
             e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
             Size glyphSize = CheckBoxRenderer.GetGlyphSize(e.Graphics, CheckBoxState.CheckedNormal);
             Point location = new Point(e.CellBounds.X + ((e.CellBounds.Width - glyphSize.Width) / 2), e.CellBounds.Y + ((e.CellBounds.Height - glyphSize.Height) / 2));
-            bool flag = false;
+            bool mouseOver = false;
             Point point = Control.MousePosition;
             point = this.listDataGridView.PointToClient(point);
             Rectangle rectangle = new Rectangle(location, glyphSize);
-            flag = rectangle.Contains(point);
-            bool flag2 = false;
+            mouseOver = rectangle.Contains(point);
+            bool mouseLeftDown = false;
             if ((Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left)
             {
-                flag2 = true;
+                mouseLeftDown = true;
             }
-            bool flag3 = false;
-            bool flag4 = false;
+            bool anyChecked = false;
+            bool anyUnchecked = false;
             foreach (DataGridViewRow row in (IEnumerable) this.listDataGridView.Rows)
             {
-                object obj2 = row.Cells[this.checkedColumn.Index].Value;
-                if (obj2 != null)
+                object value = row.Cells[this.checkedColumn.Index].Value;
+                if (value != null)
                 {
-                    if (obj2 is bool)
+                    if (value is bool)
                     {
-                        if ((bool) obj2)
+                        if ((bool) value)
                         {
-                            flag3 = true;
+                            anyChecked = true;
                         }
                         else
                         {
-                            flag4 = true;
+                            anyUnchecked = true;
                         }
                     }
                 }
-                if (flag3 && flag4)
+                if (anyChecked && anyUnchecked)
                 {
                     break;
                 }
             }
-            CheckBoxState normal = CheckBoxState.MixedNormal;
-            if (flag && (flag2 != false))
+            CheckBoxState state = CheckBoxState.MixedNormal;
+            if (mouseOver && (mouseLeftDown != false))
             {
-                if (!flag3)
+                if (!anyChecked)
                 {
-                    normal = CheckBoxState.UncheckedPressed;
+                    state = CheckBoxState.UncheckedPressed;
                 }
-                else if (!flag4)
+                else if (!anyUnchecked)
                 {
-                    normal = CheckBoxState.CheckedPressed;
+                    state = CheckBoxState.CheckedPressed;
                 }
                 else
                 {
-                    normal = CheckBoxState.MixedPressed;
+                    state = CheckBoxState.MixedPressed;
                 }
             }
-            else if (flag)
+            else if (mouseOver)
             {
-                if (!flag3)
+                if (!anyChecked)
                 {
-                    normal = CheckBoxState.UncheckedHot;
+                    state = CheckBoxState.UncheckedHot;
                 }
-                else if (!flag4)
+                else if (!anyUnchecked)
                 {
-                    normal = CheckBoxState.CheckedHot;
+                    state = CheckBoxState.CheckedHot;
                 }
                 else
                 {
-                    normal = CheckBoxState.MixedHot;
+                    state = CheckBoxState.MixedHot;
                 }
             }
-            else if (!flag3)
+            else if (!anyChecked)
             {
-                normal = CheckBoxState.UncheckedNormal;
+                state = CheckBoxState.UncheckedNormal;
             }
-            else if (!flag4)
+            else if (!anyUnchecked)
             {
-                normal = CheckBoxState.CheckedNormal;
+                state = CheckBoxState.CheckedNormal;
             }
             else
             {
-                normal = CheckBoxState.MixedNormal;
+                state = CheckBoxState.MixedNormal;
             }
-            CheckBoxRenderer.DrawCheckBox(e.Graphics, location, normal);
+            CheckBoxRenderer.DrawCheckBox(e.Graphics, location, state);
             e.Handled = true;
         }
 
@@ -562,25 +562,25 @@ namespace LansaNo.AldaVik.Forms
             e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.ContentBackground | DataGridViewPaintParts.ErrorIcon | DataGridViewPaintParts.Focus | DataGridViewPaintParts.SelectionBackground);
             Color foreColor = ((e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected) ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
             string text = (e.FormattedValue == null) ? string.Empty : e.FormattedValue.ToString();
-            Size size2 = TextRenderer.MeasureText(e.Graphics, text, e.CellStyle.Font, e.CellBounds.Size, TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
-            if (size2.Height > e.CellBounds.Height)
+            Size textSize = TextRenderer.MeasureText(e.Graphics, text, e.CellStyle.Font, e.CellBounds.Size, TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+            if (textSize.Height > e.CellBounds.Height)
             {
-                int num2 = text.Length;
-                int num3 = 0;
-                int length = (num2 + num3) >> 1;
-                while (length != num3)
+                int maxLength = text.Length;
+                int minLength = 0;
+                int length = (maxLength + minLength) >> 1;
+                while (length != minLength)
                 {
-                    string str2 = text.Substring(0, length) + "...";
-                    size2 = TextRenderer.MeasureText(e.Graphics, str2, e.CellStyle.Font, e.CellBounds.Size, TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
-                    if (size2.Height <= e.CellBounds.Height)
+                    string trimmedText = text.Substring(0, length) + "...";
+                    textSize = TextRenderer.MeasureText(e.Graphics, trimmedText, e.CellStyle.Font, e.CellBounds.Size, TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+                    if (textSize.Height <= e.CellBounds.Height)
                     {
-                        num3 = length;
+                        minLength = length;
                     }
                     else
                     {
-                        num2 = length;
+                        maxLength = length;
                     }
-                    length = (num2 + num3) >> 1;
+                    length = (maxLength + minLength) >> 1;
                 }
                 text = text.Substring(0, length) + "...";
             }
@@ -594,12 +594,12 @@ namespace LansaNo.AldaVik.Forms
             {
                 if ((e.RowIndex >= 0) && (e.ColumnIndex >= 0))
                 {
-                    bool flag = false;
+                    bool isCurrentRow = false;
                     if ((this.listDataGridView.CurrentCell != null) && (this.listDataGridView.CurrentCell.RowIndex == e.RowIndex))
                     {
-                        flag = true;
+                        isCurrentRow = true;
                     }
-                    bool flag2 = false;
+                    bool isCut = false;
                     ClipboardData clipboardData = this.ClipboardData;
                     if (clipboardData != null)
                     {
@@ -613,14 +613,14 @@ namespace LansaNo.AldaVik.Forms
                                 string dataPropertyName = this.listDataGridView.Columns[e.ColumnIndex].DataPropertyName;
                                 if (list.Contains(dataPropertyName))
                                 {
-                                    flag2 = true;
+                                    isCut = true;
                                 }
                             }
                         }
                     }
                     if (e.RowIndex >= 9999)
                     {
-                        if (flag2)
+                        if (isCut)
                         {
                             e.CellStyle.BackColor = Color.PaleVioletRed;
                         }
@@ -629,7 +629,7 @@ namespace LansaNo.AldaVik.Forms
                             e.CellStyle.BackColor = Color.Pink;
                         }
                     }
-                    else if (flag2)
+                    else if (isCut)
                     {
                         e.CellStyle.BackColor = Color.Gainsboro;
                     }
@@ -637,7 +637,7 @@ namespace LansaNo.AldaVik.Forms
                     {
                         e.CellStyle.BackColor = SystemColors.Window;
                     }
-                    if (flag)
+                    if (isCurrentRow)
                     {
                         Color backColor = e.CellStyle.BackColor;
                         e.CellStyle.BackColor = Color.FromArgb((int) ((SystemColors.Highlight.R * 0.3) + (backColor.R * 0.7)), (int) ((SystemColors.Highlight.G * 0.3) + (backColor.G * 0.7)), (int) ((SystemColors.Highlight.B * 0.3) + (backColor.B * 0.7)));
@@ -653,10 +653,10 @@ namespace LansaNo.AldaVik.Forms
                         e.CellStyle.SelectionBackColor = SystemColors.Highlight;
                         e.CellStyle.SelectionForeColor = SystemColors.HighlightText;
                     }
-                    object obj2 = e.Value;
-                    if (((e.ColumnIndex == this.starMarkColumn.Index) && (obj2 != null)) && (obj2 is int))
+                    object value = e.Value;
+                    if (((e.ColumnIndex == this.starMarkColumn.Index) && (value != null)) && (value is int))
                     {
-                        if (((int) obj2) == 1)
+                        if (((int) value) == 1)
                         {
                             e.Value = Resources.starMarkImage;
                         }
@@ -666,9 +666,9 @@ namespace LansaNo.AldaVik.Forms
                         }
                         e.FormattingApplied = true;
                     }
-                    if (((e.ColumnIndex == this.warehouseMarkColumn.Index) && (obj2 != null)) && (obj2 is int))
+                    if (((e.ColumnIndex == this.warehouseMarkColumn.Index) && (value != null)) && (value is int))
                     {
-                        if (((int) obj2) == 1)
+                        if (((int) value) == 1)
                         {
                             e.Value = "倉庫";
                         }
@@ -678,9 +678,9 @@ namespace LansaNo.AldaVik.Forms
                         }
                         e.FormattingApplied = true;
                     }
-                    if (((e.ColumnIndex == this.backImageMarkColumn.Index) && (obj2 != null)) && (obj2 is int))
+                    if (((e.ColumnIndex == this.backImageMarkColumn.Index) && (value != null)) && (value is int))
                     {
-                        if (((int) obj2) == 1)
+                        if (((int) value) == 1)
                         {
                             e.Value = "有り";
                         }
@@ -723,37 +723,37 @@ namespace LansaNo.AldaVik.Forms
                     {
                         if (this.listDataGridView.RowCount > 0)
                         {
-                            bool flag = false;
-                            bool flag2 = false;
+                            bool anyChecked = false;
+                            bool anyUnchecked = false;
                             foreach (DataGridViewRow row in (IEnumerable) this.listDataGridView.Rows)
                             {
-                                object obj2 = row.Cells[this.checkedColumn.Index].Value;
-                                if (obj2 != null)
+                                object value = row.Cells[this.checkedColumn.Index].Value;
+                                if (value != null)
                                 {
-                                    if (obj2 is bool)
+                                    if (value is bool)
                                     {
-                                        if ((bool) obj2)
+                                        if ((bool) value)
                                         {
-                                            flag = true;
+                                            anyChecked = true;
                                         }
                                         else
                                         {
-                                            flag2 = true;
+                                            anyUnchecked = true;
                                         }
                                     }
                                 }
-                                if (flag && flag2)
+                                if (anyChecked && anyUnchecked)
                                 {
                                     break;
                                 }
                             }
-                            bool flag3 = flag2;
+                            bool checkAll = anyUnchecked;
                             this.checkOnAccept = false;
                             try
                             {
-                                foreach (DataGridViewRow row2 in (IEnumerable) this.listDataGridView.Rows)
+                                foreach (DataGridViewRow row in (IEnumerable) this.listDataGridView.Rows)
                                 {
-                                    row2.Cells[this.checkedColumn.Index].Value = flag3;
+                                    row.Cells[this.checkedColumn.Index].Value = checkAll;
                                 }
                             }
                             finally
@@ -761,7 +761,7 @@ namespace LansaNo.AldaVik.Forms
                                 this.checkOnAccept = true;
                             }
                             this.AcceptChange();
-                            if (flag3)
+                            if (checkAll)
                             {
                                 this.listDataGridView.SelectAll();
                             }
