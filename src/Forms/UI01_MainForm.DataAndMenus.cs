@@ -1119,7 +1119,7 @@ namespace LansaNo.AldaVik.Forms
                 if (this.swapImageToolStripMenuItem.Enabled)
                 {
                     FN00_FunctionBase function = new FN27_SwapImageFunction();
-                    function.Execute(this, "SingleSwapImage", sender == (object)this.swapBackToolStripMenuItem);
+                    function.Execute(this, "SingleSwapImage", sender == this.swapBackToolStripMenuItem);
                 }
             }
             catch (Exception ex)

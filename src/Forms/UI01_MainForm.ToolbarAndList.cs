@@ -3,7 +3,6 @@ using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.Function;
 using LansaNo.AldaVik.Properties;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -271,8 +270,7 @@ namespace LansaNo.AldaVik.Forms
             try
             {
                 DataManager dataManager = DataManager.Instance;
-                string str = this.searchKeywordToolStripTextBox.Text;
-                if (str.Length == 0)
+                if (this.searchKeywordToolStripTextBox.Text.Length == 0)
                 {
                     this.searchKeywordToolStripTextBox.Tag = bool.TrueString;
                     this.searchKeywordToolStripTextBox.ForeColor = SystemColors.GrayText;
@@ -452,8 +450,7 @@ namespace LansaNo.AldaVik.Forms
             NameCardData data = this.DataBoundItem(e.RowIndex);
             if (data != null)
             {
-                Rectangle bounds = e.CellBounds;
-                Rectangle numberBounds = new Rectangle(bounds.X, e.CellBounds.Y, e.CellBounds.Width - 4, e.CellBounds.Height - 2);
+                Rectangle numberBounds = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width - 4, e.CellBounds.Height - 2);
                 TextRenderer.DrawText(e.Graphics, data.Number.ToString(), e.CellStyle.Font, numberBounds, e.CellStyle.ForeColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
                 e.Handled = true;
             }
@@ -476,7 +473,7 @@ namespace LansaNo.AldaVik.Forms
             }
             bool anyChecked = false;
             bool anyUnchecked = false;
-            foreach (DataGridViewRow row in (IEnumerable) this.listDataGridView.Rows)
+            foreach (DataGridViewRow row in this.listDataGridView.Rows)
             {
                 object value = row.Cells[this.checkedColumn.Index].Value;
                 if (value != null)
@@ -549,10 +546,8 @@ namespace LansaNo.AldaVik.Forms
         {
             e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
             Image starMarkImage = Resources.starMarkImage;
-            Rectangle bounds = e.CellBounds;
-            int x = bounds.X + ((e.CellBounds.Width - starMarkImage.Width) / 2);
-            bounds = e.CellBounds;
-            int y = bounds.Y + ((e.CellBounds.Height - starMarkImage.Height) / 2);
+            int x = e.CellBounds.X + ((e.CellBounds.Width - starMarkImage.Width) / 2);
+            int y = e.CellBounds.Y + ((e.CellBounds.Height - starMarkImage.Height) / 2);
             e.Graphics.DrawImage(starMarkImage, x, y);
             e.Handled = true;
         }
@@ -725,7 +720,7 @@ namespace LansaNo.AldaVik.Forms
                         {
                             bool anyChecked = false;
                             bool anyUnchecked = false;
-                            foreach (DataGridViewRow row in (IEnumerable) this.listDataGridView.Rows)
+                            foreach (DataGridViewRow row in this.listDataGridView.Rows)
                             {
                                 object value = row.Cells[this.checkedColumn.Index].Value;
                                 if (value != null)
@@ -751,7 +746,7 @@ namespace LansaNo.AldaVik.Forms
                             this.checkOnAccept = false;
                             try
                             {
-                                foreach (DataGridViewRow row in (IEnumerable) this.listDataGridView.Rows)
+                                foreach (DataGridViewRow row in this.listDataGridView.Rows)
                                 {
                                     row.Cells[this.checkedColumn.Index].Value = checkAll;
                                 }
