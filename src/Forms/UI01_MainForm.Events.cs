@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms
 {
@@ -37,11 +38,11 @@ namespace LansaNo.AldaVik.Forms
 					else if (targetCell.ColumnIndex == backImageMarkColumn.Index)
 					{
 						object data = targetCell.Value;
-						if (data != null && ((int)data) == 1)
+						if (data != null && ((int)data) == CommonConstants.OnMark)
 						{
 							if (UI02_MessagePopup.ShowMQ08_DeleteBackImage(this) == DialogResult.Yes)
 							{
-								targetCell.Value = 0;
+								targetCell.Value = CommonConstants.OffMark;
 							}
 						}
 					}
@@ -253,13 +254,13 @@ namespace LansaNo.AldaVik.Forms
 				{
 					if (targetCell.Value != null && targetCell.Value is int)
 					{
-						if (((int)targetCell.Value) == 1)
+						if (((int)targetCell.Value) == CommonConstants.OnMark)
 						{
-							targetCell.Value = 0;
+							targetCell.Value = CommonConstants.OffMark;
 						}
 						else
 						{
-							targetCell.Value = 1;
+							targetCell.Value = CommonConstants.OnMark;
 						}
 					}
 					// クリップボード破棄

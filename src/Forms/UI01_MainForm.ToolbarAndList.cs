@@ -613,7 +613,7 @@ namespace LansaNo.AldaVik.Forms
                             }
                         }
                     }
-                    if (e.RowIndex >= 9999)
+                    if (e.RowIndex >= CommonConstants.NameCardSaveMaxCount)
                     {
                         if (isCut)
                         {
@@ -651,7 +651,7 @@ namespace LansaNo.AldaVik.Forms
                     object value = e.Value;
                     if (((e.ColumnIndex == this.starMarkColumn.Index) && (value != null)) && (value is int))
                     {
-                        if (((int) value) == 1)
+                        if (((int) value) == CommonConstants.OnMark)
                         {
                             e.Value = Resources.starMarkImage;
                         }
@@ -663,25 +663,25 @@ namespace LansaNo.AldaVik.Forms
                     }
                     if (((e.ColumnIndex == this.warehouseMarkColumn.Index) && (value != null)) && (value is int))
                     {
-                        if (((int) value) == 1)
+                        if (((int) value) == CommonConstants.OnMark)
                         {
-                            e.Value = "倉庫";
+                            e.Value = CommonConstants.WarehouseMarkOnString;
                         }
                         else
                         {
-                            e.Value = "活用";
+                            e.Value = CommonConstants.WarehouseMarkOffString;
                         }
                         e.FormattingApplied = true;
                     }
                     if (((e.ColumnIndex == this.backImageMarkColumn.Index) && (value != null)) && (value is int))
                     {
-                        if (((int) value) == 1)
+                        if (((int) value) == CommonConstants.OnMark)
                         {
-                            e.Value = "有り";
+                            e.Value = CommonConstants.BackImageMarkOnString;
                         }
                         else
                         {
-                            e.Value = "無し";
+                            e.Value = CommonConstants.BackImageMarkOffString;
                         }
                         e.FormattingApplied = true;
                     }

@@ -545,7 +545,7 @@ namespace LansaNo.AldaVik.Forms
             bool back = this.changeViewSideToolStripButton.Checked;
             Image image = null;
 
-            if (data != null && (!back || data.BackImageMark == 1))
+            if (data != null && (!back || data.BackImageMark == CommonConstants.OnMark))
             {
                 try
                 {
