@@ -518,7 +518,7 @@ namespace LansaNo.AldaVik.Forms
 					}
 					else
 					{
-						for (int colIndexTemp = 1; colIndexTemp <= 10; colIndexTemp++)
+						for (int scrollCount = 1; scrollCount <= 10; scrollCount++)
 						{
 							Rectangle cellRect = listDataGridView.GetCellDisplayRectangle(targetCell.ColumnIndex, targetCell.RowIndex, false);
 							Rectangle gridRect = listDataGridView.DisplayRectangle;
@@ -893,16 +893,16 @@ namespace LansaNo.AldaVik.Forms
 
 				if (item != null && item.Checked == false)
 				{
-					foreach (ToolStripItem it in zoomRateToolStripDropDownButton.DropDownItems)
+					foreach (ToolStripItem dropDownItem in zoomRateToolStripDropDownButton.DropDownItems)
 					{
-						ToolStripMenuItem ite = it as ToolStripMenuItem;
-						if (ite != null)
+						ToolStripMenuItem menuItem = dropDownItem as ToolStripMenuItem;
+						if (menuItem != null)
 						{
-							if (ite != zoomRatePlusToolStripMenuItem && ite != zoomRateMinusToolStripMenuItem)
+							if (menuItem != zoomRatePlusToolStripMenuItem && menuItem != zoomRateMinusToolStripMenuItem)
 							{
-								if (ite != item)
+								if (menuItem != item)
 								{
-									ite.Checked = false;
+									menuItem.Checked = false;
 								}
 							}
 						}
