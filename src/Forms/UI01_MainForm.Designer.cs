@@ -139,8 +139,8 @@ namespace LansaNo.AldaVik.Forms
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.nameCardNumberCaptionToolStripLabel = new System.Windows.Forms.ToolStripLabel();
             this.nameCardNumberToolStripLabel = new System.Windows.Forms.ToolStripLabel();
-            this.dataSizeCaptionToolStripLabel = new System.Windows.Forms.ToolStripLabel();
-            this.dataSizeToolStripLabel = new System.Windows.Forms.ToolStripLabel();
+            this.serialNumberCaptionToolStripLabel = new System.Windows.Forms.ToolStripLabel();
+            this.serialNumberToolStripLabel = new System.Windows.Forms.ToolStripLabel();
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.dataGridViewCheckBoxColumn1 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
@@ -1285,8 +1285,8 @@ namespace LansaNo.AldaVik.Forms
             this.toolStripSeparator3,
             this.nameCardNumberCaptionToolStripLabel,
             this.nameCardNumberToolStripLabel,
-            this.dataSizeCaptionToolStripLabel,
-            this.dataSizeToolStripLabel});
+            this.serialNumberCaptionToolStripLabel,
+            this.serialNumberToolStripLabel});
             this.toolStrip.Location = new System.Drawing.Point(0, 24);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
@@ -1504,23 +1504,23 @@ namespace LansaNo.AldaVik.Forms
             this.nameCardNumberToolStripLabel.Text = "----/----枚";
             this.nameCardNumberToolStripLabel.Paint += new System.Windows.Forms.PaintEventHandler(this.ToolStripBorderLabel_Paint);
             // 
-            // dataSizeCaptionToolStripLabel
+            // serialNumberCaptionToolStripLabel
             // 
-            this.dataSizeCaptionToolStripLabel.Margin = new System.Windows.Forms.Padding(5, 1, 0, 3);
-            this.dataSizeCaptionToolStripLabel.Name = "dataSizeCaptionToolStripLabel";
-            this.dataSizeCaptionToolStripLabel.Size = new System.Drawing.Size(83, 22);
-            this.dataSizeCaptionToolStripLabel.Text = "シリアル番号:";
+            this.serialNumberCaptionToolStripLabel.Margin = new System.Windows.Forms.Padding(5, 1, 0, 3);
+            this.serialNumberCaptionToolStripLabel.Name = "serialNumberCaptionToolStripLabel";
+            this.serialNumberCaptionToolStripLabel.Size = new System.Drawing.Size(83, 22);
+            this.serialNumberCaptionToolStripLabel.Text = "シリアル番号:";
             // 
-            // dataSizeToolStripLabel
+            // serialNumberToolStripLabel
             // 
-            this.dataSizeToolStripLabel.BackColor = System.Drawing.SystemColors.ControlLightLight;
-            this.dataSizeToolStripLabel.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
-            this.dataSizeToolStripLabel.Margin = new System.Windows.Forms.Padding(0, 1, 0, 3);
-            this.dataSizeToolStripLabel.Name = "dataSizeToolStripLabel";
-            this.dataSizeToolStripLabel.Padding = new System.Windows.Forms.Padding(2, 0, 2, 0);
-            this.dataSizeToolStripLabel.Size = new System.Drawing.Size(75, 22);
-            this.dataSizeToolStripLabel.Text = "-----------";
-            this.dataSizeToolStripLabel.Paint += new System.Windows.Forms.PaintEventHandler(this.ToolStripBorderLabel_Paint);
+            this.serialNumberToolStripLabel.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            this.serialNumberToolStripLabel.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.serialNumberToolStripLabel.Margin = new System.Windows.Forms.Padding(0, 1, 0, 3);
+            this.serialNumberToolStripLabel.Name = "serialNumberToolStripLabel";
+            this.serialNumberToolStripLabel.Padding = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.serialNumberToolStripLabel.Size = new System.Drawing.Size(75, 22);
+            this.serialNumberToolStripLabel.Text = "-----------";
+            this.serialNumberToolStripLabel.Paint += new System.Windows.Forms.PaintEventHandler(this.ToolStripBorderLabel_Paint);
             // 
             // dataGridViewCheckBoxColumn1
             // 

@@ -65,8 +65,8 @@ namespace LansaNo.AldaVik.Forms
         private System.Windows.Forms.ToolStripButton searchPrevToolStripButton;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripLabel nameCardNumberCaptionToolStripLabel;
-        private System.Windows.Forms.ToolStripLabel dataSizeCaptionToolStripLabel;
-        private System.Windows.Forms.ToolStripLabel dataSizeToolStripLabel;
+        private System.Windows.Forms.ToolStripLabel serialNumberCaptionToolStripLabel;
+        private System.Windows.Forms.ToolStripLabel serialNumberToolStripLabel;
         private System.Windows.Forms.ToolStripLabel nameCardNumberToolStripLabel;
         private System.Windows.Forms.ToolStripLabel numberToolStripLabel;
         private ToolStripShiftJisTextBox searchKeywordToolStripTextBox;
@@ -529,9 +529,9 @@ namespace LansaNo.AldaVik.Forms
                 this.nameCardNumberToolStripLabel.Text = string.Format("{0}/{1}枚", this.nameCardDataView.Count, manager.NameCardTable.UsingCount);
 
             if (manager.SerialPasswordData == null || string.IsNullOrEmpty(manager.SerialPasswordData.SerialNumber))
-                this.dataSizeToolStripLabel.Text = "-----------";
+                this.serialNumberToolStripLabel.Text = "-----------";
             else
-                this.dataSizeToolStripLabel.Text = manager.SerialPasswordData.SerialNumber;
+                this.serialNumberToolStripLabel.Text = manager.SerialPasswordData.SerialNumber;
 
             this.searchKeywordToolStripTextBox_Clear();
         }
