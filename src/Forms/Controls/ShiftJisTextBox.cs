@@ -313,11 +313,11 @@ namespace LansaNo.AldaVik.Forms.Controls
             // 入力した文字があの場合のみ文字列入力
             if (keyString.Length > 0)
             {
-                int chatokega = encoding.GetByteCount(this.Text);
-                int singekiga = encoding.GetByteCount(keyString);
-                int marukeshi = encoding.GetByteCount(this.SelectedText);
-                int waka = chatokega + singekiga - marukeshi;
-                if (waka <= this.ShiftJisMaxLength)
+                int textByteCount = encoding.GetByteCount(this.Text);
+                int keyByteCount = encoding.GetByteCount(keyString);
+                int selectedByteCount = encoding.GetByteCount(this.SelectedText);
+                int newByteCount = textByteCount + keyByteCount - selectedByteCount;
+                if (newByteCount <= this.ShiftJisMaxLength)
                 {
                     this.SelectedText = keyString;
                 }
@@ -346,21 +346,21 @@ namespace LansaNo.AldaVik.Forms.Controls
             // 入力した文字があの場合のみ文字列入力
             if (keyString.Length > 0)
             {
-                int chatokega = encoding.GetByteCount(this.Text);
-                int anyway = encoding.GetByteCount(keyString);
-                int marukeshi = encoding.GetByteCount(this.SelectedText);
-                int waka = this.ShiftJisMaxLength - (chatokega - marukeshi);
+                int textByteCount = encoding.GetByteCount(this.Text);
+                int keyByteCount = encoding.GetByteCount(keyString);
+                int selectedByteCount = encoding.GetByteCount(this.SelectedText);
+                int freeByteCount = this.ShiftJisMaxLength - (textByteCount - selectedByteCount);
 
-                if (waka <= 0)
+                if (freeByteCount <= 0)
                 {
                     return;
                 }
 
-                while (waka < anyway)
+                while (freeByteCount < keyByteCount)
                 {
                     // 最後の文字を消す
                     keyString = keyString.Substring(0, keyString.Length - 1);
-                    anyway = encoding.GetByteCount(keyString);
+                    keyByteCount = encoding.GetByteCount(keyString);
                 }
 
                 // 文字入力
@@ -522,7 +522,7 @@ namespace LansaNo.AldaVik.Forms.Controls
             if (this.AcceptKeys != AcceptKeys.NumberOnly && this.AcceptKeys != AcceptKeys.NumberAndAlphabet)
             {
                 // 状態一致条件用コントロールの親Form
-                Form pfm = null;
+                Form parentForm = null;
 
                 // 状態一致条件カラムの場合
                 if (this is IDataGridViewEditingControl)
@@ -531,16 +531,16 @@ namespace LansaNo.AldaVik.Forms.Controls
                     if (dgvItem.EditingControlDataGridView != null)
                     {
                         // 親Formを探す
-                        pfm = dgvItem.EditingControlDataGridView.FindForm();
+                        parentForm = dgvItem.EditingControlDataGridView.FindForm();
                     }
                 }
                 else
                 {
                     // 親Formを探す
-                    pfm = this.FindForm();
+                    parentForm = this.FindForm();
                 }
 
-                if (pfm != null && pfm == Form.ActiveForm)
+                if (parentForm != null && parentForm == Form.ActiveForm)
                 {
                     // 日本語入力モードの場合
                     GlobalArea.ImeMode = this.ImeMode;
@@ -570,7 +570,7 @@ namespace LansaNo.AldaVik.Forms.Controls
             if (this.AcceptKeys != AcceptKeys.NumberOnly && this.AcceptKeys != AcceptKeys.NumberAndAlphabet)
             {
                 // 状態一致条件用コントロールの親Form
-                Form pfm = null;
+                Form parentForm = null;
 
                 // 状態一致条件カラムの場合
                 if (this is IDataGridViewEditingControl)
@@ -579,16 +579,16 @@ namespace LansaNo.AldaVik.Forms.Controls
                     if (dgvItem.EditingControlDataGridView != null)
                     {
                         // 親Formを探す
-                        pfm = dgvItem.EditingControlDataGridView.FindForm();
+                        parentForm = dgvItem.EditingControlDataGridView.FindForm();
                     }
                 }
                 else
                 {
                     // 親Formを探す
-                    pfm = this.FindForm();
+                    parentForm = this.FindForm();
                 }
 
-                if (pfm != null && pfm == Form.ActiveForm)
+                if (parentForm != null && parentForm == Form.ActiveForm)
                 {
                     // アクティブ状態同士の場合、日本語入力モードをImeModeに設定する
                     this.ImeMode = GlobalArea.ImeMode;
