@@ -227,8 +227,8 @@ namespace LansaNo.AldaVik.Forms
                     //全行の表示セルの値を調べ、
                     //FALSEが一つでもあれば、TRUE
                     //すべてTRUEならFALSE
-                    bool flag = false;
-                    bool flag2 = false;
+                    bool anyChecked = false;
+                    bool anyUnchecked = false;
                     foreach (DataGridViewRow r in
                         dataCheckDataGridView.Rows)
                     {
@@ -239,20 +239,20 @@ namespace LansaNo.AldaVik.Forms
                             {
                                 if ((bool)cellValue)
                                 {
-                                    flag = true;
+                                    anyChecked = true;
                                 }
                                 else
                                 {
-                                    flag2 = true;
+                                    anyUnchecked = true;
                                 }
                             }
                         }
-                        if (flag && flag2)
+                        if (anyChecked && anyUnchecked)
                         {
                             break;
                         }
                     }
-                    bool v = flag2;
+                    bool v = anyUnchecked;
 
                     //調べた結果の値をすべての表示行のセルに設定
                     foreach (DataGridViewRow r in
@@ -291,14 +291,14 @@ namespace LansaNo.AldaVik.Forms
             Size glyphSize = CheckBoxRenderer.GetGlyphSize(
                 e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal);
             //ボタンの描画位置を計算
-            Point p = new Point(
+            Point location = new Point(
                 e.CellBounds.X + (e.CellBounds.Width - glyphSize.Width) / 2,
                 e.CellBounds.Y + (e.CellBounds.Height - glyphSize.Height) / 2);
             //マウスが現在、ヘッダーのボタン上にあるか調べる
             bool hover = false;
-            Point hp = Control.MousePosition;
-            hp = this.dataCheckDataGridView.PointToClient(hp);
-            hover = new Rectangle(p, glyphSize).Contains(hp);
+            Point mousePosition = Control.MousePosition;
+            mousePosition = this.dataCheckDataGridView.PointToClient(mousePosition);
+            hover = new Rectangle(location, glyphSize).Contains(mousePosition);
             //左ボタンが押されているか調べる
             bool pushed = false;
             if ((Control.MouseButtons &
@@ -307,8 +307,8 @@ namespace LansaNo.AldaVik.Forms
                 pushed = true;
             }
             //ボタンの状態を取得
-            bool flag = false;
-            bool flag2 = false;
+            bool anyChecked = false;
+            bool anyUnchecked = false;
             foreach (DataGridViewRow r in dataCheckDataGridView.Rows)
             {
                 if (r.Visible)
@@ -318,15 +318,15 @@ namespace LansaNo.AldaVik.Forms
                     {
                         if ((bool)cellValue)
                         {
-                            flag = true;
+                            anyChecked = true;
                         }
                         else
                         {
-                            flag2 = true;
+                            anyUnchecked = true;
                         }
                     }
                 }
-                if (flag && flag2)
+                if (anyChecked && anyUnchecked)
                 {
                     break;
                 }
@@ -334,11 +334,11 @@ namespace LansaNo.AldaVik.Forms
             System.Windows.Forms.VisualStyles.CheckBoxState state;
             if (hover && pushed!= false)
             {
-                if (flag == false)
+                if (anyChecked == false)
                 {
                     state = System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedPressed;
                 }
-                else if (flag2 == false)
+                else if (anyUnchecked == false)
                 {
                     state = System.Windows.Forms.VisualStyles.CheckBoxState.CheckedPressed;
                 }
@@ -349,11 +349,11 @@ namespace LansaNo.AldaVik.Forms
             }
             else if (hover)
             {
-                if (flag == false)
+                if (anyChecked == false)
                 {
                     state = System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedHot;
                 }
-                else if (flag2 == false)
+                else if (anyUnchecked == false)
                 {
                     state = System.Windows.Forms.VisualStyles.CheckBoxState.CheckedHot;
                 }
@@ -364,11 +364,11 @@ namespace LansaNo.AldaVik.Forms
             }
             else
             {
-                if (flag == false)
+                if (anyChecked == false)
                 {
                     state = System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal;
                 }
-                else if (flag2 == false)
+                else if (anyUnchecked == false)
                 {
                     state = System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal;
                 }
@@ -378,7 +378,7 @@ namespace LansaNo.AldaVik.Forms
                 }
             }
             //ボタンを描画
-            CheckBoxRenderer.DrawCheckBox(e.Graphics, p, state);
+            CheckBoxRenderer.DrawCheckBox(e.Graphics, location, state);
             //描画が完了したことを知らせる
             e.Handled = true;
         }
@@ -488,19 +488,19 @@ namespace LansaNo.AldaVik.Forms
                         if (currentCell.Y == e.RowIndex)
                         {
                             // 1行下へ
-                            bool flag = false;
+                            bool moved = false;
                             for (int i = currentCell.Y + 1; i < dataCheckDataGridView.RowCount; i++)
                             {
                                 if (dataCheckDataGridView.Rows[i].Visible)
                                 {
                                     dataCheckDataGridView.CurrentCell =
                                         dataCheckDataGridView[currentCell.X, i];
-                                    flag = true;
+                                    moved = true;
                                     break;
                                 }
                             }
                             // 1行上へ
-                            if (!flag)
+                            if (!moved)
                             {
                                 for (int i = currentCell.Y - 1; i >= 0; i--)
                                 {
@@ -1124,16 +1124,16 @@ namespace LansaNo.AldaVik.Forms
                 if (!nullStringCheck(Value))
                 {
                     DateTime result = DateTime.MinValue;
-                    bool oki = false;
-                    foreach (string df in NameCardImportFileConstants.AcceptDataFormats)
+                    bool parsed = false;
+                    foreach (string dateFormat in NameCardImportFileConstants.AcceptDataFormats)
                     {
-                        if (DateTime.TryParseExact(Value.ToString(), df, null, System.Globalization.DateTimeStyles.AllowLeadingWhite | System.Globalization.DateTimeStyles.AllowTrailingWhite, out result))
+                        if (DateTime.TryParseExact(Value.ToString(), dateFormat, null, System.Globalization.DateTimeStyles.AllowLeadingWhite | System.Globalization.DateTimeStyles.AllowTrailingWhite, out result))
                         {
-                            oki = true;
+                            parsed = true;
                             break;
                         }
                     }
-                    if (!oki)
+                    if (!parsed)
                     {
                         curErrorString = NameCardImportFileConstants.errorDateTimeFormat;
                         errorCellSet(ColumnIndex, RowIndex, curErrorString);
@@ -1189,18 +1189,18 @@ namespace LansaNo.AldaVik.Forms
                     }
                     else
                     {
-                        string[] arraySeps = Value.ToString().Split(':');
+                        string[] bookmarkNames = Value.ToString().Split(':');
 
-                        if (arraySeps.Length > 120)
+                        if (bookmarkNames.Length > 120)
                         {
-                            curErrorString = NameCardImportFileConstants.errorBookMarkCount + "「:」区切りで最大" + 120 + "件まで指定可能です。現在、" + arraySeps.Length.ToString() + "件指定されています。";
+                            curErrorString = NameCardImportFileConstants.errorBookMarkCount + "「:」区切りで最大" + 120 + "件まで指定可能です。現在、" + bookmarkNames.Length.ToString() + "件指定されています。";
                             errorCellSet(ColumnIndex, RowIndex, curErrorString);
                         }
                         else
                         {
-                            for (int i = 0; i < arraySeps.Length; i++)
+                            for (int i = 0; i < bookmarkNames.Length; i++)
                             {
-                                if (arraySeps[i].ToString().Trim().Length > NameCardImportFileConstants.Length[bookmarkColumn.Index - 1])
+                                if (bookmarkNames[i].ToString().Trim().Length > NameCardImportFileConstants.Length[bookmarkColumn.Index - 1])
                                 {
                                     curErrorString = NameCardImportFileConstants.errorBookMarkExcesscharacters + "指定可能なしおり名は" + NameCardImportFileConstants.Length[bookmarkColumn.Index - 1].ToString() + "文字です。(「:」区切りの" + (i + 1).ToString() + "番目。)";
                                     errorCellSet(ColumnIndex, RowIndex, curErrorString);
@@ -1239,17 +1239,17 @@ namespace LansaNo.AldaVik.Forms
                     }
                     else
                     {
-                        string[] arraySeps1 = Value.ToString().Split(':');
-                        if (arraySeps1.Length > 120)
+                        string[] myListNames = Value.ToString().Split(':');
+                        if (myListNames.Length > 120)
                         {
-                            curErrorString = NameCardImportFileConstants.errorMyListCount + "「:」区切りで最大" + 120 + "件まで指定可能です。現在、" + arraySeps1.Length.ToString() + "件指定されています。";
+                            curErrorString = NameCardImportFileConstants.errorMyListCount + "「:」区切りで最大" + 120 + "件まで指定可能です。現在、" + myListNames.Length.ToString() + "件指定されています。";
                             errorCellSet(ColumnIndex, RowIndex, curErrorString);
                         }
                         else
                         {
-                            for (int i = 0; i < arraySeps1.Length; i++)
+                            for (int i = 0; i < myListNames.Length; i++)
                             {
-                                if (arraySeps1[i].ToString().Trim().Length > NameCardImportFileConstants.Length[myListColumn.Index - 1])
+                                if (myListNames[i].ToString().Trim().Length > NameCardImportFileConstants.Length[myListColumn.Index - 1])
                                 {
                                     curErrorString = NameCardImportFileConstants.errorMyListExcesscharacters + "指定可能なマイリスト名は" + NameCardImportFileConstants.Length[myListColumn.Index - 1].ToString() + "文字です。(「:」区切りの" + (i + 1).ToString() + "番目。)";
                                     errorCellSet(ColumnIndex, RowIndex, curErrorString);
@@ -1321,16 +1321,16 @@ namespace LansaNo.AldaVik.Forms
                 if (!nullStringCheck(Value))
                 {
                     DateTime result = DateTime.MinValue;
-                    bool oki = false;
-                    foreach (string df in NameCardImportFileConstants.AcceptDataFormats)
+                    bool parsed = false;
+                    foreach (string dateFormat in NameCardImportFileConstants.AcceptDataFormats)
                     {
-                        if (DateTime.TryParseExact(Value.ToString(), df, null, System.Globalization.DateTimeStyles.AllowLeadingWhite | System.Globalization.DateTimeStyles.AllowTrailingWhite, out result))
+                        if (DateTime.TryParseExact(Value.ToString(), dateFormat, null, System.Globalization.DateTimeStyles.AllowLeadingWhite | System.Globalization.DateTimeStyles.AllowTrailingWhite, out result))
                         {
-                            oki = true;
+                            parsed = true;
                             break;
                         }
                     }
-                    if (!oki)
+                    if (!parsed)
                     {
                         curErrorString = NameCardImportFileConstants.errorDateTimeFormat;
                         errorCellSet(ColumnIndex, RowIndex, curErrorString);
@@ -1373,11 +1373,11 @@ namespace LansaNo.AldaVik.Forms
                         // ファイルパス
                         char[] invalidPathChars = Path.GetInvalidPathChars();
 
-                        foreach (char cr in invalidPathChars)
+                        foreach (char invalidChar in invalidPathChars)
                         {
-                            if (TempString.IndexOf(cr) > -1)
+                            if (TempString.IndexOf(invalidChar) > -1)
                             {
-                                curErrorString = NameCardImportFileConstants.errorFilePath + "「" + cr.ToString() + "」";
+                                curErrorString = NameCardImportFileConstants.errorFilePath + "「" + invalidChar.ToString() + "」";
                                 errorCellSet(ColumnIndex, RowIndex, curErrorString);
                                 break;
                             }
@@ -1386,11 +1386,11 @@ namespace LansaNo.AldaVik.Forms
                         // 不正な文字列が無ければ、ファイル名をチェック
                         if (curErrorString == string.Empty)
                         {
-                            string path = Path.GetExtension(TempString).ToUpper();
-                            string[] ckakuchoshi = NameCardImportFileConstants.checkExt;
-                            if (path == string.Empty || !AllowableStringCheck(path, ckakuchoshi))
+                            string extension = Path.GetExtension(TempString).ToUpper();
+                            string[] acceptExtensions = NameCardImportFileConstants.checkExt;
+                            if (extension == string.Empty || !AllowableStringCheck(extension, acceptExtensions))
                             {
-                                curErrorString = NameCardImportFileConstants.errorExt + "使用可能なファイルタイプは" + string.Join(" ", ckakuchoshi, 0, ckakuchoshi.Length) + "です。";
+                                curErrorString = NameCardImportFileConstants.errorExt + "使用可能なファイルタイプは" + string.Join(" ", acceptExtensions, 0, acceptExtensions.Length) + "です。";
                                 errorCellSet(ColumnIndex, RowIndex, curErrorString);
                             }
                         }
@@ -1415,11 +1415,11 @@ namespace LansaNo.AldaVik.Forms
                         // ファイルパス
                         char[] invalidPathChars = Path.GetInvalidPathChars();
 
-                        foreach (char cr in invalidPathChars)
+                        foreach (char invalidChar in invalidPathChars)
                         {
-                            if (TempString.IndexOf(cr) > -1)
+                            if (TempString.IndexOf(invalidChar) > -1)
                             {
-                                curErrorString = NameCardImportFileConstants.errorFilePath + "「" + cr.ToString() + "」";
+                                curErrorString = NameCardImportFileConstants.errorFilePath + "「" + invalidChar.ToString() + "」";
                                 errorCellSet(ColumnIndex, RowIndex, curErrorString);
                                 break;
                             }
@@ -1428,11 +1428,11 @@ namespace LansaNo.AldaVik.Forms
                         // 不正な文字列が無ければ、ファイル名をチェック
                         if (curErrorString == string.Empty)
                         {
-                            string path = Path.GetExtension(TempString).ToUpper();
-                            string[] ckakuchoshi = NameCardImportFileConstants.checkExt;
-                            if (path == string.Empty || !AllowableStringCheck(path, ckakuchoshi))
+                            string extension = Path.GetExtension(TempString).ToUpper();
+                            string[] acceptExtensions = NameCardImportFileConstants.checkExt;
+                            if (extension == string.Empty || !AllowableStringCheck(extension, acceptExtensions))
                             {
-                                curErrorString = NameCardImportFileConstants.errorExt + "使用可能なファイルタイプは" + string.Join(" ", ckakuchoshi, 0, ckakuchoshi.Length) + "です。";
+                                curErrorString = NameCardImportFileConstants.errorExt + "使用可能なファイルタイプは" + string.Join(" ", acceptExtensions, 0, acceptExtensions.Length) + "です。";
                                 errorCellSet(ColumnIndex, RowIndex, curErrorString);
                             }
                             else
