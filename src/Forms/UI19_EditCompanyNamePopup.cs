@@ -38,12 +38,11 @@ namespace LansaNo.AldaVik.Forms
         {
             try
             {
-                CompanyData data = new CompanyData
+                this.inputCompanyData = new CompanyData
                 {
                     CompanyName = this.companyNameTextBox.Text,
                     CompanyNameKana = this.companyNameKanaTextBox.Text
                 };
-                this.inputCompanyData = data;
             }
             catch (Exception)
             {

@@ -252,7 +252,6 @@ namespace LansaNo.AldaVik.Forms
                             break;
                         }
                     }
-                    bool v = anyUnchecked;
 
                     //調べた結果の値をすべての表示行のセルに設定
                     foreach (DataGridViewRow r in
@@ -261,7 +260,7 @@ namespace LansaNo.AldaVik.Forms
                         //表示行のセルに値を設定
                         if (r.Visible)
                         {
-                            r.Cells[checkedColumn.Index].Value = v;
+                            r.Cells[checkedColumn.Index].Value = anyUnchecked;
                             //編集モードの場合は、入力中の値も操作する
                             if (r.Cells[checkedColumn.Index].IsInEditMode)
                             {
