@@ -146,7 +146,7 @@ namespace LansaNo.AldaVik.Forms
 
                     DialogResult = System.Windows.Forms.DialogResult.None;
                 }
-                else if (selectCount > 9999)
+                else if (selectCount > CommonConstants.ImportDataMaxCount)
                 {
                     UI02_MessagePopup.ShowMW44_ImportDataLimitOver(this);
 
@@ -1142,7 +1142,7 @@ namespace LansaNo.AldaVik.Forms
                         if (CommonConstants.MinDate.CompareTo(result) <= 0 &&
                             CommonConstants.MaxDate.CompareTo(result) >= 0)
                         {
-                            string formatted = result.ToString("yyyy年MM月dd日　HH：mm：ss");
+                            string formatted = result.ToString(CommonConstants.DateFormat);
                             if (dataCheckDataGridView[ColumnIndex, RowIndex].Value.ToString() != formatted)
                             {
                                 dataCheckDataGridView[ColumnIndex, RowIndex].Value = formatted;
@@ -1190,9 +1190,9 @@ namespace LansaNo.AldaVik.Forms
                     {
                         string[] bookmarkNames = Value.ToString().Split(':');
 
-                        if (bookmarkNames.Length > 120)
+                        if (bookmarkNames.Length > CommonConstants.BookmarkSaveMaxCount)
                         {
-                            curErrorString = NameCardImportFileConstants.errorBookMarkCount + "「:」区切りで最大" + 120 + "件まで指定可能です。現在、" + bookmarkNames.Length.ToString() + "件指定されています。";
+                            curErrorString = NameCardImportFileConstants.errorBookMarkCount + "「:」区切りで最大" + CommonConstants.BookmarkSaveMaxCount + "件まで指定可能です。現在、" + bookmarkNames.Length.ToString() + "件指定されています。";
                             errorCellSet(ColumnIndex, RowIndex, curErrorString);
                         }
                         else
@@ -1239,9 +1239,9 @@ namespace LansaNo.AldaVik.Forms
                     else
                     {
                         string[] myListNames = Value.ToString().Split(':');
-                        if (myListNames.Length > 120)
+                        if (myListNames.Length > CommonConstants.MyListSaveMaxCount)
                         {
-                            curErrorString = NameCardImportFileConstants.errorMyListCount + "「:」区切りで最大" + 120 + "件まで指定可能です。現在、" + myListNames.Length.ToString() + "件指定されています。";
+                            curErrorString = NameCardImportFileConstants.errorMyListCount + "「:」区切りで最大" + CommonConstants.MyListSaveMaxCount + "件まで指定可能です。現在、" + myListNames.Length.ToString() + "件指定されています。";
                             errorCellSet(ColumnIndex, RowIndex, curErrorString);
                         }
                         else
@@ -1339,7 +1339,7 @@ namespace LansaNo.AldaVik.Forms
                         if (CommonConstants.MinDate.CompareTo(result) <= 0 &&
                             CommonConstants.MaxDate.CompareTo(result) >= 0)
                         {
-                            string formatted = result.ToString("yyyy年MM月dd日　HH：mm：ss");
+                            string formatted = result.ToString(CommonConstants.DateFormat);
                             if (dataCheckDataGridView[ColumnIndex, RowIndex].Value.ToString() != formatted)
                             {
                                 dataCheckDataGridView[ColumnIndex, RowIndex].Value = formatted;
@@ -1608,7 +1608,7 @@ namespace LansaNo.AldaVik.Forms
         {
             if (errorCount == 0 && selectCount > 0)
             {
-                if (selectCount > 9999)
+                if (selectCount > CommonConstants.ImportDataMaxCount)
                 {
                     // 最大取込件数超え
                     pictureBox1.Image = Resources.icon_err;
@@ -1726,7 +1726,7 @@ namespace LansaNo.AldaVik.Forms
         /// <returns></returns>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (msg.Msg == 256 && keyData == Keys.Escape)
+            if (msg.Msg == WindowsConstants.WM_KEYDOWN && keyData == Keys.Escape)
             {
                 if (dataCheckDataGridView.CurrentCell == null || !dataCheckDataGridView.CurrentCell.IsInEditMode)
                 {
