@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms
 {
@@ -100,7 +101,7 @@ namespace LansaNo.AldaVik.Forms
 			bool flag;
 			try
 			{
-				if (msg.Msg != 256 || keyData != Keys.Escape)
+				if (msg.Msg != WindowsConstants.WM_KEYDOWN || keyData != Keys.Escape)
 				{
 					flag = base.ProcessCmdKey(ref msg, keyData);
 				}

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms
 {
@@ -194,7 +195,7 @@ namespace LansaNo.AldaVik.Forms
             try
             {
                 // [Escape] は処理取消
-                if (msg.Msg == 0x100 && keyData == Keys.Escape)
+                if (msg.Msg == WindowsConstants.WM_KEYDOWN && keyData == Keys.Escape)
                 {
                     DialogResult = DialogResult.Cancel;
                     return true;

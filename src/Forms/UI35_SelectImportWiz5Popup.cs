@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.IO;
 
 namespace LansaNo.AldaVik.Forms
@@ -279,7 +280,7 @@ namespace LansaNo.AldaVik.Forms
         {
             try
             {
-                if (msg.Msg == 256 && keyData == Keys.Escape)
+                if (msg.Msg == WindowsConstants.WM_KEYDOWN && keyData == Keys.Escape)
                 {
                     this.DialogResult = DialogResult.Cancel;
                     return true;
