@@ -56,8 +56,8 @@ namespace LansaNo.AldaVik.Forms
                 string fileName = dialog.FileName;
                 // 拡張子を除いたファイル名
                 string fileTrimExtension = Path.GetFileNameWithoutExtension(fileName);
-                string f = LansaNo.AldaVik.Function.Common.StringUtility.ConvertToFullWidth(fileTrimExtension);
-                if (fileTrimExtension != f)
+                string fullWidthName = LansaNo.AldaVik.Function.Common.StringUtility.ConvertToFullWidth(fileTrimExtension);
+                if (fileTrimExtension != fullWidthName)
                 {
                     UI02_MessagePopup.ShowMW35_FileNameIncorrect(null);
                     e.Cancel = true;

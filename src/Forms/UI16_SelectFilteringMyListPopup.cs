@@ -98,25 +98,25 @@ namespace LansaNo.AldaVik.Forms
 
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
-			bool flag;
+			bool handled;
 			try
 			{
 				if (msg.Msg != WindowsConstants.WM_KEYDOWN || keyData != Keys.Escape)
 				{
-					flag = base.ProcessCmdKey(ref msg, keyData);
+					handled = base.ProcessCmdKey(ref msg, keyData);
 				}
 				else
 				{
 					this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-					flag = true;
+					handled = true;
 				}
 			}
 			catch (Exception)
 			{
 				UI02_MessagePopup.ShowMEXX_UnknownError(this);
-				flag = false;
+				handled = false;
 			}
-			return flag;
+			return handled;
 		}
 	}
 }

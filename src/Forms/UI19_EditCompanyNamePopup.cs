@@ -163,9 +163,9 @@ namespace LansaNo.AldaVik.Forms
             {
                 // Only full-width spaces are removed, so a box holding only half-width spaces
                 // still counts as filled.
-                string str = this.companyNameTextBox.Text.Replace("　", "");
-                string str2 = this.companyNameKanaTextBox.Text.Replace("　", "");
-                this.okButton.Enabled = (str.Length > 0) && (str2.Length > 0);
+                string companyName = this.companyNameTextBox.Text.Replace("　", "");
+                string companyNameKana = this.companyNameKanaTextBox.Text.Replace("　", "");
+                this.okButton.Enabled = (companyName.Length > 0) && (companyNameKana.Length > 0);
             }
             catch (Exception)
             {

@@ -27,11 +27,11 @@ namespace LansaNo.AldaVik.Forms
         {
             set
             {
-                string strTemp = "選択したフォルダの名称“ {0} ”では、\r\n" + "\r\n" + "ピットレックでは使用できません。\r\n" + "\r\n"
+                string message = "選択したフォルダの名称“ {0} ”では、\r\n" + "\r\n" + "ピットレックでは使用できません。\r\n" + "\r\n"
                     + "ピットレックで使用する場合は、フォルダ名称を“ PITREC ”とする必要があります。\r\n" + "\r\n"
                     + "フォルダの参照を再度実行しますか？";
-                strTemp = string.Format(strTemp, value);
-                topMessageLabel.Text = strTemp;
+                message = string.Format(message, value);
+                topMessageLabel.Text = message;
             }
         }
 
