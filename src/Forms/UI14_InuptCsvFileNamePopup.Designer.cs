@@ -32,7 +32,7 @@ namespace LansaNo.AldaVik.Forms
         private void InitializeComponent()
         {
             this.topMessageLabel = new System.Windows.Forms.Label();
-            this.passwordLabel1 = new System.Windows.Forms.Label();
+            this.fileNameLabel = new System.Windows.Forms.Label();
             this.csvFileNameTextBox = new System.Windows.Forms.TextBox();
             this.cancelButton = new System.Windows.Forms.Button();
             this.okButton = new System.Windows.Forms.Button();
@@ -56,7 +56,7 @@ namespace LansaNo.AldaVik.Forms
             // 
             // centerPanel
             // 
-            this.centerPanel.Controls.Add(this.passwordLabel1);
+            this.centerPanel.Controls.Add(this.fileNameLabel);
             this.centerPanel.Controls.Add(this.csvFileNameTextBox);
             this.centerPanel.Location = new System.Drawing.Point(0, 30);
             this.centerPanel.Size = new System.Drawing.Size(414, 28);
@@ -72,14 +72,14 @@ namespace LansaNo.AldaVik.Forms
             this.topMessageLabel.Text = "CSVファイル名を入力してください。";
             this.topMessageLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // passwordLabel1
+            // fileNameLabel
             // 
-            this.passwordLabel1.AutoSize = true;
-            this.passwordLabel1.Location = new System.Drawing.Point(42, 7);
-            this.passwordLabel1.Name = "passwordLabel1";
-            this.passwordLabel1.Size = new System.Drawing.Size(83, 12);
-            this.passwordLabel1.TabIndex = 0;
-            this.passwordLabel1.Text = "ファイル名 ：";
+            this.fileNameLabel.AutoSize = true;
+            this.fileNameLabel.Location = new System.Drawing.Point(42, 7);
+            this.fileNameLabel.Name = "fileNameLabel";
+            this.fileNameLabel.Size = new System.Drawing.Size(83, 12);
+            this.fileNameLabel.TabIndex = 0;
+            this.fileNameLabel.Text = "ファイル名 ：";
             // 
             // csvFileNameTextBox
             // 
@@ -129,7 +129,7 @@ namespace LansaNo.AldaVik.Forms
         #endregion
 
         private Label topMessageLabel;
-        private Label passwordLabel1;
+        private Label fileNameLabel;
         private TextBox csvFileNameTextBox;
         private Button cancelButton;
         private Button okButton;

@@ -17,8 +17,8 @@ namespace LansaNo.AldaVik.Forms
         private CompanyData inputCompanyData;
         private IContainer components;
         private Label topMessageLabel1;
-        private Label passwordLabel2;
-        private Label passwordLabel1;
+        private Label companyNameKanaLabel;
+        private Label companyNameLabel;
         private Button cancelButton;
         private Button okButton;
         private ShiftJisTextBox companyNameKanaTextBox;
@@ -67,8 +67,8 @@ namespace LansaNo.AldaVik.Forms
         private void InitializeComponent()
         {
             this.topMessageLabel1 = new Label();
-            this.passwordLabel2 = new Label();
-            this.passwordLabel1 = new Label();
+            this.companyNameKanaLabel = new Label();
+            this.companyNameLabel = new Label();
             this.cancelButton = new Button();
             this.okButton = new Button();
             this.companyNameTextBox = new ShiftJisTextBox();
@@ -86,8 +86,8 @@ namespace LansaNo.AldaVik.Forms
             base.bottomPanel.TabIndex = 2;
             base.centerPanel.Controls.Add(this.companyNameKanaTextBox);
             base.centerPanel.Controls.Add(this.companyNameTextBox);
-            base.centerPanel.Controls.Add(this.passwordLabel2);
-            base.centerPanel.Controls.Add(this.passwordLabel1);
+            base.centerPanel.Controls.Add(this.companyNameKanaLabel);
+            base.centerPanel.Controls.Add(this.companyNameLabel);
             base.centerPanel.Location = new System.Drawing.Point(0, 30);
             base.centerPanel.Size = new System.Drawing.Size(0x18a, 0x41);
             base.centerPanel.TabIndex = 1;
@@ -98,18 +98,18 @@ namespace LansaNo.AldaVik.Forms
             this.topMessageLabel1.TabIndex = 0;
             this.topMessageLabel1.Text = "会社名を入力してください。";
             this.topMessageLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.passwordLabel2.AutoSize = true;
-            this.passwordLabel2.Location = new System.Drawing.Point(0x2b, 0x29);
-            this.passwordLabel2.Name = "passwordLabel2";
-            this.passwordLabel2.Size = new System.Drawing.Size(0x29, 12);
-            this.passwordLabel2.TabIndex = 2;
-            this.passwordLabel2.Text = "読み：";
-            this.passwordLabel1.AutoSize = true;
-            this.passwordLabel1.Location = new System.Drawing.Point(0x2b, 11);
-            this.passwordLabel1.Name = "passwordLabel1";
-            this.passwordLabel1.Size = new System.Drawing.Size(0x35, 12);
-            this.passwordLabel1.TabIndex = 0;
-            this.passwordLabel1.Text = "会社名：";
+            this.companyNameKanaLabel.AutoSize = true;
+            this.companyNameKanaLabel.Location = new System.Drawing.Point(0x2b, 0x29);
+            this.companyNameKanaLabel.Name = "companyNameKanaLabel";
+            this.companyNameKanaLabel.Size = new System.Drawing.Size(0x29, 12);
+            this.companyNameKanaLabel.TabIndex = 2;
+            this.companyNameKanaLabel.Text = "読み：";
+            this.companyNameLabel.AutoSize = true;
+            this.companyNameLabel.Location = new System.Drawing.Point(0x2b, 11);
+            this.companyNameLabel.Name = "companyNameLabel";
+            this.companyNameLabel.Size = new System.Drawing.Size(0x35, 12);
+            this.companyNameLabel.TabIndex = 0;
+            this.companyNameLabel.Text = "会社名：";
             this.cancelButton.DialogResult = DialogResult.Cancel;
             this.cancelButton.Location = new System.Drawing.Point(0xcf, 9);
             this.cancelButton.Name = "cancelButton";

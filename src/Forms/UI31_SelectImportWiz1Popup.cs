@@ -82,7 +82,7 @@ namespace LansaNo.AldaVik.Forms
             this.cancelButton = new System.Windows.Forms.Button();
             this.NextButton = new System.Windows.Forms.Button();
             this.topMessageLabel = new System.Windows.Forms.Label();
-            this.passwordLabel = new System.Windows.Forms.Label();
+            this.fileNameLabel = new System.Windows.Forms.Label();
             this.BackButton = new System.Windows.Forms.Button();
             this.SelectPopupButton = new System.Windows.Forms.Button();
             this.SheetSelectdataGridView = new System.Windows.Forms.DataGridView();
@@ -125,7 +125,7 @@ namespace LansaNo.AldaVik.Forms
             this.centerPanel.Controls.Add(this.importTextBox);
             this.centerPanel.Controls.Add(this.SheetSelectdataGridView);
             this.centerPanel.Controls.Add(this.SelectPopupButton);
-            this.centerPanel.Controls.Add(this.passwordLabel);
+            this.centerPanel.Controls.Add(this.fileNameLabel);
             this.centerPanel.Controls.Add(this.noticePanel);
             this.centerPanel.Padding = new System.Windows.Forms.Padding(70, 19, 75, 19);
             this.centerPanel.Size = new System.Drawing.Size(794, 463);
@@ -163,14 +163,14 @@ namespace LansaNo.AldaVik.Forms
             this.topMessageLabel.Text = " [ Step 1 / 4 ]　データを取り込むファイルを選択して下さい。";
             this.topMessageLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // passwordLabel
+            // fileNameLabel
             // 
-            this.passwordLabel.AutoSize = true;
-            this.passwordLabel.Location = new System.Drawing.Point(71, 19);
-            this.passwordLabel.Name = "passwordLabel";
-            this.passwordLabel.Size = new System.Drawing.Size(77, 12);
-            this.passwordLabel.TabIndex = 0;
-            this.passwordLabel.Text = "ファイル名：";
+            this.fileNameLabel.AutoSize = true;
+            this.fileNameLabel.Location = new System.Drawing.Point(71, 19);
+            this.fileNameLabel.Name = "fileNameLabel";
+            this.fileNameLabel.Size = new System.Drawing.Size(77, 12);
+            this.fileNameLabel.TabIndex = 0;
+            this.fileNameLabel.Text = "ファイル名：";
             // 
             // BackButton
             // 
@@ -336,7 +336,7 @@ namespace LansaNo.AldaVik.Forms
 
         }
         private Label topMessageLabel;
-        private Label passwordLabel;
+        private Label fileNameLabel;
         private Button cancelButton;
         private Button NextButton;
         private Button BackButton;
