@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms
 {
@@ -49,7 +50,7 @@ namespace LansaNo.AldaVik.Forms
         {
             try
             {
-                if (passwordTextBox.Text.Length >= 4)
+                if (passwordTextBox.Text.Length >= CommonConstants.PasswordMinLength)
                 {
                     okButton.Enabled = true;
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using WinForm = System.Windows.Forms;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms
 {
@@ -64,7 +65,7 @@ namespace LansaNo.AldaVik.Forms
                     return;
                 }
                 // ファイル名自体の長さが62文字を超えた場合
-                if (fileTrimExtension.Length > 62)
+                if (fileTrimExtension.Length > BackupDataFileConstants.FileNameMaxLength)
                 {
                     UI02_MessagePopup.ShowMW40_FileNameMaxLengthOver(null);
                     e.Cancel = true;

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms
 {
@@ -239,7 +240,7 @@ namespace LansaNo.AldaVik.Forms
         {
             try
             {
-                if (passwordTextBox.Text.Length >= 4 && passwordForConfirmTextBox.Text.Length >= 4)
+                if (passwordTextBox.Text.Length >= CommonConstants.PasswordMinLength && passwordForConfirmTextBox.Text.Length >= CommonConstants.PasswordMinLength)
                 {
                     okButton.Enabled = true;
                 }

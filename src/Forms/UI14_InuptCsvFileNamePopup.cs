@@ -10,6 +10,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using LansaNo.AldaVik.Function.Common;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms
 {
@@ -94,13 +95,13 @@ namespace LansaNo.AldaVik.Forms
             string extension = Path.GetExtension(path);
             if (string.IsNullOrEmpty(extension))
             {
-                fileName = fileName + ".csv";
+                fileName = fileName + CommonConstants.CsvFileExtension;
             }
             else
             {
                 // The check ignores case, e.g. "list" becomes "list.csv", "list.CSV" stays as it
                 // is, and "list.txt" becomes "list.txt.csv".
-                if (extension.ToLower() != ".csv") fileName = fileName + ".csv";
+                if (extension.ToLower() != CommonConstants.CsvFileExtension) fileName = fileName + CommonConstants.CsvFileExtension;
             }
             
             return fileName;

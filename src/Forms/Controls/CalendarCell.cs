@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms.Controls
 {
@@ -12,7 +13,7 @@ namespace LansaNo.AldaVik.Forms.Controls
         public CalendarCell()
             : base()
         {
-            this.Style.Format = "yyyy年MM月dd日　HH：mm：ss";
+            this.Style.Format = CommonConstants.DateFormat;
         }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)

@@ -128,35 +128,35 @@ namespace LansaNo.AldaVik.Forms.Controls
                     {
                         case "CompanyName":
                             control.AcceptKeys = AcceptKeys.Pitrec;
-                            control.ShiftJisMaxLength = 48;
+                            control.ShiftJisMaxLength = CommonConstants.CompanyNameLength;
                             control.Multiline = false;
                             DataGridView.EditingPanel.BorderStyle = BorderStyle.None;
                             break;
 
                         case "CompanyNameKana":
                             control.AcceptKeys = AcceptKeys.PitrecKana;
-                            control.ShiftJisMaxLength = 48;
+                            control.ShiftJisMaxLength = CommonConstants.CompanyNameKanaLength;
                             control.Multiline = false;
                             DataGridView.EditingPanel.BorderStyle = BorderStyle.None;
                             break;
 
                         case "Name":
                             control.AcceptKeys = AcceptKeys.Pitrec;
-                            control.ShiftJisMaxLength = 48;
+                            control.ShiftJisMaxLength = CommonConstants.NameLength;
                             control.Multiline = false;
                             DataGridView.EditingPanel.BorderStyle = BorderStyle.None;
                             break;
 
                         case "NameKana":
                             control.AcceptKeys = AcceptKeys.PitrecKana;
-                            control.ShiftJisMaxLength = 48;
+                            control.ShiftJisMaxLength = CommonConstants.NameKanaLength;
                             control.Multiline = false;
                             DataGridView.EditingPanel.BorderStyle = BorderStyle.None;
                             break;
 
                         case "Memo":
                             control.AcceptKeys = AcceptKeys.Pitrec;
-                            control.ShiftJisMaxLength = 400;
+                            control.ShiftJisMaxLength = CommonConstants.MemoLength;
                             control.Multiline = true;
                             DataGridView.EditingPanel.BorderStyle = BorderStyle.FixedSingle;
                             control.Text = column.BoundData.Memo;
