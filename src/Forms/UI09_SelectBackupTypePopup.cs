@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms {
     public class UI09_SelectBackupTypePopup : UI00_PopupBase {
@@ -44,7 +45,7 @@ namespace LansaNo.AldaVik.Forms {
                 int checkedCount = 0;
                 bool hasMyList = false;
                 foreach (NameCardData card in usingList) {
-                    if (card.WarehouseMark == 1) {
+                    if (card.WarehouseMark == CommonConstants.OnMark) {
                         warehouseCount++;
                     } else {
                         usingCount++;
@@ -79,17 +80,17 @@ namespace LansaNo.AldaVik.Forms {
         private void okButton_Click(object sender, System.EventArgs e) {
             try {
                 if (this.allRadioButton.Checked) {
-                    this.backupType = "すべてのデータ";
+                    this.backupType = BackupDataFileConstants.BackupTypeNameAll;
                 } else if (this.usingRadioButton.Checked) {
-                    this.backupType = "活用名刺";
+                    this.backupType = BackupDataFileConstants.BackupTypeNameUsing;
                 } else if (this.warehouseRadioButton.Checked) {
-                    this.backupType = "倉庫名刺";
+                    this.backupType = BackupDataFileConstants.BackupTypeNameWarehouse;
                 } else if (this.companyRadioButton.Checked) {
-                    this.backupType = "会社名選択";
+                    this.backupType = BackupDataFileConstants.BackupTypeNameCompany;
                 } else if (this.myListRadioButton.Checked) {
-                    this.backupType = "マイリスト選択";
+                    this.backupType = BackupDataFileConstants.BackupTypeNameMyList;
                 } else {
-                    this.backupType = "選択名刺";
+                    this.backupType = BackupDataFileConstants.BackupTypeNameSelect;
                 }
             } catch (Exception) {
                 UI02_MessagePopup.ShowMEXX_UnknownError(this);
