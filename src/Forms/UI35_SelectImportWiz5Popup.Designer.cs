@@ -186,8 +186,8 @@ namespace LansaNo.AldaVik.Forms
             this.Name = "UI35_SelectImportWiz5Popup";
             this.Text = "データ取り込み：取り込み中...";
             this.UseWaitCursor = true;
-            this.Shown += new System.EventHandler(this.UI24_ProgressPopup_Shown);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UI24_ProgressPopup_FormClosing);
+            this.Shown += new System.EventHandler(this.UI35_SelectImportWiz5Popup_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UI35_SelectImportWiz5Popup_FormClosing);
             this.topPanel.ResumeLayout(false);
             this.bottomPanel.ResumeLayout(false);
             this.centerPanel.ResumeLayout(false);

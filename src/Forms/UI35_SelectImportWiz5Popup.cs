@@ -97,7 +97,7 @@ namespace LansaNo.AldaVik.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void UI24_ProgressPopup_Shown(object sender, EventArgs e)
+        private void UI35_SelectImportWiz5Popup_Shown(object sender, EventArgs e)
         {
             try
             {
@@ -167,13 +167,13 @@ namespace LansaNo.AldaVik.Forms
                 int[] param = e.UserState as int[];
                 if (param != null && param.Length == 3)
                 {
-                    int finishedCount = param[0];
-                    int currentCount = param[1];
+                    int count = param[0];
+                    int total = param[1];
                     this.remainTime = param[2];
                     // 残り時間が0になって止めたタイマーを、新しい残り時間で動かし直す
                     this.timer.Enabled = true;
 
-                    this.message2Label.Text = string.Format("{0} 件目 / {1} 件中 を処理中．．．", finishedCount, currentCount);
+                    this.message2Label.Text = string.Format("{0} 件目 / {1} 件中 を処理中．．．", count, total);
                 }
             }
             catch (Exception)
@@ -190,7 +190,7 @@ namespace LansaNo.AldaVik.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void UI24_ProgressPopup_FormClosing(object sender, FormClosingEventArgs e)
+        private void UI35_SelectImportWiz5Popup_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
