@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using LansaNo.AldaVik;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.View;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.Function;
 using LansaNo.AldaVik.Function.Common;
@@ -473,20 +474,20 @@ namespace LansaNo.AldaVik.Forms
                 if (this.isDataShowing)
                     return;
 
-                if (e.Column.ColumnName == "Bookmark" ||
-                    e.Column.ColumnName == "BoundItem" ||
-                    e.Column.ColumnName == "IsDeleted" ||
-                    e.Column.ColumnName == "MyList" ||
-                    e.Column.ColumnName == "Number" ||
-                    e.Column.ColumnName == "ViewHistoryDate" ||
-                    e.Column.ColumnName == "Visible")
+                if (e.Column.ColumnName == NameCardDataColumnNames.Bookmark ||
+                    e.Column.ColumnName == NameCardDataColumnNames.BoundItem ||
+                    e.Column.ColumnName == NameCardDataColumnNames.IsDeleted ||
+                    e.Column.ColumnName == NameCardDataColumnNames.MyList ||
+                    e.Column.ColumnName == NameCardDataColumnNames.Number ||
+                    e.Column.ColumnName == NameCardDataColumnNames.ViewHistoryDate ||
+                    e.Column.ColumnName == NameCardDataColumnNames.Visible)
                     return;
 
-                NameCardData data = e.Row["BoundItem"] as NameCardData;
+                NameCardData data = e.Row[NameCardDataColumnNames.BoundItem] as NameCardData;
                 if (data == null)
                     return;
 
-                if (e.Column.ColumnName == "Checked")
+                if (e.Column.ColumnName == NameCardDataColumnNames.Checked)
                 {
                     data.Checked = (bool)e.ProposedValue;
                     //１０枚単位で更新を行って重くならないように
@@ -502,7 +503,7 @@ namespace LansaNo.AldaVik.Forms
 
                 NameCardData beforeData = data.Clone() as NameCardData;
 
-                if (e.Column.ColumnName == "StarMark")
+                if (e.Column.ColumnName == NameCardDataColumnNames.StarMark)
                 {
                     if (!(e.ProposedValue is int))
                         return;
@@ -512,7 +513,7 @@ namespace LansaNo.AldaVik.Forms
                     data.StarMark = value;
                 }
 
-                if (e.Column.ColumnName == "CompanyName")
+                if (e.Column.ColumnName == NameCardDataColumnNames.CompanyName)
                 {
                     if (!(e.ProposedValue is string))
                         return;
@@ -522,7 +523,7 @@ namespace LansaNo.AldaVik.Forms
                     data.CompanyName = value;
                 }
 
-                if (e.Column.ColumnName == "CompanyNameKana")
+                if (e.Column.ColumnName == NameCardDataColumnNames.CompanyNameKana)
                 {
                     if (!(e.ProposedValue is string))
                         return;
@@ -532,7 +533,7 @@ namespace LansaNo.AldaVik.Forms
                     data.CompanyNameKana = value;
                 }
 
-                if (e.Column.ColumnName == "Name")
+                if (e.Column.ColumnName == NameCardDataColumnNames.Name)
                 {
                     if (!(e.ProposedValue is string))
                         return;
@@ -542,7 +543,7 @@ namespace LansaNo.AldaVik.Forms
                     data.Name = value;
                 }
 
-                if (e.Column.ColumnName == "NameKana")
+                if (e.Column.ColumnName == NameCardDataColumnNames.NameKana)
                 {
                     if (!(e.ProposedValue is string))
                         return;
@@ -552,7 +553,7 @@ namespace LansaNo.AldaVik.Forms
                     data.NameKana = value;
                 }
 
-                if (e.Column.ColumnName == "BookingDate")
+                if (e.Column.ColumnName == NameCardDataColumnNames.BookingDate)
                 {
                     if (!(e.ProposedValue is DateTime))
                         return;
@@ -562,7 +563,7 @@ namespace LansaNo.AldaVik.Forms
                     data.BookingDate = value;
                 }
 
-                if (e.Column.ColumnName == "Memo")
+                if (e.Column.ColumnName == NameCardDataColumnNames.Memo)
                 {
                     if (e.ProposedValue == null || e.ProposedValue == DBNull.Value)
                     {
@@ -579,7 +580,7 @@ namespace LansaNo.AldaVik.Forms
                     data.Memo = value;
                 }
 
-                if (e.Column.ColumnName == "WarehouseMark")
+                if (e.Column.ColumnName == NameCardDataColumnNames.WarehouseMark)
                 {
                     if (!(e.ProposedValue is int))
                         return;
@@ -589,7 +590,7 @@ namespace LansaNo.AldaVik.Forms
                     data.WarehouseMark = value;
                 }
 
-                if (e.Column.ColumnName == "BackImageMark")
+                if (e.Column.ColumnName == NameCardDataColumnNames.BackImageMark)
                 {
                     if (!(e.ProposedValue is int))
                         return;

@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Data.Constants;
+using LansaNo.AldaVik.Data.View;
 
 namespace LansaNo.AldaVik.Forms
 {
@@ -1185,7 +1186,7 @@ namespace LansaNo.AldaVik.Forms
 					{
 						e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
 
-						if (data.ColumnName == "StarMark")
+						if (data.ColumnName == NameCardDataColumnNames.StarMark)
 						{
 							// 星マーク位置は中央
 							Image image = Properties.Resources.starMarkImage;
@@ -1204,7 +1205,7 @@ namespace LansaNo.AldaVik.Forms
 				}
 
 				// 星マークは画像を表示する
-				if (e.ColumnIndex == personalValueColumn.Index && data.ColumnName == "StarMark")
+				if (e.ColumnIndex == personalValueColumn.Index && data.ColumnName == NameCardDataColumnNames.StarMark)
 				{
 					Image image = data.BoundData.StarMarkImage;
 					DataGridViewPaintParts part =

@@ -246,7 +246,7 @@ namespace LansaNo.AldaVik.Forms
             if (rowIndex < 0 || rowIndex >= this.nameCardDataView.Count)
                 return null;
 
-            return this.nameCardDataView[rowIndex]["BoundItem"] as NameCardData;
+            return this.nameCardDataView[rowIndex][NameCardDataColumnNames.BoundItem] as NameCardData;
         }
 
         /// <summary>

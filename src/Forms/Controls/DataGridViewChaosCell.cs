@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Data.Constants;
+using LansaNo.AldaVik.Data.View;
 
 namespace LansaNo.AldaVik.Forms.Controls
 {
@@ -126,35 +127,35 @@ namespace LansaNo.AldaVik.Forms.Controls
                 {
                     switch(column.ColumnName)
                     {
-                        case "CompanyName":
+                        case NameCardDataColumnNames.CompanyName:
                             control.AcceptKeys = AcceptKeys.Pitrec;
                             control.ShiftJisMaxLength = CommonConstants.CompanyNameLength;
                             control.Multiline = false;
                             DataGridView.EditingPanel.BorderStyle = BorderStyle.None;
                             break;
 
-                        case "CompanyNameKana":
+                        case NameCardDataColumnNames.CompanyNameKana:
                             control.AcceptKeys = AcceptKeys.PitrecKana;
                             control.ShiftJisMaxLength = CommonConstants.CompanyNameKanaLength;
                             control.Multiline = false;
                             DataGridView.EditingPanel.BorderStyle = BorderStyle.None;
                             break;
 
-                        case "Name":
+                        case NameCardDataColumnNames.Name:
                             control.AcceptKeys = AcceptKeys.Pitrec;
                             control.ShiftJisMaxLength = CommonConstants.NameLength;
                             control.Multiline = false;
                             DataGridView.EditingPanel.BorderStyle = BorderStyle.None;
                             break;
 
-                        case "NameKana":
+                        case NameCardDataColumnNames.NameKana:
                             control.AcceptKeys = AcceptKeys.PitrecKana;
                             control.ShiftJisMaxLength = CommonConstants.NameKanaLength;
                             control.Multiline = false;
                             DataGridView.EditingPanel.BorderStyle = BorderStyle.None;
                             break;
 
-                        case "Memo":
+                        case NameCardDataColumnNames.Memo:
                             control.AcceptKeys = AcceptKeys.Pitrec;
                             control.ShiftJisMaxLength = CommonConstants.MemoLength;
                             control.Multiline = true;
@@ -177,7 +178,7 @@ namespace LansaNo.AldaVik.Forms.Controls
             DataGridView.EditingPanel.BackColor = SystemColors.Window;
 
             var column = PersonalNameCardData;
-            if(column != null && column.ColumnName == "Memo")
+            if(column != null && column.ColumnName == NameCardDataColumnNames.Memo)
             {
                 var oldHeight = cellBounds.Height;
                 cellBounds.Height = cellBounds.Height * 5;
