@@ -122,10 +122,10 @@ namespace LansaNo.AldaVik.Forms.Controls
                 var control = DataGridView.EditingControl as ShiftJisTextBoxEditingControl;
 
                 // 列によって入力できる文字を制御する
-                var column = PersonalNameCardData;
-                if(column != null)
+                var personalData = PersonalNameCardData;
+                if(personalData != null)
                 {
-                    switch(column.ColumnName)
+                    switch(personalData.ColumnName)
                     {
                         case NameCardDataColumnNames.CompanyName:
                             control.AcceptKeys = AcceptKeys.Pitrec;
@@ -160,7 +160,7 @@ namespace LansaNo.AldaVik.Forms.Controls
                             control.ShiftJisMaxLength = CommonConstants.MemoLength;
                             control.Multiline = true;
                             DataGridView.EditingPanel.BorderStyle = BorderStyle.FixedSingle;
-                            control.Text = column.BoundData.Memo;
+                            control.Text = personalData.BoundData.Memo;
                             break;
 
                         default:
@@ -177,8 +177,8 @@ namespace LansaNo.AldaVik.Forms.Controls
         {
             DataGridView.EditingPanel.BackColor = SystemColors.Window;
 
-            var column = PersonalNameCardData;
-            if(column != null && column.ColumnName == NameCardDataColumnNames.Memo)
+            var personalData = PersonalNameCardData;
+            if(personalData != null && personalData.ColumnName == NameCardDataColumnNames.Memo)
             {
                 var oldHeight = cellBounds.Height;
                 cellBounds.Height = cellBounds.Height * 5;
