@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Forms
 {
@@ -21,7 +22,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
         }
@@ -38,7 +39,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
         }
@@ -55,7 +56,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
         }
@@ -72,7 +73,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
         }
@@ -89,7 +90,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
         }
@@ -106,7 +107,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
         }
@@ -127,7 +128,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, folderName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNoCancel,
                 MessageBoxIcon.Question);
         }
@@ -144,7 +145,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -161,7 +162,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -178,7 +179,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -196,7 +197,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, folderName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -213,7 +214,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -230,7 +231,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -247,7 +248,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -264,7 +265,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, fileName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -281,7 +282,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -298,7 +299,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -315,7 +316,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -336,7 +337,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
         }
@@ -360,7 +361,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, folderName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -380,7 +381,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, folderName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -397,7 +398,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -414,7 +415,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -431,7 +432,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -448,7 +449,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -465,7 +466,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -482,7 +483,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -500,7 +501,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -518,7 +519,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -536,7 +537,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -553,7 +554,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -570,7 +571,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -587,7 +588,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -604,7 +605,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -621,7 +622,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -638,7 +639,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -655,7 +656,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -672,7 +673,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -689,7 +690,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -706,7 +707,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -724,7 +725,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -741,7 +742,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -758,7 +759,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -775,7 +776,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -792,7 +793,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -809,7 +810,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -826,7 +827,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -845,7 +846,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -862,7 +863,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -881,7 +882,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -898,7 +899,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -915,7 +916,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -932,7 +933,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -949,7 +950,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -966,7 +967,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -983,7 +984,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -1000,7 +1001,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -1017,7 +1018,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -1034,7 +1035,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -1051,7 +1052,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, 62),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -1068,7 +1069,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, unsupportedChars),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -1087,7 +1088,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, unsupportedChars),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -1104,7 +1105,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -1121,7 +1122,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -1138,7 +1139,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, folderName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
         }
@@ -1159,7 +1160,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1176,7 +1177,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1193,7 +1194,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1210,7 +1211,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1227,7 +1228,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1245,7 +1246,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1265,7 +1266,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, fileName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.AbortRetryIgnore,
                 MessageBoxIcon.Error);
         }
@@ -1282,7 +1283,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1301,7 +1302,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, folderName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1318,7 +1319,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1335,7 +1336,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1352,7 +1353,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1369,7 +1370,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 message,
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1388,7 +1389,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, folderName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1405,7 +1406,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, fileName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1422,7 +1423,7 @@ namespace LansaNo.AldaVik.Forms
             return System.Windows.Forms.MessageBox.Show(
                 owner,
                 string.Format(message, fileName),
-                "PITREC on PC",
+                CommonConstants.ApplicationName,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
         }
@@ -1432,7 +1433,7 @@ namespace LansaNo.AldaVik.Forms
         /// <param name="owner">所有者</param>
         public static DialogResult ShowMEXX_UnknownError(IWin32Window owner)
         {
-            return System.Windows.Forms.MessageBox.Show(owner, "原因不明のエラーが発生しました。", "PITREC on PC", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return System.Windows.Forms.MessageBox.Show(owner, "原因不明のエラーが発生しました。", CommonConstants.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         #endregion
     }
