@@ -54,7 +54,7 @@ namespace LansaNo.AldaVik.Forms
             this.onlyCheckedDataCheckBox = new System.Windows.Forms.CheckBox();
             this.onlyErrorDataCheckBox = new System.Windows.Forms.CheckBox();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.messageIconPictureBox = new System.Windows.Forms.PictureBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.topPanel.SuspendLayout();
@@ -62,7 +62,7 @@ namespace LansaNo.AldaVik.Forms
             this.centerPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataCheckDataGridView)).BeginInit();
             this.panel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.messageIconPictureBox)).BeginInit();
             this.SuspendLayout();
             // 
             // topPanel
@@ -347,21 +347,21 @@ namespace LansaNo.AldaVik.Forms
             // panel1
             // 
             this.panel1.Controls.Add(this.MessageLabel);
-            this.panel1.Controls.Add(this.pictureBox1);
+            this.panel1.Controls.Add(this.messageIconPictureBox);
             this.panel1.Location = new System.Drawing.Point(22, 7);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(750, 19);
             this.panel1.TabIndex = 5;
             // 
-            // pictureBox1
+            // messageIconPictureBox
             // 
-            this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Left;
-            this.pictureBox1.Image = global::LansaNo.AldaVik.Properties.Resources.icon_ok;
-            this.pictureBox1.Location = new System.Drawing.Point(0, 0);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(19, 19);
-            this.pictureBox1.TabIndex = 1;
-            this.pictureBox1.TabStop = false;
+            this.messageIconPictureBox.Dock = System.Windows.Forms.DockStyle.Left;
+            this.messageIconPictureBox.Image = global::LansaNo.AldaVik.Properties.Resources.icon_ok;
+            this.messageIconPictureBox.Location = new System.Drawing.Point(0, 0);
+            this.messageIconPictureBox.Name = "messageIconPictureBox";
+            this.messageIconPictureBox.Size = new System.Drawing.Size(19, 19);
+            this.messageIconPictureBox.TabIndex = 1;
+            this.messageIconPictureBox.TabStop = false;
             // 
             // label1
             // 
@@ -395,7 +395,7 @@ namespace LansaNo.AldaVik.Forms
             this.centerPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataCheckDataGridView)).EndInit();
             this.panel1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.messageIconPictureBox)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -428,7 +428,7 @@ namespace LansaNo.AldaVik.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn backImageColumn;
         private System.Windows.Forms.DataGridViewCheckBoxColumn errorColumn;
         private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox messageIconPictureBox;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label3;
     }

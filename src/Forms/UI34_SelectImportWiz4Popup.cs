@@ -1611,33 +1611,33 @@ namespace LansaNo.AldaVik.Forms
                 if (selectCount > CommonConstants.ImportDataMaxCount)
                 {
                     // 最大取込件数超え
-                    pictureBox1.Image = Resources.icon_err;
+                    messageIconPictureBox.Image = Resources.icon_err;
                     MessageLabel.Text = NameCardImportFileConstants.importWarning;
                     MessageLabel.ForeColor = Color.DarkRed;
                 }
                 else
                 {
                     // すべてOK
-                    pictureBox1.Image = Resources.icon_ok;
+                    messageIconPictureBox.Image = Resources.icon_ok;
                     MessageLabel.Text = NameCardImportFileConstants.importOKMessage;
                     MessageLabel.ForeColor = Color.DarkBlue;
                 }
             }
             else if (errorCount > 0 && selectCount > 0)
             {
-                pictureBox1.Image = Resources.icon_err;
+                messageIconPictureBox.Image = Resources.icon_err;
                 MessageLabel.Text = NameCardImportFileConstants.importNGMessage + errorCount.ToString() + "件。";
                 MessageLabel.ForeColor = Color.DarkRed;
             }
             else if (selectCount == 0)
             {
-                pictureBox1.Image = Resources.icon_ng;
+                messageIconPictureBox.Image = Resources.icon_ng;
                 MessageLabel.Text = NameCardImportFileConstants.importNotSelect;
                 MessageLabel.ForeColor = Color.DarkRed;
             }
             else
             {
-                pictureBox1.Image = Resources.icon_ng;
+                messageIconPictureBox.Image = Resources.icon_ng;
                 MessageLabel.Text = "";
                 MessageLabel.ForeColor = Color.DarkRed;
             }
