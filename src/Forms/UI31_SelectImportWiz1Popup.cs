@@ -86,8 +86,8 @@ namespace LansaNo.AldaVik.Forms
             this.BackButton = new System.Windows.Forms.Button();
             this.SelectPopupButton = new System.Windows.Forms.Button();
             this.SheetSelectdataGridView = new System.Windows.Forms.DataGridView();
-            this.Column1 = new LansaNo.AldaVik.Forms.Controls.DataGridViewRadioButtonColumn();
-            this.Column2 = new LansaNo.AldaVik.Forms.Controls.ShiftJisTextBoxColumn();
+            this.selectColumn = new LansaNo.AldaVik.Forms.Controls.DataGridViewRadioButtonColumn();
+            this.sheetNameColumn = new LansaNo.AldaVik.Forms.Controls.ShiftJisTextBoxColumn();
             this.importTextBox = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
@@ -199,8 +199,8 @@ namespace LansaNo.AldaVik.Forms
             this.SheetSelectdataGridView.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.SheetSelectdataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.SheetSelectdataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.Column1,
-            this.Column2});
+            this.selectColumn,
+            this.sheetNameColumn});
             this.SheetSelectdataGridView.Location = new System.Drawing.Point(73, 229);
             this.SheetSelectdataGridView.Name = "SheetSelectdataGridView";
             this.SheetSelectdataGridView.ReadOnly = true;
@@ -210,21 +210,21 @@ namespace LansaNo.AldaVik.Forms
             this.SheetSelectdataGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.SheetSelectdataGridView_CellValueChanged);
             this.SheetSelectdataGridView.CurrentCellDirtyStateChanged += new System.EventHandler(this.SheetSelectdataGridView_CurrentCellDirtyStateChanged);
             // 
-            // Column1
+            // selectColumn
             // 
-            this.Column1.HeaderText = "";
-            this.Column1.Name = "Column1";
-            this.Column1.ReadOnly = true;
-            this.Column1.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.Column1.Width = 40;
+            this.selectColumn.HeaderText = "";
+            this.selectColumn.Name = "selectColumn";
+            this.selectColumn.ReadOnly = true;
+            this.selectColumn.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.selectColumn.Width = 40;
             // 
-            // Column2
+            // sheetNameColumn
             // 
-            this.Column2.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.Column2.HeaderText = "シート名";
-            this.Column2.Name = "Column2";
-            this.Column2.ReadOnly = true;
-            this.Column2.ShowScrollBar = true;
+            this.sheetNameColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.sheetNameColumn.HeaderText = "シート名";
+            this.sheetNameColumn.Name = "sheetNameColumn";
+            this.sheetNameColumn.ReadOnly = true;
+            this.sheetNameColumn.ShowScrollBar = true;
             // 
             // importTextBox
             // 
@@ -343,8 +343,8 @@ namespace LansaNo.AldaVik.Forms
         private Button SelectPopupButton;
         private DataGridView SheetSelectdataGridView;
         private TextBox importTextBox;
-        private Controls.DataGridViewRadioButtonColumn Column1;
-        private Controls.ShiftJisTextBoxColumn Column2;
+        private Controls.DataGridViewRadioButtonColumn selectColumn;
+        private Controls.ShiftJisTextBoxColumn sheetNameColumn;
         private Label label1;
         private Label label2;
         private Label noticeLabel1;
