@@ -247,9 +247,9 @@ namespace LansaNo.AldaVik.Forms
 
             foreach (string text in new string[] { "会社名", "読み", "氏名", "登録日", "メモ", "しおり", "倉庫設定", "マイリスト", "裏面画像", "閲覧履歴" })
             {
-                Size size0 = TextRenderer.MeasureText(g, text, this.personalDataGridView.DefaultCellStyle.Font);
-                if (size.Width < size0.Width)
-                    size = size0;
+                Size headerSize = TextRenderer.MeasureText(g, text, this.personalDataGridView.DefaultCellStyle.Font);
+                if (size.Width < headerSize.Width)
+                    size = headerSize;
             }
             this.PersonalDataGridView.RowHeadersWidth = size.Width + 25;
             this.bottomCenterSplitContainer.Panel2MinSize = size.Width + 25;

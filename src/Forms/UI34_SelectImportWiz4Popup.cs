@@ -984,7 +984,7 @@ namespace LansaNo.AldaVik.Forms
                 dataCheckDataGridView[ColumnIndex, RowIndex].Style.ForeColor = Color.Black;
             }
 
-            bool tempMode = (bool)(dataCheckDataGridView[errorColumn.Index, RowIndex].Value ?? false);
+            bool wasError = (bool)(dataCheckDataGridView[errorColumn.Index, RowIndex].Value ?? false);
             bool selectMode = (bool)(dataCheckDataGridView[checkedColumn.Index, RowIndex].Value ?? false);
 
             if (ColumnIndex != checkedColumn.Index)
@@ -1468,17 +1468,17 @@ namespace LansaNo.AldaVik.Forms
                 }
             }
 
-            bool checkGrid = false;
+            bool hasError = false;
             for (int i = 0; i < dataCheckDataGridView.ColumnCount; i++)
             {
                 if (dataCheckDataGridView[i, RowIndex].Style.BackColor == Color.Red)
                 {
-                    checkGrid = true;
+                    hasError = true;
                     break;
                 }
             }
 
-            if (!checkGrid)
+            if (!hasError)
             {
                 dataCheckDataGridView[errorColumn.Index, RowIndex].Value = false;
                 for (int i = 0; i < dataCheckDataGridView.ColumnCount; i++)
@@ -1494,9 +1494,9 @@ namespace LansaNo.AldaVik.Forms
 
             if (selectMode)
             {
-                if (tempMode != checkGrid)
+                if (wasError != hasError)
                 {
-                    if (checkGrid)
+                    if (hasError)
                     {
                         errorCount++;
                     }
