@@ -62,12 +62,10 @@ namespace LansaNo.AldaVik.IO
             this.WriteString(data.Name, 48);
 
             // （チェックサム）
-            byte[] sumBuf;
-            byte[] uto8 = {
+            byte[] sumBuf = {
 				(byte)((sum >> 8) & 0xff),
 				(byte)(sum & 0xff),
 			};
-            sumBuf = uto8;
             writer.Write(sumBuf);
         }
     }
