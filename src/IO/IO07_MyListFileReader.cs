@@ -63,7 +63,7 @@ namespace LansaNo.AldaVik.IO
             MyListData data = new MyListData();
 
             // マイリスト名
-            data.Name = this.ReadString(48);
+            data.Name = this.ReadString(CommonConstants.MyListLength);
 
             // マイリスト名が空なら次行へ
             if (string.IsNullOrEmpty(data.Name))
@@ -72,7 +72,7 @@ namespace LansaNo.AldaVik.IO
             }
 
             // （チェックサム）
-            this.reader.BaseStream.Seek(2, SeekOrigin.Current);
+            this.reader.BaseStream.Seek(MyListFileConstants.CheckSumLength, SeekOrigin.Current);
 
             return data;
         }

@@ -56,10 +56,10 @@ namespace LansaNo.AldaVik.IO
             if (!this.isOpen) this.Open(FileMode.Create);
 
             // 当該行の領域には必ず48バイト入っているので計算を先にしておきます・・・
-            int sum = this.CheckSum(data.Name, 48);
+            int sum = this.CheckSum(data.Name, CommonConstants.MyListLength);
 
             // マイリスト名
-            this.WriteString(data.Name, 48);
+            this.WriteString(data.Name, CommonConstants.MyListLength);
 
             // （チェックサム）
             byte[] sumBuf = {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.IO
 {
@@ -52,8 +53,8 @@ namespace LansaNo.AldaVik.IO
         {
             if (this.isOpen == false) { this.Open(FileMode.Create); }
 
-            int checkSum = this.CheckSum(data.Name, 48);
-            this.WriteString(data.Name, 48);
+            int checkSum = this.CheckSum(data.Name, CommonConstants.BookmarkLength);
+            this.WriteString(data.Name, CommonConstants.BookmarkLength);
 
             byte[] checkSumByte;
             checkSumByte = new byte[] { (byte)((checkSum >> 8) & 0xFF), (byte)(checkSum & 0xFF) };
@@ -109,10 +110,10 @@ namespace LansaNo.AldaVik.IO
             if (this.reader.PeekChar() < 0) { return null; }
 
             BookmarkData data = new BookmarkData();
-            data.Name = this.ReadString(48);
+            data.Name = this.ReadString(CommonConstants.BookmarkLength);
             if (string.IsNullOrEmpty(data.Name)) { return null; }
 
-            this.reader.BaseStream.Seek(2, System.IO.SeekOrigin.Current);
+            this.reader.BaseStream.Seek(BookmarkFileConstants.CheckSumLength, System.IO.SeekOrigin.Current);
 
             return data;
         }
