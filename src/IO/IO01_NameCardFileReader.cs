@@ -104,21 +104,21 @@ namespace LansaNo.AldaVik.IO
 
             int index;
             byte first, second;
-            byte clFli, chNew1, clNew1;
+            byte highFiveBits, newFirst, lowFiveBits;
 
             for (index = 0; index < bitmap.Length; index += 2)
             {
                 second = bitmap[index];
                 first = bitmap[index + 1];
 
-                clNew1 = (byte)(second & 0x1F);
-                clFli = (byte)((first & 0xF8) >> 3);
+                lowFiveBits = (byte)(second & 0x1F);
+                highFiveBits = (byte)((first & 0xF8) >> 3);
 
-                second = (byte)((second & 0xE0) | clFli);
-                chNew1 = (byte)((first & 0x07) | ((clNew1 << 3) & 0xF8));
+                second = (byte)((second & 0xE0) | highFiveBits);
+                newFirst = (byte)((first & 0x07) | ((lowFiveBits << 3) & 0xF8));
 
                 bitmap[index] = second;
-                bitmap[index + 1] = chNew1;
+                bitmap[index + 1] = newFirst;
             }
                        
             return NameCardImageConverter.ToBitmap(bitmap, width, height);

@@ -132,12 +132,12 @@ namespace LansaNo.AldaVik.IO
 
             // 画像をRGB565に変更して各バイト列を取得。
             byte[] baseImageBytes = NameCardImageConverter.ToRGB565ByteArray(frontImage, new Size(800, 480));
-            byte[] thumb1ImageBytes = NameCardImageConverter.ToRGB565ByteArray(frontImage, new Size(208, 125));
-            byte[] thumb2ImageBytes = NameCardImageConverter.ToRGB565ByteArray(frontImage, new Size(84, 50));
+            byte[] middleImageBytes = NameCardImageConverter.ToRGB565ByteArray(frontImage, new Size(208, 125));
+            byte[] smallImageBytes = NameCardImageConverter.ToRGB565ByteArray(frontImage, new Size(84, 50));
 
             // 各バイト列をバイト列にコピー。
-            thumb2ImageBytes.CopyTo(array, 12638);
-            thumb1ImageBytes.CopyTo(array, 21038);
+            smallImageBytes.CopyTo(array, 12638);
+            middleImageBytes.CopyTo(array, 21038);
             baseImageBytes.CopyTo(array, 73038);
 
             if (backImage != null)
