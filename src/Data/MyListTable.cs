@@ -48,7 +48,7 @@ namespace LansaNo.AldaVik.Data
             List<MyListData> usingList = base.UsingList;
             usingList.Sort();
             targetList.Sort();
-            bool flag = false;
+            bool isChanged = false;
             int index = 0;
             for (int i = 0; i < targetList.Count; i++)
             {
@@ -58,25 +58,25 @@ namespace LansaNo.AldaVik.Data
                     targetList[i] = targetList[i - 1];
                     continue;
                 }
-                bool flag2 = false;
+                bool isMatch = false;
                 // The index only moves forward, so each existing item is compared at most once per
                 // pass; this needs both lists sorted by CompareTo.
                 while (index < usingList.Count)
                 {
-                    int num3 = targetList[i].CompareTo(usingList[index]);
-                    if (num3 < 0)
+                    int compareResult = targetList[i].CompareTo(usingList[index]);
+                    if (compareResult < 0)
                     {
                         break;
                     }
-                    if (num3 == 0)
+                    if (compareResult == 0)
                     {
-                        flag2 = true;
+                        isMatch = true;
                         targetList[i] = usingList[index];
                         break;
                     }
                     index++;
                 }
-                if (flag2)
+                if (isMatch)
                 {
                     // Steps past the matched existing item; a duplicate in the incoming list was
                     // already replaced above.
@@ -88,11 +88,11 @@ namespace LansaNo.AldaVik.Data
                 DataManager.Instance.AssignInternalId(targetList[i]);
                 this.list.Add(targetList[i]);
                 targetList[i].DisplayOrder = this.list.Count;
-                flag = true;
+                isChanged = true;
             }
             // Raises a single change notification for the whole batch, and none when every
             // incoming list already existed.
-            if (flag)
+            if (isChanged)
             {
                 this.OnDataChanged();
             }
@@ -100,18 +100,17 @@ namespace LansaNo.AldaVik.Data
 
         public void UpdateReferenceCount()
         {
-            DataManager instance = DataManager.Instance;
             List<MyListData> usingList = this.UsingList;
-            List<NameCardData> list2 = instance.NameCardTable.UsingList;
+            List<NameCardData> nameCardList = DataManager.Instance.NameCardTable.UsingList;
             // Loops over every list and every card, so the cost grows with lists times cards.
             foreach (MyListData data in usingList)
             {
                 data.ReferenceCount = 0;
-                foreach (NameCardData data2 in list2)
+                foreach (NameCardData nameCard in nameCardList)
                 {
-                    foreach (MyListData data3 in data2.UsingMyList)
+                    foreach (MyListData cardMyList in nameCard.UsingMyList)
                     {
-                        if (data == data3)
+                        if (data == cardMyList)
                         {
                             data.ReferenceCount++;
                             // Stops at the first match so a card that links the same list twice
@@ -132,12 +131,12 @@ namespace LansaNo.AldaVik.Data
             List<MyListData> usingList = base.UsingList;
             usingList.Sort();
             targetList.Sort();
-            int num = usingList.Count;
+            int count = usingList.Count;
             // Up to 9999 the plain sum is returned and duplicates are not subtracted. Only above
             // it is the exact merged count computed.
-            if ((num + targetList.Count) <= 0x270f)
+            if ((count + targetList.Count) <= 0x270f)
             {
-                return (num + targetList.Count);
+                return (count + targetList.Count);
             }
             int index = 0;
             for (int i = 0; i < targetList.Count; i++)
@@ -145,22 +144,22 @@ namespace LansaNo.AldaVik.Data
                 // 直前と同じ名前は数えない
                 if (i > 0 && targetList[i].CompareTo(targetList[i - 1]) == 0)
                     continue;
-                bool flag = false;
+                bool isMatch = false;
                 while (index < usingList.Count)
                 {
-                    int num4 = targetList[i].CompareTo(usingList[index]);
-                    if (num4 < 0)
+                    int compareResult = targetList[i].CompareTo(usingList[index]);
+                    if (compareResult < 0)
                     {
                         break;
                     }
-                    if (num4 == 0)
+                    if (compareResult == 0)
                     {
-                        flag = true;
+                        isMatch = true;
                         break;
                     }
                     index++;
                 }
-                if (flag)
+                if (isMatch)
                 {
                     index++;
                 }
@@ -168,10 +167,10 @@ namespace LansaNo.AldaVik.Data
                 {
                     // An incoming list with no match counts as one more. Example: 9990 existing
                     // and 20 incoming with 5 matches gives 9990 + 15 = 10005.
-                    num++;
+                    count++;
                 }
             }
-            return num;
+            return count;
         }
 
     }
