@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LansaNo.AldaVik.Data.Comparer;
+using LansaNo.AldaVik.Data.Constants;
 
 namespace LansaNo.AldaVik.Data
 {
@@ -112,7 +113,7 @@ namespace LansaNo.AldaVik.Data
             targetList.Sort();
             int checkCount = checkList.Count;
 
-            if ((checkCount + targetList.Count) <= 9999)
+            if ((checkCount + targetList.Count) <= CommonConstants.BookmarkMaxDisplayCount)
                 return checkCount + targetList.Count;
 
             int compareResult;

@@ -8,6 +8,7 @@
 namespace LansaNo.AldaVik.Data
 {
     using LansaNo.AldaVik.Data.Comparer;
+    using LansaNo.AldaVik.Data.Constants;
     using System;
     using System.Collections.Generic;
 
@@ -134,7 +135,7 @@ namespace LansaNo.AldaVik.Data
             int count = usingList.Count;
             // Up to 9999 the plain sum is returned and duplicates are not subtracted. Only above
             // it is the exact merged count computed.
-            if ((count + targetList.Count) <= 0x270f)
+            if ((count + targetList.Count) <= CommonConstants.MyListMaxDisplayCount)
             {
                 return (count + targetList.Count);
             }
