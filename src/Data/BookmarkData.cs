@@ -89,13 +89,13 @@ namespace LansaNo.AldaVik.Data
         /// <param name="data">コピー元データ</param>
         public override void CopyFrom(EditDataBase data)
         {
-            BookmarkData myListData = data as BookmarkData;
-            if (myListData == null) { throw new ArgumentException(); }
+            BookmarkData bookmarkData = data as BookmarkData;
+            if (bookmarkData == null) { throw new ArgumentException(); }
 
-            this.Name = myListData.Name;
-            this.IsDeleted = myListData.IsDeleted;
-            this.DisplayOrder = myListData.DisplayOrder;
-            this.InternalId = myListData.InternalId;
+            this.Name = bookmarkData.Name;
+            this.IsDeleted = bookmarkData.IsDeleted;
+            this.DisplayOrder = bookmarkData.DisplayOrder;
+            this.InternalId = bookmarkData.InternalId;
         }
         #endregion
     }

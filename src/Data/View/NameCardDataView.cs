@@ -266,8 +266,8 @@ namespace LansaNo.AldaVik.Data.View
 			// match is updated, and with no match nothing changes.
 			foreach (DataRow row in Table.Rows)
 			{
-				NameCardData contain = row["BoundItem"] as NameCardData;
-				if (contain != null && contain.InternalId == data.InternalId)
+				NameCardData boundItem = row["BoundItem"] as NameCardData;
+				if (boundItem != null && boundItem.InternalId == data.InternalId)
 				{
 					row.BeginEdit();
 					row["Number"] = data.Number;
