@@ -276,8 +276,8 @@ namespace LansaNo.AldaVik.IO.Converter
             for (int i = 0; i < CategoryNumber; i++)
             {
                 int categoryIndex = MyListIndex + (CategoryInterval * i);
-                var x = GetString(byteArray, categoryIndex, CategoryNameLength);
-                if (x == string.Empty)
+                var name = GetString(byteArray, categoryIndex, CategoryNameLength);
+                if (name == string.Empty)
                 {
                     //空ならば追加しない
                     break;
@@ -285,7 +285,7 @@ namespace LansaNo.AldaVik.IO.Converter
                 else
                 {
                     MyListData myListData = new MyListData();
-                    myListData.Name = x;
+                    myListData.Name = name;
                     data.MyList.Add(myListData);
                 }
             }
@@ -294,8 +294,8 @@ namespace LansaNo.AldaVik.IO.Converter
             for (int i = 0; i < CategoryNumber; i++)
             {
                 int bookmarkIndex = BookmarkIndex + (CategoryInterval * i);
-                var x = GetString(byteArray, bookmarkIndex, CategoryNameLength);
-                if ((x == string.Empty) || (i >= bookmarkCount))
+                var name = GetString(byteArray, bookmarkIndex, CategoryNameLength);
+                if ((name == string.Empty) || (i >= bookmarkCount))
                 {
                     //空、または登録数を超えたならば追加しない
                     break;
@@ -303,7 +303,7 @@ namespace LansaNo.AldaVik.IO.Converter
                 else
                 {
                     BookmarkData bookmarkData = new BookmarkData();
-                    bookmarkData.Name = x;
+                    bookmarkData.Name = name;
                     data.Bookmark.Add(bookmarkData);
                 }
             }
@@ -393,7 +393,7 @@ namespace LansaNo.AldaVik.IO.Converter
             for (; index < length; index++)
             {
                 //  指定長に満たない場合は、0で埋める。
-                dest[destStartIndex + index] = (byte)0;
+                dest[destStartIndex + index] = 0;
             }
         }
 
