@@ -207,66 +207,66 @@ namespace LansaNo.AldaVik.IO {
 
 			// データ生成
 			string[] data = new string[NameCardExportFileConstants.XlsHeaderText.Length];
-			object height = null;
+			object columnWidth = null;
 			for (int i = 0; i < NameCardExportFileConstants.XlsHeaderText.Length; i++) {
 				switch (i) {
 					case 0:
-						height = "5";
+						columnWidth = "5";
 						break;
 					case 1:
-						height = "5";
+						columnWidth = "5";
 						break;
 					case 2:
-						height = "15";
+						columnWidth = "15";
 						break;
 					case 3:
-						height = "15";
+						columnWidth = "15";
 						break;
 					case 4:
-						height = "15";
+						columnWidth = "15";
 						break;
 					case 5:
-						height = "15";
+						columnWidth = "15";
 						break;
 					case 6:
-						height = "15";
+						columnWidth = "15";
 						break;
 					case 7:
-						height = "20";
+						columnWidth = "20";
 						break;
 					case 8:
-						height = "10";
+						columnWidth = "10";
 						break;
 					case 9:
-						height = "10";
+						columnWidth = "10";
 						break;
 					case 10:
-						height = "10";
+						columnWidth = "10";
 						break;
 					case 11:
-						height = "5";
+						columnWidth = "5";
 						break;
 					case 12:
-						height = "15";
+						columnWidth = "15";
 						break;
 					case 13:
-						height = "15";
+						columnWidth = "15";
 						break;
 					case 14:
-						height = "15";
+						columnWidth = "15";
 						break;
 					case 15:
-						height = "39";
+						columnWidth = "39";
 						break;
 					case 16:
-						height = "39";
+						columnWidth = "39";
 						break;
 					default:
-						height = null;
+						columnWidth = null;
 						break;
 				}
 				using (ExcelObjectBase column = this.excelCells.GetProperty("Range", this.NumToAlpha(i + 1) + 1)) {
-					column.SetProperty("ColumnWidth", height);
+					column.SetProperty("ColumnWidth", columnWidth);
 					data[i] = NameCardExportFileConstants.XlsHeaderText[i];
 					if (i == 15) {
 						using (ExcelObjectBase leftObj = column.GetProperty("Left")) {
@@ -471,13 +471,13 @@ namespace LansaNo.AldaVik.IO {
 
 		private string NumToAlpha(int num) {
 			StringBuilder ret = new StringBuilder();
-			char numberB;
-			int numberA = 26;
+			char letter;
+			int letterCount = 26;
 			while (0 < num) {
 				num = num - 1;
-				numberB = (char)(65 + (num % numberA));
-				ret.Insert(0, numberB);
-				num = num / numberA;
+				letter = (char)(65 + (num % letterCount));
+				ret.Insert(0, letter);
+				num = num / letterCount;
 			}
 			return ret.ToString();
 		}
