@@ -376,8 +376,8 @@ namespace LansaNo.AldaVik.Data
 		private static string NumToAlpha(int num)
 		{
 			StringBuilder key = new StringBuilder();
-			char cell;
-			const int l = 'Z' - 'A' + 1;
+			char letter;
+			const int letterCount = 'Z' - 'A' + 1;
 			while (num > 0)
 			{
 				// Decrementing first gives letters with no zero digit. 26 becomes 25, which gives
@@ -385,9 +385,9 @@ namespace LansaNo.AldaVik.Data
 				// becomes 0 and gives A, so the result is AA. Zero or less returns an empty
 				// string.
 				--num;
-				cell = (char)('A' + num % l);
-				key.Insert(0, cell);
-				num /= l;
+				letter = (char)('A' + num % letterCount);
+				key.Insert(0, letter);
+				num /= letterCount;
 			}
 			return key.ToString();
 		}
