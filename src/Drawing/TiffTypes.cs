@@ -62,7 +62,7 @@ namespace LansaNo.AldaVik.Drawing
         JPEG = 6,
 
         /// <summary>
-        /// PackKits
+        /// PackBits
         /// </summary>
         PackBits = 32773
     }
