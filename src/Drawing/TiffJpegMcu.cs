@@ -24,7 +24,7 @@ namespace LansaNo.AldaVik.Drawing
         /// </summary>
         internal TiffJpegMcu()
         {
-            this.d = new int[8, 8];
+            this.d = new int[TiffJpegConstants.MCU_SIZE, TiffJpegConstants.MCU_SIZE];
         }
     }
 }
