@@ -6,6 +6,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.ComponentModel;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.IO;
 using LansaNo.AldaVik.Data.Comparer;
 using System.Windows.Forms;
@@ -66,12 +67,12 @@ namespace LansaNo.AldaVik.Function
                     // データのフォルダ名を修正
                     string currentFolderName = dataManager.FolderName;
                     dataManager.FolderName = folderName;
-                    string memoData;
+                    string fileName;
                     foreach (NameCardData profileData in dataManager.NameCardTable.List)
                     {
-                        memoData = profileData.FileName;
-                        memoData = memoData.Replace(currentFolderName, folderName);
-                        profileData.FileName = memoData;
+                        fileName = profileData.FileName;
+                        fileName = fileName.Replace(currentFolderName, folderName);
+                        profileData.FileName = fileName;
                     }
                 }
 
@@ -188,19 +189,19 @@ namespace LansaNo.AldaVik.Function
         /// <returns>関数実行結果</returns>
         private FunctionResult CheckSaveLimit(UI01_MainForm mainForm, List<NameCardData> usingNameCardList, List<MyListData> usingMyListList, List<BookmarkData> usingBookmarkList)
         {
-            if (usingNameCardList.Count > 9999)
+            if (usingNameCardList.Count > CommonConstants.NameCardSaveMaxCount)
             {
                 UI02_MessagePopup.ShowMW06_NameCardSaveLimitOver(mainForm);
                 return FunctionResult.Cancel;
             }
 
-            if (usingMyListList.Count > 120)
+            if (usingMyListList.Count > CommonConstants.MyListSaveMaxCount)
             {
                 UI02_MessagePopup.ShowMW08_MyListSaveLimitOver(mainForm);
                 return FunctionResult.Cancel;
             }
 
-            if (usingBookmarkList.Count > 120)
+            if (usingBookmarkList.Count > CommonConstants.BookmarkSaveMaxCount)
             {
                 UI02_MessagePopup.ShowMW07_BookmarkSaveLimitOver(mainForm);
                 return FunctionResult.Cancel;
@@ -297,11 +298,11 @@ namespace LansaNo.AldaVik.Function
             }
 
             // パスワードファイルをコピー
-            string oldPasswordFileName = Path.Combine(DataManager.Instance.FolderName, @"PITREC_password.nc");
+            string oldPasswordFileName = Path.Combine(DataManager.Instance.FolderName, PasswordFileConstants.FileName);
             if (File.Exists(oldPasswordFileName))
             {
                 // パスワードファイルが存在した場合はコピーする
-                string newPasswordFileName = Path.Combine(folderName, @"PITREC_password.nc");
+                string newPasswordFileName = Path.Combine(folderName, PasswordFileConstants.FileName);
                 File.Copy(oldPasswordFileName, newPasswordFileName, true);
             }
 
@@ -371,7 +372,7 @@ namespace LansaNo.AldaVik.Function
                     {
                         TimeSpan passedTime = DateTime.Now - startTime;
                         double remainingCount = (maximum - i);
-                        double eachPeriodTime = (double)passedTime.TotalMilliseconds / (double)i;
+                        double eachPeriodTime = passedTime.TotalMilliseconds / (double)i;
                         remaining = (int)Math.Ceiling(remainingCount * eachPeriodTime / 1000);
                     }
 
@@ -453,8 +454,8 @@ namespace LansaNo.AldaVik.Function
 
                 // ファイル名作成
                 string folderName = dataManager.FolderName;
-                string noteData = nameCardData.MemoNumber.ToString("0000") + "_" + nameCardData.SerialNumber + ".nc";
-                string newFileName = Path.Combine(folderName, noteData);
+                string fileName = nameCardData.MemoNumber.ToString("0000") + "_" + nameCardData.SerialNumber + ".nc";
+                string newFileName = Path.Combine(folderName, fileName);
                 if (nameCardData.FileName == newFileName)
                 {
                     continue;
@@ -562,7 +563,7 @@ namespace LansaNo.AldaVik.Function
                     {
                         TimeSpan passedTime = DateTime.Now - startTime;
                         double remainingCount = (maximum - i);
-                        double eachPeriodTime = (double)passedTime.TotalMilliseconds / (double)i;
+                        double eachPeriodTime = passedTime.TotalMilliseconds / (double)i;
                         remaining = (int)(remainingCount * eachPeriodTime / 1000);
                     }
 
@@ -626,7 +627,7 @@ namespace LansaNo.AldaVik.Function
             try
             {
                 // マイリストファイル名を作成
-                string path = Path.Combine(folderName, "mylist.nc");
+                string path = Path.Combine(folderName, MyListFileConstants.FileName);
 
                 // マイリストデータをファイルへ保存
                 using (IO07_MyListFileWriter myListFileWirter = new IO07_MyListFileWriter(path))
@@ -651,7 +652,7 @@ namespace LansaNo.AldaVik.Function
             try
             {
                 // ブックマークファイル名を作成
-                string path = Path.Combine(folderName, "bookmark.nc");
+                string path = Path.Combine(folderName, BookmarkFileConstants.FileName);
 
                 // ブックマークデータをファイルへ保存
                 using (IO08_BookmarkFileWriter bookmarkFileWirter = new IO08_BookmarkFileWriter(path))
