@@ -57,13 +57,13 @@ namespace LansaNo.AldaVik.Function
                 string fileName = Path.GetFileName(ncd.FileName);
                 //ファイル名からメモ番号を取り出す
                 int firstUnderbarIdx = fileName.IndexOf('_');
-                int firstMiriodIdx = firstUnderbarIdx < 0 ? -1 : fileName.IndexOf('.', firstUnderbarIdx);
-                if (firstUnderbarIdx < 0 || firstMiriodIdx < 0)
+                int firstPeriodIdx = firstUnderbarIdx < 0 ? -1 : fileName.IndexOf('.', firstUnderbarIdx);
+                if (firstUnderbarIdx < 0 || firstPeriodIdx < 0)
                 {
                     return FunctionResult.Fail;
                 }
                 string sernoFromFile = fileName.Substring(firstUnderbarIdx + 1,
-                    firstMiriodIdx - firstUnderbarIdx - 1);
+                    firstPeriodIdx - firstUnderbarIdx - 1);
                 int memoFromFile;
                 if (!Int32.TryParse(fileName.Substring(0, firstUnderbarIdx),
                     out memoFromFile))
