@@ -60,7 +60,7 @@ namespace LansaNo.AldaVik.Function
             List<MyListData> myListList = args[2] as List<MyListData>;
 
             //処理を実行
-            if ((dataManager.NameCardTable.UsingCount + nameCardUsingCount) > 32768)
+            if ((dataManager.NameCardTable.UsingCount + nameCardUsingCount) > CommonConstants.NameCardMaxDisplayCount)
             {
                 //名刺上限数をオーバーしている
                 this.limitOverItem = DataKind.NameCard;
@@ -68,7 +68,7 @@ namespace LansaNo.AldaVik.Function
             }
 
             int count = dataManager.BookmarkTable.ComputeCount(bookmarkList);
-            if (count > 9999)
+            if (count > CommonConstants.BookmarkMaxDisplayCount)
             {
                 //ブックマークの登録数をオーバーしている
                 this.limitOverItem = DataKind.Bookmark;
@@ -76,7 +76,7 @@ namespace LansaNo.AldaVik.Function
             }
 
             count = dataManager.MyListTable.ComputeCount(myListList);
-            if (count > 9999)
+            if (count > CommonConstants.MyListMaxDisplayCount)
             {
                 //マイリストの登録数をオーバーしている
                 this.limitOverItem = DataKind.MyList;
