@@ -84,13 +84,13 @@ namespace LansaNo.AldaVik.Function
                             {
                                 resultOperationsHistoryData.BeforeList.Add(ncd.Clone() as EditDataBase);
                             }
-                            foreach (BookmarkData ncd in beforeBookmarkList)
+                            foreach (BookmarkData bookmarkData in beforeBookmarkList)
                             {
-                                resultOperationsHistoryData.BeforeList.Add(ncd.Clone() as EditDataBase);
+                                resultOperationsHistoryData.BeforeList.Add(bookmarkData.Clone() as EditDataBase);
                             }
-                            foreach (MyListData ncd in beforeMyListList)
+                            foreach (MyListData myListData in beforeMyListList)
                             {
-                                resultOperationsHistoryData.BeforeList.Add(ncd.Clone() as EditDataBase);
+                                resultOperationsHistoryData.BeforeList.Add(myListData.Clone() as EditDataBase);
                             }
 
                             // いったん現在の生きているデータを一括削除します
@@ -101,13 +101,13 @@ namespace LansaNo.AldaVik.Function
                             {
                                 resultOperationsHistoryData.AfterList.Add(ncd.Clone() as EditDataBase);
                             }
-                            foreach (BookmarkData ncd in beforeBookmarkList)
+                            foreach (BookmarkData bookmarkData in beforeBookmarkList)
                             {
-                                resultOperationsHistoryData.AfterList.Add(ncd.Clone() as EditDataBase);
+                                resultOperationsHistoryData.AfterList.Add(bookmarkData.Clone() as EditDataBase);
                             }
-                            foreach (MyListData ncd in beforeMyListList)
+                            foreach (MyListData myListData in beforeMyListList)
                             {
-                                resultOperationsHistoryData.AfterList.Add(ncd.Clone() as EditDataBase);
+                                resultOperationsHistoryData.AfterList.Add(myListData.Clone() as EditDataBase);
                             }
                         }
                     }
@@ -309,7 +309,7 @@ namespace LansaNo.AldaVik.Function
             }
             else
             {
-                for (int n = 2; n <= 999; n++)
+                for (int n = 2; n <= BackupDataFileConstants.sameBackupDataFileOpenMaxCount; n++)
                 {
                     string newFolderName = transactionFolderName + " (" + n + ")";
                     if (!SystemIO.Directory.Exists(newFolderName))
@@ -318,7 +318,7 @@ namespace LansaNo.AldaVik.Function
                         SystemIO.Directory.CreateDirectory(transactionFolderName);
                         break;
                     }
-                    else if (n == 999)
+                    else if (n == BackupDataFileConstants.sameBackupDataFileOpenMaxCount)
                     {
                         throw new Exception("同一バックアップデータファイル展開上限");
                     }
@@ -412,7 +412,7 @@ namespace LansaNo.AldaVik.Function
 
                     // シリアルパスワードファイルを作る
                     string fileName;
-                    fileName = Path.Combine(folderName, "PITREC_password.nc");
+                    fileName = Path.Combine(folderName, PasswordFileConstants.FileName);
                     using (IO06_PasswordFileWriter writer = new IO06_PasswordFileWriter(fileName))
                     {
                         SerialPasswordData spd;
@@ -520,7 +520,7 @@ namespace LansaNo.AldaVik.Function
             int count = backupData.SizeList.Count;
 
             // メモ番号
-            int nj = 10000;
+            int memoNumber = 10000;
 
             // ファイルを一定個数ずつ読み込む
             for (int i = 0; i < backupData.SizeList.Count; i++)
@@ -542,8 +542,8 @@ namespace LansaNo.AldaVik.Function
                     new int[] { i + 1, count, leftSecond });
 
                 int size = backupData.SizeList[i];
-                this.ReadCompressedData(mainForm, fileReader, size, transactionFolderName, nj);
-                nj++;
+                this.ReadCompressedData(mainForm, fileReader, size, transactionFolderName, memoNumber);
+                memoNumber++;
 
                 // キャンセル要求されていたら読み込み処理から抜ける
                 if (bw.CancellationPending)
