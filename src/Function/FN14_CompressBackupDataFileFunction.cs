@@ -23,12 +23,12 @@ namespace LansaNo.AldaVik.Function
             {
                 throw new ArgumentException();
             }
-            byte[] b = (byte[])args[0];
+            byte[] decompressedData = (byte[])args[0];
             try
             {
-                HuffmanNodeData huffmanTree = HuffmanUtility.GenerateHuffmanTree(b);
+                HuffmanNodeData huffmanTree = HuffmanUtility.GenerateHuffmanTree(decompressedData);
                 List<HuffmanCanonicalData> huffmanCodeList = HuffmanUtility.BuildCanonicalCode(huffmanTree);
-                this.compressedData = HuffmanUtility.Compress(huffmanCodeList, b);
+                this.compressedData = HuffmanUtility.Compress(huffmanCodeList, decompressedData);
                 return FunctionResult.Success;
             }
             catch (Exception)
