@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
 using LansaNo.AldaVik.Data.Comparer;
+using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.Function.Common;
 using LansaNo.AldaVik.IO;
@@ -57,7 +58,7 @@ namespace LansaNo.AldaVik.Function {
                 // マイリストとブックマークの対象をセットで取得する
                 List<MyListData> targetMyListList;
                 List<BookmarkData> targetBookmarkList;
-                if (backupType == "すべてのデータ") {
+                if (backupType == BackupDataFileConstants.BackupTypeNameAll) {
                     // 全件の場合はデータベースに保存されている全部
                     targetMyListList = dataManager.MyListTable.UsingList;
                     targetBookmarkList = dataManager.BookmarkTable.UsingList;
@@ -132,7 +133,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取２】 バックアップの種類をユーザーに選択させる
+        /// バックアップの種類をユーザーに選択させる
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <returns>選択した種類</returns>
@@ -151,7 +152,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取３】 バックアップの種類によってバックアップ対象を取得する
+        /// バックアップの種類によってバックアップ対象を取得する
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="backupType">バックアップの種類</param>
@@ -160,27 +161,27 @@ namespace LansaNo.AldaVik.Function {
         private List<NameCardData> GetBackupTarget(UI01_MainForm mainForm, string backupType, out string prefix) {
             // バックアップの種類で分岐する
             switch (backupType) {
-                case "すべてのデータ":
+                case BackupDataFileConstants.BackupTypeNameAll:
                     // 全件のデータをバックアップしたい
                     return this.GetBackupTargetAll(mainForm, out prefix);
 
-                case "活用名刺":
+                case BackupDataFileConstants.BackupTypeNameUsing:
                     // 活用名刺のみをバックアップしたい
                     return this.GetBackupTargetUsing(mainForm, out prefix);
 
-                case "倉庫名刺":
+                case BackupDataFileConstants.BackupTypeNameWarehouse:
                     // 倉庫名刺のみをバックアップしたい
                     return this.GetBackupTargetWarehouse(mainForm, out prefix);
 
-                case "会社名選択":
+                case BackupDataFileConstants.BackupTypeNameCompany:
                     // 会社名を選択して、選択された会社の名刺のみをバックアップしたい
                     return this.GetBackupTargetCompany(mainForm, out prefix);
 
-                case "マイリスト選択":
+                case BackupDataFileConstants.BackupTypeNameMyList:
                     // マイリストを選択して、選択されたマイリストの名刺のみをバックアップしたい
                     return this.GetBackupTargetMyList(mainForm, out prefix);
 
-                case "選択名刺":
+                case BackupDataFileConstants.BackupTypeNameSelect:
                     // チェックを入れた名刺のみをバックアップしたい
                     return this.GetBackupTargetSelect(mainForm, out prefix);
 
@@ -192,7 +193,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取３】 ---- バックアップの種類： ALLの場合のバックアップ対象を取得する
+        /// バックアップの種類： ALLの場合のバックアップ対象を取得する
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="prefix">バックアップデータファイルの接頭子</param>
@@ -202,12 +203,12 @@ namespace LansaNo.AldaVik.Function {
             DataManager dataManager = DataManager.Instance;
 
             // テーブル上の名刺データのリストを取得する（リストが空の場合が入っている可能性がある）
-            prefix = "全データ";
+            prefix = BackupDataFileConstants.BackupTypePrefixAll;
             return dataManager.NameCardTable.UsingList;
         }
 
         /// <summary>
-        /// 【段取３】 ---- バックアップの種類：   Usingの場合のバックアップ対象を取得する
+        /// バックアップの種類：   Usingの場合のバックアップ対象を取得する
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="prefix">バックアップデータファイルの接頭子</param>
@@ -220,7 +221,7 @@ namespace LansaNo.AldaVik.Function {
             List<NameCardData> usingNameCardList = dataManager.NameCardTable.UsingList;
 
             // 接頭子
-            prefix = "活用";
+            prefix = BackupDataFileConstants.BackupTypePrefixUsing;
 
             // 活用名刺だけのリストを作成する
             List<NameCardData> targetNameCardList = new List<NameCardData>();
@@ -239,7 +240,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取３】 ---- バックアップの種類：Warehouseの場合のバックアップ対象を取得する
+        /// バックアップの種類：Warehouseの場合のバックアップ対象を取得する
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="prefix">バックアップデータファイルの接頭子</param>
@@ -252,7 +253,7 @@ namespace LansaNo.AldaVik.Function {
             List<NameCardData> usingNameCardList = dataManager.NameCardTable.UsingList;
 
             // 接頭子
-            prefix = "倉庫";
+            prefix = BackupDataFileConstants.BackupTypePrefixWarehouse;
 
             // 倉庫名刺だけのリストを作成する
             List<NameCardData> targetNameCardList = new List<NameCardData>();
@@ -271,7 +272,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取３】 ---- バックアップの種類：Companyの場合のバックアップ対象を取得する
+        /// バックアップの種類：Companyの場合のバックアップ対象を取得する
         /// </summary>
         /// <remarks>
         /// 会社名と会社名カナが同じ組み合わせをまとめて会社とする
@@ -306,7 +307,7 @@ namespace LansaNo.AldaVik.Function {
             // 選択された会社が複数ある場合は
             if (selectedCompanyList.Count > 1) {
                 // 「会社」とする
-                prefix = "会社";
+                prefix = BackupDataFileConstants.BackupTypePrefixCompanyMulti;
             } else {
                 // その会社名を接頭子とする
                 prefix = selectedCompanyList[0].CompanyName;
@@ -334,7 +335,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取３】 ---- バックアップの種類： MyListの場合のバックアップ対象を取得する
+        /// バックアップの種類： MyListの場合のバックアップ対象を取得する
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="prefix">バックアップデータファイルの接頭子</param>
@@ -388,7 +389,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取３】 ---- バックアップの種類： Selectの場合のバックアップ対象を取得する
+        /// バックアップの種類： Selectの場合のバックアップ対象を取得する
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="prefix">バックアップデータファイルの接頭子</param>
@@ -401,7 +402,7 @@ namespace LansaNo.AldaVik.Function {
             List<NameCardData> usingNameCardList = dataManager.NameCardTable.UsingList;
 
             // 接頭子
-            prefix = "選択";
+            prefix = BackupDataFileConstants.BackupTypePrefixSelect;
 
             // マークをつけた名刺だけのリストを作成する
             List<NameCardData> targetNameCardList = new List<NameCardData>();
@@ -420,7 +421,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取３】 ---- ブックマークの対象を作成する
+        /// ブックマークの対象を作成する
         /// </summary>
         /// <param name="targetNameCardList">対象名刺一覧</param>
         /// <returns>ブックマークのリスト</returns>
@@ -461,7 +462,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取３】 ---- マイリストの対象を作成する
+        /// マイリストの対象を作成する
         /// </summary>
         /// <param name="targetNameCardList">対象名刺一覧</param>
         /// <returns>マイリストのリスト</returns>
@@ -502,7 +503,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取４】 対象の各データが上限件数を超えているかを判定する。
+        /// 対象の各データが上限件数を超えているかを判定する。
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="targetNameCardList">対象名刺リスト</param>
@@ -537,14 +538,14 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取５】 バックアップデータファイルの保存先のフルパスをユーザーに選択させる
+        /// バックアップデータファイルの保存先のフルパスをユーザーに選択させる
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="prefix">バックアップデータファイルの接頭子</param>
         /// <returns>バックアップデータファイルの保存先のフルパス</returns>
         private string SelectBackupFileSaveFolder(UI01_MainForm mainForm, string prefix) {
             // 接頭子 + 現在の時刻 + .pbu をデフォルトのバックアップデータファイル名とする
-            string fileName = DateTime.Now.ToString("‘yy年MM月dd日HH：mm：ss");
+            string fileName = DateTime.Now.ToString(BackupDataFileConstants.FileNameDateFormat);
 
             // 半角を全角に変換する
             fileName = StringUtility.ConvertToFullWidth(fileName);
@@ -566,7 +567,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取６】 バックアップデータファイルに設定するパスワードをユーザーに入力させる
+        /// バックアップデータファイルに設定するパスワードをユーザーに入力させる
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <returns>バックアップデータファイルに設定するパスワード</returns>
@@ -585,7 +586,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取７】 バックアップデータファイルの見出しを作成する
+        /// バックアップデータファイルの見出しを作成する
         /// </summary>
         /// <param name="backupType">バックアップの種類</param>
         /// <param name="password">ユーザーが入力したパスワード</param>
@@ -630,7 +631,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取８】 ユーザーが待つ間にバックアップデータファイルの名刺データをファイルに書き出す。
+        /// ユーザーが待つ間にバックアップデータファイルの名刺データをファイルに書き出す。
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="backupData">バックアップデータファイルの見出し</param>
@@ -671,7 +672,7 @@ namespace LansaNo.AldaVik.Function {
         }
 
         /// <summary>
-        /// 【段取８】 ---- ユーザーが待つ間にバックアップデータファイルの名刺データをファイルに書き出す。バックグラウンド処理
+        /// ユーザーが待つ間にバックアップデータファイルの名刺データをファイルに書き出す。バックグラウンド処理
         /// </summary>
         /// <param name="sender">BackgroundWorkerオブジェクト</param>
         /// <param name="e">非同期処理の引数</param>
