@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.Data.View;
 using LansaNo.AldaVik.Function.Common;
 using System.IO;
@@ -222,9 +223,9 @@ namespace LansaNo.AldaVik.Function
                 // 縦位置のチェック
                 for (int j = 0; j + 1 < row.Count; j++)
                 {
-                    Point p1 = row[j];
-                    Point p2 = row[j + 1];
-                    if (p1.X + 1 != p2.X)
+                    Point point = row[j];
+                    Point nextPoint = row[j + 1];
+                    if (point.X + 1 != nextPoint.X)
                     {
                         return false;
                     }
@@ -277,9 +278,9 @@ namespace LansaNo.AldaVik.Function
                 {
                     return false;
                 }
-                string cn = dgv.Columns[i + addressList[0].X].DataPropertyName;
+                string columnName = dgv.Columns[i + addressList[0].X].DataPropertyName;
                 // 文字列に不一致がある
-                if (cn != columnList[i])
+                if (columnName != columnList[i])
                 {
                     return false;
                 }
@@ -349,41 +350,41 @@ namespace LansaNo.AldaVik.Function
             object res = false;
             switch (column)
             {
-                case "Checked":
+                case NameCardDataColumnNames.Checked:
                     res = ConvertCheckedData(data);
                     break;
-                case "StarMark":
+                case NameCardDataColumnNames.StarMark:
                     res = ConvertStarMarkData(data);
                     break;
-                case "CompanyName":
-                case "Name":
+                case NameCardDataColumnNames.CompanyName:
+                case NameCardDataColumnNames.Name:
                     res = ConvertTextData(data);
                     if (res == null || res.ToString().Replace("　",string.Empty).Length == 0)
                     {
                         res = null;
                     }
                     break;
-                case "CompanyNameKana":
-                case "NameKana":
+                case NameCardDataColumnNames.CompanyNameKana:
+                case NameCardDataColumnNames.NameKana:
                     res = ConvertTextKanaData(data);
                     if (res == null || res.ToString().Replace("　", string.Empty).Length == 0)
                     {
                         res = null;
                     }
                     break;
-                case "Memo":
+                case NameCardDataColumnNames.Memo:
                     res = ConvertTextData(data);
                     break;
-                case "BookingDate":
+                case NameCardDataColumnNames.BookingDate:
                     res = ConvertDateTimeData(data);
                     break;
-                case "Bookmark":
+                case NameCardDataColumnNames.Bookmark:
                     res = ConvertBookmarkData(data, usingBookmark);
                     break;
-                case "WarehouseMark":
+                case NameCardDataColumnNames.WarehouseMark:
                     res = ConvertWarehouseMarkData(data);
                     break;
-                case "MyList":
+                case NameCardDataColumnNames.MyList:
                     res = ConvertMyListData(data, usingMyList);
                     break;
             }
@@ -400,17 +401,17 @@ namespace LansaNo.AldaVik.Function
                 string[] names = data.ToString().Split(':');
                 foreach (string str in names)
                 {
-                    bool flag = false;
+                    bool isFound = false;
                     foreach (MyListData listData in usingList)
                     {
                         if (str == listData.Name)
                         {
                             resData.Add(listData);
-                            flag = true;
+                            isFound = true;
                         }
                     }
                     // マイリスト名がヒットしなかった場合
-                    if (!flag)
+                    if (!isFound)
                     {
                         return null;
                     }
@@ -429,17 +430,17 @@ namespace LansaNo.AldaVik.Function
                 string[] names = data.ToString().Split(':');
                 foreach (string str in names)
                 {
-                    bool flag = false;
+                    bool isFound = false;
                     foreach (BookmarkData bookmark in usingList)
                     {
                         if (str == bookmark.Name)
                         {
                             resData.Add(bookmark);
-                            flag = true;
+                            isFound = true;
                         }
                     }
                     // ブックマーク名がヒットしなかった場合
-                    if (!flag)
+                    if (!isFound)
                     {
                         return null;
                     }
@@ -451,7 +452,7 @@ namespace LansaNo.AldaVik.Function
         private object ConvertDateTimeData(object data)
         {
             DateTime dt;
-            if (DateTime.TryParseExact(data.ToString(), "yyyy年MM月dd日　HH：mm：ss", null, System.Globalization.DateTimeStyles.None, out dt))
+            if (DateTime.TryParseExact(data.ToString(), CommonConstants.DateFormat, null, System.Globalization.DateTimeStyles.None, out dt))
             {
                 return dt;
             }
@@ -490,11 +491,11 @@ namespace LansaNo.AldaVik.Function
         private object ConvertStarMarkData(object data)
         {
             string starMarkData = data.ToString();
-            if (starMarkData == "★")
+            if (starMarkData == CommonConstants.StarMarkOnString)
             {
                 return 1;
             }
-            else if (starMarkData == "")
+            else if (starMarkData == CommonConstants.StarMarkOffString)
             {
                 return 0;
             }
@@ -504,11 +505,11 @@ namespace LansaNo.AldaVik.Function
         private object ConvertWarehouseMarkData(object data)
         {
             string warehouseMarkData = data.ToString();
-            if (warehouseMarkData == "倉庫")
+            if (warehouseMarkData == CommonConstants.WarehouseMarkOnString)
             {
                 return 1;
             }
-            else if (warehouseMarkData == "活用")
+            else if (warehouseMarkData == CommonConstants.WarehouseMarkOffString)
             {
                 return 0;
             }
@@ -520,8 +521,8 @@ namespace LansaNo.AldaVik.Function
         /// </summary>
         /// <param name="mainForm"></param>
         /// <param name="addressCubic"></param>
-        /// <param name="Cx"></param>
-        private void ChangeXAxisSelectionRange(UI01_MainForm mainForm, List<List<List<Point>>> addressCubic, int Cx)
+        /// <param name="columnCount"></param>
+        private void ChangeXAxisSelectionRange(UI01_MainForm mainForm, List<List<List<Point>>> addressCubic, int columnCount)
         {
             DataGridView dataGridView = GetFocusedDataGridView(mainForm);
             for (int x = 0; x < addressCubic.Count; x++)
@@ -533,18 +534,18 @@ namespace LansaNo.AldaVik.Function
                     // リストの項目数の合致を図る
                     int i = column.Count;
                     // 項目数が貼り付ける量を上回っている場合
-                    while (i > Cx)
+                    while (i > columnCount)
                     {
                         // 不要アドレスは削除
                         if (dataGridView == mainForm.ListDataGridView)
                         {
-                            dataGridView[column[Cx].X, column[Cx].Y].Selected = false;
+                            dataGridView[column[columnCount].X, column[columnCount].Y].Selected = false;
                         }
-                        column.RemoveAt(Cx);
+                        column.RemoveAt(columnCount);
                         i--;
                     }
                     // 項目数が貼り付けるより下回っている場合
-                    while (i < Cx)
+                    while (i < columnCount)
                     {
                         // 追加アドレスは右側にはみ出すように追加
                         Point newPoint = new Point(column[i - 1].X + 1, column[i - 1].Y);
@@ -565,8 +566,8 @@ namespace LansaNo.AldaVik.Function
         /// </summary>
         /// <param name="mainForm"></param>
         /// <param name="addressCubic"></param>
-        /// <param name="Cy"></param>
-        private void ChangeYAxisSelectionRange(UI01_MainForm mainForm, List<List<List<Point>>> addressCubic, int Cy)
+        /// <param name="rowCount"></param>
+        private void ChangeYAxisSelectionRange(UI01_MainForm mainForm, List<List<List<Point>>> addressCubic, int rowCount)
         {
             DataGridView dataGridView = GetFocusedDataGridView(mainForm);
             for (int x = 0; x < addressCubic.Count; x++)
@@ -575,25 +576,25 @@ namespace LansaNo.AldaVik.Function
                 // リストの項目数の合致を図る
                 int i = row.Count;
                 // 項目数が貼り付ける量を上回り、その倍数でない場合
-                if (i > Cy && i % Cy != 0)
+                if (i > rowCount && i % rowCount != 0)
                 {
-                    while (i > Cy)
+                    while (i > rowCount)
                     {
                         // 不要アドレスは削除
                         if (dataGridView == mainForm.ListDataGridView)
                         {
-                            var deleteRow = row[Cy];
+                            var deleteRow = row[rowCount];
                             foreach (Point cell in deleteRow)
                             {
                                 dataGridView[cell.X, cell.Y].Selected = false;
                             }
                         }
-                        row.RemoveAt(Cy);
+                        row.RemoveAt(rowCount);
                         i--;
                     }
                 }
                 // 項目数が貼り付けるより下回っている場合
-                while (i < Cy)
+                while (i < rowCount)
                 {
                     // 追加アドレスは下側にはみ出すように追加
                     List<Point> addRow = new List<Point>();
@@ -662,20 +663,20 @@ namespace LansaNo.AldaVik.Function
                             object initData;
                             switch (attribute)
                             {
-                                case "Bookmark":
+                                case NameCardDataColumnNames.Bookmark:
                                     initData = new List<BookmarkData>();
                                     break;
-                                case "Checked":
+                                case NameCardDataColumnNames.Checked:
                                     initData = false;
                                     break;
-                                case "Memo":
+                                case NameCardDataColumnNames.Memo:
                                     initData = string.Empty;
                                     break;
-                                case "MyList":
+                                case NameCardDataColumnNames.MyList:
                                     initData = new List<MyListData>();
                                     break;
-                                case "StarMark":
-                                case "WarehouseMark":
+                                case NameCardDataColumnNames.StarMark:
+                                case NameCardDataColumnNames.WarehouseMark:
                                     initData = 0;
                                     break;
                                 default:
@@ -725,37 +726,37 @@ namespace LansaNo.AldaVik.Function
         {
             switch (column)
             {
-                case "Checked":
+                case NameCardDataColumnNames.Checked:
                     nameCardData.Checked = (bool)data;
                     break;
-                case "StarMark":
+                case NameCardDataColumnNames.StarMark:
                     nameCardData.StarMark = (int)data;
                     break;
-                case "CompanyName":
+                case NameCardDataColumnNames.CompanyName:
                     nameCardData.CompanyName = data.ToString();
                     break;
-                case "CompanyNameKana":
+                case NameCardDataColumnNames.CompanyNameKana:
                     nameCardData.CompanyNameKana = data.ToString();
                     break;
-                case "Name":
+                case NameCardDataColumnNames.Name:
                     nameCardData.Name = data.ToString();
                     break;
-                case "NameKana":
+                case NameCardDataColumnNames.NameKana:
                     nameCardData.NameKana = data.ToString();
                     break;
-                case "Memo":
+                case NameCardDataColumnNames.Memo:
                     nameCardData.Memo = data.ToString();
                     break;
-                case "BookingDate":
+                case NameCardDataColumnNames.BookingDate:
                     nameCardData.BookingDate = (DateTime)data;
                     break;
-                case "Bookmark":
+                case NameCardDataColumnNames.Bookmark:
                     nameCardData.Bookmark = (List<BookmarkData>)data;
                     break;
-                case "WarehouseMark":
+                case NameCardDataColumnNames.WarehouseMark:
                     nameCardData.WarehouseMark = (int)data;
                     break;
-                case "MyList":
+                case NameCardDataColumnNames.MyList:
                     nameCardData.MyList = (List<MyListData>)data;
                     break;
             }
