@@ -21,12 +21,12 @@ namespace LansaNo.AldaVik.Function
             // not turned into an error popup.
             if ((args.Length == 0x1) && (args[0] is FilterType))
             {
-                DataManager instance = DataManager.Instance;
-                instance.SuspendEvent();
+                DataManager dataManager = DataManager.Instance;
+                dataManager.SuspendEvent();
                 try
                 {
-                    List<NameCardData> usingList = instance.NameCardTable.UsingList;
-                    FilterConditionData filterConditionData = instance.FilterConditionData;
+                    List<NameCardData> usingList = dataManager.NameCardTable.UsingList;
+                    FilterConditionData filterConditionData = dataManager.FilterConditionData;
                     FilterType filterType = (FilterType)args[0];
                     // The returned result is ignored. A cancelled popup leaves the condition
                     // unchanged, but all cards are still re-evaluated against it.
@@ -47,7 +47,7 @@ namespace LansaNo.AldaVik.Function
                 }
                 finally
                 {
-                    instance.ResumeEvent();
+                    dataManager.ResumeEvent();
                 }
                 return FunctionResult.Success;
             }
@@ -101,14 +101,14 @@ namespace LansaNo.AldaVik.Function
                             UI02_MessagePopup.ShowMW33_MyListNoEntry(mainForm);
                             return FunctionResult.Cancel;
                         }
-                        using (UI16_SelectFilteringMyListPopup popup2 = new UI16_SelectFilteringMyListPopup())
+                        using (UI16_SelectFilteringMyListPopup myListPopup = new UI16_SelectFilteringMyListPopup())
                         {
-                            if (popup2.ShowDialog(mainForm) != DialogResult.OK)
+                            if (myListPopup.ShowDialog(mainForm) != DialogResult.OK)
                             {
                                 return FunctionResult.Cancel;
                             }
                             // Only one card list can be active; a new choice replaces the old one.
-                            filterConditionData.MyList = popup2.SelectedMyList;
+                            filterConditionData.MyList = myListPopup.SelectedMyList;
                         }
                         break;
                     }
@@ -130,7 +130,7 @@ namespace LansaNo.AldaVik.Function
         /// </summary>
         public bool IsMatchFilterCondition(NameCardData nameCardData, FilterConditionData filterConditionData)
         {
-            bool flag;
+            bool isFound;
             if (filterConditionData.StarMarkFlag && (nameCardData.StarMark == 0))
             {
                 return false;
@@ -138,17 +138,17 @@ namespace LansaNo.AldaVik.Function
             MyListData myList = filterConditionData.MyList;
             if (myList != null)
             {
-                flag = false;
-                foreach (MyListData data2 in nameCardData.UsingMyList)
+                isFound = false;
+                foreach (MyListData myListData in nameCardData.UsingMyList)
                 {
                     // Lists are matched by name, not by instance.
-                    if (myList.Name == data2.Name)
+                    if (myList.Name == myListData.Name)
                     {
-                        flag = true;
+                        isFound = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!isFound)
                 {
                     return false;
                 }
@@ -157,18 +157,18 @@ namespace LansaNo.AldaVik.Function
             List<BookmarkData> usingBookmark = nameCardData.UsingBookmark;
             // Every chosen bookmark must be on the card. Example: with [X, Y] chosen, a card with
             // only X is hidden.
-            foreach (BookmarkData data3 in bookmarkList)
+            foreach (BookmarkData selectedBookmark in bookmarkList)
             {
-                flag = false;
-                foreach (BookmarkData data4 in usingBookmark)
+                isFound = false;
+                foreach (BookmarkData usingBookmarkData in usingBookmark)
                 {
-                    if (data3.Name == data4.Name)
+                    if (selectedBookmark.Name == usingBookmarkData.Name)
                     {
-                        flag = true;
+                        isFound = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!isFound)
                 {
                     return false;
                 }
