@@ -134,34 +134,34 @@ namespace LansaNo.AldaVik.Function
         {
             FunctionResult result = FunctionResult.Success;
 
-            int toDown;
-            int toForward;
-            int forwardRowIndex;
-            int forwardColumnIndex;
-            int backRowIndex;
-            int backColumnIndex;
+            int columnStep;
+            int rowStep;
+            int restartRowIndex;
+            int endRowIndex;
+            int startColumnIndex;
+            int endColumnIndex;
             if (searchDirection == SearchDirection.Down)
             {
-                toDown = 1;
-                toForward = 1;
-                forwardRowIndex = 0;
-                forwardColumnIndex = listDataGridView.Rows.Count - 1;
-                backRowIndex = 0;
-                backColumnIndex = listDataGridView.Columns.Count - 1;
+                columnStep = 1;
+                rowStep = 1;
+                restartRowIndex = 0;
+                endRowIndex = listDataGridView.Rows.Count - 1;
+                startColumnIndex = 0;
+                endColumnIndex = listDataGridView.Columns.Count - 1;
             }
             else
             {
-                toDown = -1;
-                toForward = -1;
-                forwardRowIndex = listDataGridView.Rows.Count - 1;
-                forwardColumnIndex = 0;
-                backRowIndex = listDataGridView.Columns.Count - 1;
-                backColumnIndex = 0;
+                columnStep = -1;
+                rowStep = -1;
+                restartRowIndex = listDataGridView.Rows.Count - 1;
+                endRowIndex = 0;
+                startColumnIndex = listDataGridView.Columns.Count - 1;
+                endColumnIndex = 0;
             }
 
-            if (columnIndex == backColumnIndex)
+            if (columnIndex == endColumnIndex)
             {
-                if (rowIndex == forwardColumnIndex)
+                if (rowIndex == endRowIndex)
                 {
                     DialogResult selected;
                     if (searchDirection == SearchDirection.Down)
@@ -173,17 +173,17 @@ namespace LansaNo.AldaVik.Function
                         selected = UI02_MessagePopup.ShowMQ07_ContinueSearchByBottom(mainForm);
                     }
                     if (selected != DialogResult.Yes) { result = FunctionResult.Cancel; }
-                    else { rowIndex = forwardRowIndex; }
+                    else { rowIndex = restartRowIndex; }
                 }
                 else
                 {
-                    rowIndex += toForward;
+                    rowIndex += rowStep;
                 }
-                columnIndex = backRowIndex;
+                columnIndex = startColumnIndex;
             }
             else
             {
-                columnIndex += toDown;
+                columnIndex += columnStep;
             }
 
             return result;
