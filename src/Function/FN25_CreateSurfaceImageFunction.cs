@@ -1,6 +1,7 @@
 namespace LansaNo.AldaVik.Function
 {
     using LansaNo.AldaVik.Data;
+    using LansaNo.AldaVik.Data.Constants;
     using LansaNo.AldaVik.Forms;
     using LansaNo.AldaVik.IO;
     using LansaNo.AldaVik.IO.Converter;
@@ -45,9 +46,9 @@ namespace LansaNo.AldaVik.Function
                 if (!Settings.Default.DisplayCreateImageMessage)
                 {
                     // 新規名刺ファイル作成確認
-                    using (var ui29 = new UI29_ConfirmCreateImagePopup())
+                    using (var confirmPopup = new UI29_ConfirmCreateImagePopup())
                     {
-                        var result = ui29.ShowDialog(mainForm);
+                        var result = confirmPopup.ShowDialog(mainForm);
                         if (result == DialogResult.No || result == DialogResult.Cancel)
                         {
                             return FunctionResult.Cancel;
@@ -86,15 +87,15 @@ namespace LansaNo.AldaVik.Function
                 using (var image = this.CreateSurfaceImage(currentData.CompanyName, currentData.CompanyNameKana, currentData.Name, currentData.NameKana, new Size(910, 550), color))
                 {
                     // RGB565に変換
-                    var image1 = NameCardImageConverter.ToRGB565ByteArray(image, new Size(800, 480));
-                    var image2 = NameCardImageConverter.ToRGB565ByteArray(image, new Size(208, 125));
-                    var image3 = NameCardImageConverter.ToRGB565ByteArray(image, new Size(84, 50));
+                    var largeImage = NameCardImageConverter.ToRGB565ByteArray(image, new Size(NameCardFileConstants.LargeImageWidth, NameCardFileConstants.LargeImageHeight));
+                    var middleImage = NameCardImageConverter.ToRGB565ByteArray(image, new Size(NameCardFileConstants.MiddleImageWidth, NameCardFileConstants.MiddleImageHeight));
+                    var smallImage = NameCardImageConverter.ToRGB565ByteArray(image, new Size(NameCardFileConstants.SmallImageWidth, NameCardFileConstants.SmallImageHeight));
 
                     // 配列の先頭から名刺データ、サムネイル、イメージを格納
                     array.CopyTo(saveArray, 0);
-                    Array.Copy(image3, 0, saveArray, 12638, image3.Length);
-                    Array.Copy(image2, 0, saveArray, 21038, image2.Length);
-                    Array.Copy(image1, 0, saveArray, 73038, image1.Length);
+                    Array.Copy(smallImage, 0, saveArray, NameCardFileConstants.SmallImageIndex, smallImage.Length);
+                    Array.Copy(middleImage, 0, saveArray, NameCardFileConstants.MiddleImageIndex, middleImage.Length);
+                    Array.Copy(largeImage, 0, saveArray, NameCardFileConstants.LargeImageIndex, largeImage.Length);
                 }
 
                 using (var writer = new IO01_NameCardFileWriter(newFilePath))
@@ -103,12 +104,12 @@ namespace LansaNo.AldaVik.Function
                 }
 
                 // 操作履歴に変更した名刺データを追加
-                var editDataBefore = new OperationsHistoryData();
-                editDataBefore.BeforeList.Add(currentData.Clone() as EditDataBase);
+                var operationsHistoryData = new OperationsHistoryData();
+                operationsHistoryData.BeforeList.Add(currentData.Clone() as EditDataBase);
 
                 currentData.FileName = newFilePath;
-                editDataBefore.AfterList.Add(currentData.Clone() as EditDataBase);
-                DataManager.Instance.OperationsHistoryTable.Add(editDataBefore);
+                operationsHistoryData.AfterList.Add(currentData.Clone() as EditDataBase);
+                DataManager.Instance.OperationsHistoryTable.Add(operationsHistoryData);
 
                 return FunctionResult.Success;
             }
@@ -197,48 +198,48 @@ namespace LansaNo.AldaVik.Function
 
                 var y = g.VisibleClipBounds.Height / 6;
 
-                var rect1 = new RectangleF(20, y + 12, g.VisibleClipBounds.Width - 40, y * 2 + 12);
-                var titleFontSize1 = this.CalcFontSize(g, companyName, rect1, 50);
+                var companyNameRect = new RectangleF(20, y + 12, g.VisibleClipBounds.Width - 40, y * 2 + 12);
+                var companyNameFontSize = this.CalcFontSize(g, companyName, companyNameRect, 50);
 
-                using (var font = new Font("MS Gothic", titleFontSize1))
+                using (var font = new Font("MS Gothic", companyNameFontSize))
                 using (var sf = new StringFormat())
                 {
                     sf.Alignment = StringAlignment.Center;
                     sf.LineAlignment = StringAlignment.Near;
-                    g.DrawString(companyName, font, Brushes.White, rect1, sf);
+                    g.DrawString(companyName, font, Brushes.White, companyNameRect, sf);
                 }
 
-                var rect2 = new RectangleF(40, y * 2 - 4, g.VisibleClipBounds.Width - 80, y * 3 - 4);
-                var titleFontSize2 = this.CalcFontSize(g, companyYomi, rect2, 40);
+                var companyYomiRect = new RectangleF(40, y * 2 - 4, g.VisibleClipBounds.Width - 80, y * 3 - 4);
+                var companyYomiFontSize = this.CalcFontSize(g, companyYomi, companyYomiRect, 40);
 
-                using (var font = new Font("MS Gothic", titleFontSize2))
+                using (var font = new Font("MS Gothic", companyYomiFontSize))
                 using (var sf = new StringFormat())
                 {
                     sf.Alignment = StringAlignment.Center;
                     sf.LineAlignment = StringAlignment.Near;
-                    g.DrawString(companyYomi, font, Brushes.White, rect2, sf);
+                    g.DrawString(companyYomi, font, Brushes.White, companyYomiRect, sf);
                 }
 
-                var rect3 = new RectangleF(20, y * 4 + 4, g.VisibleClipBounds.Width - 40, y * 5 + 4);
-                var titleFontSize3 = this.CalcFontSize(g, name, rect3, 50);
+                var nameRect = new RectangleF(20, y * 4 + 4, g.VisibleClipBounds.Width - 40, y * 5 + 4);
+                var nameFontSize = this.CalcFontSize(g, name, nameRect, 50);
 
-                using (var font = new Font("MS Gothic", titleFontSize3))
+                using (var font = new Font("MS Gothic", nameFontSize))
                 using (var sf = new StringFormat())
                 {
                     sf.Alignment = StringAlignment.Center;
                     sf.LineAlignment = StringAlignment.Near;
-                    g.DrawString(name, font, Brushes.Black, rect3, sf);
+                    g.DrawString(name, font, Brushes.Black, nameRect, sf);
                 }
 
-                var rect4 = new RectangleF(40, y * 5 - 15, g.VisibleClipBounds.Width - 80, y * 6 - 15);
-                var titleFontSize4 = this.CalcFontSize(g, nameYomi, rect4, 40);
+                var nameYomiRect = new RectangleF(40, y * 5 - 15, g.VisibleClipBounds.Width - 80, y * 6 - 15);
+                var nameYomiFontSize = this.CalcFontSize(g, nameYomi, nameYomiRect, 40);
 
-                using (var font = new Font("MS Gothic", titleFontSize4))
+                using (var font = new Font("MS Gothic", nameYomiFontSize))
                 using (var sf = new StringFormat())
                 {
                     sf.Alignment = StringAlignment.Center;
                     sf.LineAlignment = StringAlignment.Near;
-                    g.DrawString(nameYomi, font, Brushes.Black, rect4, sf);
+                    g.DrawString(nameYomi, font, Brushes.Black, nameYomiRect, sf);
                 }
             }
 
@@ -260,9 +261,9 @@ namespace LansaNo.AldaVik.Function
             {
                 using (var font = new Font("MS Gothic", fontSize))
                 {
-                    var textSize = g.MeasureString("I", font, rect.Size);
-                    var textSize2 = g.MeasureString(text, font, rect.Size);
-                    if (textSize.Height >= textSize2.Height)
+                    var lineSize = g.MeasureString("I", font, rect.Size);
+                    var textSize = g.MeasureString(text, font, rect.Size);
+                    if (lineSize.Height >= textSize.Height)
                     {
                         break;
                     }
