@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.IO;
 using LansaNo.AldaVik.IO.Converter;
@@ -84,14 +85,14 @@ namespace LansaNo.AldaVik.Function
                 byte[] nameCardDataByte = NameCardDataConverter.ToByteArray(backImageCardData);
 
                 byte[] nameCardSaveByte = new byte[1033038];
-                byte[] surfaceImageByte;
-                using (Image surfaceImage = CreateSurfaceImage(nameCardData.Memo, new Size(910, 550)))
+                byte[] backImageByte;
+                using (Image backImage = CreateBackImage(nameCardData.Memo, new Size(910, 550)))
                 {
-                    surfaceImageByte = NameCardImageConverter.ToRGB565ByteArray(surfaceImage, new Size(400, 240));
+                    backImageByte = NameCardImageConverter.ToRGB565ByteArray(backImage, new Size(NameCardFileConstants.BackImageWidth, NameCardFileConstants.BackImageHeight));
                 }
 
                 nameCardDataByte.CopyTo(nameCardSaveByte, 0);
-                surfaceImageByte.CopyTo(nameCardSaveByte, 841038);
+                backImageByte.CopyTo(nameCardSaveByte, NameCardFileConstants.BackImageIndex);
 
                 //
                 // 名刺を保存
@@ -165,20 +166,20 @@ namespace LansaNo.AldaVik.Function
 
         #region <<＠裏面画像作成>>
 
-        public Image CreateSurfaceImage(string memo, Size size)
+        public Image CreateBackImage(string memo, Size size)
         {
             //
             // 画像作成用データを用意する
             //
-            Bitmap surfaceBitmap = new Bitmap(size.Width, size.Height);
-            Graphics surfaceGraphics = Graphics.FromImage(surfaceBitmap);
-            surfaceGraphics.PageUnit = System.Drawing.GraphicsUnit.Pixel;
+            Bitmap backBitmap = new Bitmap(size.Width, size.Height);
+            Graphics backGraphics = Graphics.FromImage(backBitmap);
+            backGraphics.PageUnit = System.Drawing.GraphicsUnit.Pixel;
 
             //
             // 背景を作る
             //
-            surfaceGraphics.Clear(Color.White);
-            RectangleF rect = new RectangleF(50, 50, surfaceGraphics.VisibleClipBounds.Width - 100, surfaceGraphics.VisibleClipBounds.Height - 100);
+            backGraphics.Clear(Color.White);
+            RectangleF rect = new RectangleF(50, 50, backGraphics.VisibleClipBounds.Width - 100, backGraphics.VisibleClipBounds.Height - 100);
 
             Font memoFont;
             if (memo.Length <= 112)
@@ -194,13 +195,13 @@ namespace LansaNo.AldaVik.Function
             memoFormat.Alignment = StringAlignment.Near;
             memoFormat.LineAlignment = StringAlignment.Near;
 
-            surfaceGraphics.DrawString(memo, memoFont, Brushes.Black, rect, memoFormat);
+            backGraphics.DrawString(memo, memoFont, Brushes.Black, rect, memoFormat);
 
             memoFont.Dispose();
             memoFormat.Dispose();
-            surfaceGraphics.Dispose();
+            backGraphics.Dispose();
 
-            return surfaceBitmap;
+            return backBitmap;
         }
 
         #endregion <<＠裏面画像作成>>
