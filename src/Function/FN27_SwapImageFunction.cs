@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.Data.Comparer;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.Forms.Controls;
@@ -162,9 +163,9 @@ namespace LansaNo.AldaVik.Function
         /// </summary>
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="imageFileName">差し替えるイメージファイル</param>
-        /// <param name="bolSurfaseOrBack">裏面を差し替えるならtrue</param>
+        /// <param name="isBack">裏面を差し替えるならtrue</param>
         /// <returns>実行結果</returns>
-        private FunctionResult SwapImage(UI01_MainForm mainForm, string imageFileName, bool bolSurfaseOrBack)
+        private FunctionResult SwapImage(UI01_MainForm mainForm, string imageFileName, bool isBack)
         {
             DataManager dataMgr = DataManager.Instance;
             OperationsHistoryData opData = new OperationsHistoryData();
@@ -174,7 +175,7 @@ namespace LansaNo.AldaVik.Function
 
             try
             {
-                if (SwapImage(mainForm, mainForm.Current, imageFileName, bolSurfaseOrBack, opData) != FunctionResult.Success)
+                if (SwapImage(mainForm, mainForm.Current, imageFileName, isBack, opData) != FunctionResult.Success)
                 {
                     return FunctionResult.Fail;
                 }
@@ -197,26 +198,26 @@ namespace LansaNo.AldaVik.Function
         /// <param name="mainForm">メインフォーム</param>
         /// <param name="data">差し替える名刺</param>
         /// <param name="imageFileName">差し替えるイメージファイル</param>
-        /// <param name="bolSurfaseOrBack">裏面を差し替えるならtrue</param>
+        /// <param name="isBack">裏面を差し替えるならtrue</param>
         /// <param name="opData">変更前後を加える操作履歴データ</param>
         /// <returns>実行結果</returns>
-        internal FunctionResult SwapImage(UI01_MainForm mainForm, NameCardData data, string imageFileName, bool bolSurfaseOrBack, OperationsHistoryData opData)
+        internal FunctionResult SwapImage(UI01_MainForm mainForm, NameCardData data, string imageFileName, bool isBack, OperationsHistoryData opData)
         {
             string folderName = DataManager.Instance.FolderName;
 
             try
             {
                 //名刺ファイルをトランザクションフォルダへコピー
-                string imageFileNameWithoutExtension = Path.GetFileName(data.FileName);
+                string cardFileName = Path.GetFileName(data.FileName);
 
                 string transactionFolderName;
                 CreateTransactionFolder(mainForm, folderName, data.FileName, out transactionFolderName);
 
-                string backupfileFullName = Path.Combine(transactionFolderName, imageFileNameWithoutExtension);
+                string backupfileFullName = Path.Combine(transactionFolderName, cardFileName);
                 File.Copy(data.FileName, backupfileFullName);
 
                 byte[] newFileBody;
-                if (data.BackImageMark == 0 && !bolSurfaseOrBack)
+                if (data.BackImageMark == 0 && !isBack)
                 {
                     //片面ファイル
                     newFileBody = new byte[841038];
@@ -229,16 +230,16 @@ namespace LansaNo.AldaVik.Function
 
                 using (Image newImage = ImageUtility.FromFile(imageFileName))
                 {
-                    byte[] newThumbnailImageInfo = NameCardImageConverter.ToRGB565ByteArray(newImage, new Size(84, 50));
-                    byte[] newLargeImageInfo = NameCardImageConverter.ToRGB565ByteArray(newImage, new Size(208, 125));
-                    byte[] newSurfaceImage = NameCardImageConverter.ToRGB565ByteArray(newImage, new Size(800, 480));
-                    byte[] newBackgroundImage = NameCardImageConverter.ToRGB565ByteArray(newImage, new Size(400, 240));
+                    byte[] newThumbnailImageInfo = NameCardImageConverter.ToRGB565ByteArray(newImage, new Size(NameCardFileConstants.SmallImageWidth, NameCardFileConstants.SmallImageHeight));
+                    byte[] newMiddleImageInfo = NameCardImageConverter.ToRGB565ByteArray(newImage, new Size(NameCardFileConstants.MiddleImageWidth, NameCardFileConstants.MiddleImageHeight));
+                    byte[] newSurfaceImage = NameCardImageConverter.ToRGB565ByteArray(newImage, new Size(NameCardFileConstants.LargeImageWidth, NameCardFileConstants.LargeImageHeight));
+                    byte[] newBackImage = NameCardImageConverter.ToRGB565ByteArray(newImage, new Size(NameCardFileConstants.BackImageWidth, NameCardFileConstants.BackImageHeight));
 
                     //差し替え前
 
                     opData.BeforeList.Add(data.Clone() as EditDataBase);
                     //BackImageMarkが書き換わるので先にセットする
-                    if (bolSurfaseOrBack)
+                    if (isBack)
                     {
                         data.BackImageMark = 1;
                     }
@@ -246,15 +247,15 @@ namespace LansaNo.AldaVik.Function
                     byte[] newNameCardData = NameCardDataConverter.ToByteArray(data);
                     newNameCardData.CopyTo(newFileBody, 0);
 
-                    if (!bolSurfaseOrBack)
+                    if (!isBack)
                     {
-                        newThumbnailImageInfo.CopyTo(newFileBody, 12638);
-                        newLargeImageInfo.CopyTo(newFileBody, 21038);
-                        newSurfaceImage.CopyTo(newFileBody, 73038);
+                        newThumbnailImageInfo.CopyTo(newFileBody, NameCardFileConstants.SmallImageIndex);
+                        newMiddleImageInfo.CopyTo(newFileBody, NameCardFileConstants.MiddleImageIndex);
+                        newSurfaceImage.CopyTo(newFileBody, NameCardFileConstants.LargeImageIndex);
                     }
                     else
                     {
-                        newBackgroundImage.CopyTo(newFileBody, 841038);
+                        newBackImage.CopyTo(newFileBody, NameCardFileConstants.BackImageIndex);
                     }
 
                     //名刺ファイル更新
