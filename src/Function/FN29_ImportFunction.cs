@@ -61,15 +61,15 @@ namespace LansaNo.AldaVik.Function
                 using (ImportFileData importFileData = new ImportFileData())
                 {
                     // 画面遷移ループ
-                    using (UI31_SelectImportWiz1Popup ui31 = new UI31_SelectImportWiz1Popup())
+                    using (UI31_SelectImportWiz1Popup selectFilePopup = new UI31_SelectImportWiz1Popup())
                     {
-                        using (UI32_SelectImportWiz2Popup ui32 = new UI32_SelectImportWiz2Popup())
+                        using (UI32_SelectImportWiz2Popup selectMethodPopup = new UI32_SelectImportWiz2Popup())
                         {
-                            using (UI33_SelectImportWiz3Popup ui33 = new UI33_SelectImportWiz3Popup())
+                            using (UI33_SelectImportWiz3Popup selectItemsPopup = new UI33_SelectImportWiz3Popup())
                             {
-                                ui31.ImportFileData = importFileData;
-                                ui32.ImportFileData = importFileData;
-                                ui33.ImportFileData = importFileData;
+                                selectFilePopup.ImportFileData = importFileData;
+                                selectMethodPopup.ImportFileData = importFileData;
+                                selectItemsPopup.ImportFileData = importFileData;
 
                                 while (result == FunctionResult.Unknown)
                                 {
@@ -78,7 +78,7 @@ namespace LansaNo.AldaVik.Function
                                     // ----------------------------
                                     if (phase == 1)
                                     {
-                                        DialogResult dr = ui31.ShowDialog(mainForm);
+                                        DialogResult dr = selectFilePopup.ShowDialog(mainForm);
                                         if (dr == DialogResult.Cancel)
                                         {
                                             return FunctionResult.Cancel;
@@ -97,7 +97,7 @@ namespace LansaNo.AldaVik.Function
                                     // ----------------------------
                                     if (phase == 2)
                                     {
-                                        DialogResult dr = ui32.ShowDialog(mainForm);
+                                        DialogResult dr = selectMethodPopup.ShowDialog(mainForm);
 
                                         if (dr == DialogResult.Cancel)
                                         {
@@ -118,8 +118,8 @@ namespace LansaNo.AldaVik.Function
                                     // ----------------------------
                                     if (phase == 3)
                                     {
-                                        ui33.ImportFileData = importFileData;
-                                        DialogResult dr = ui33.ShowDialog(mainForm);
+                                        selectItemsPopup.ImportFileData = importFileData;
+                                        DialogResult dr = selectItemsPopup.ShowDialog(mainForm);
 
                                         if (dr == DialogResult.Cancel)
                                         {
@@ -128,7 +128,7 @@ namespace LansaNo.AldaVik.Function
                                         else if (dr == DialogResult.OK)
                                         {
                                             // インポートファイルのロード
-                                            importData = ui33.ImportData;
+                                            importData = selectItemsPopup.ImportData;
 
                                             phase++;
                                         }
@@ -148,17 +148,17 @@ namespace LansaNo.AldaVik.Function
                                             List<string[]> items = new List<string[]>();
                                             for (int i = 0; i < importData.Count; i++)
                                             {
-                                                bool flag = false;
+                                                bool hasValue = false;
                                                 for (int j = 0; j < importData[i].Length; j++)
                                                 {
                                                     if (importData[i][j].Length != 0)
                                                     {
-                                                        flag = true;
+                                                        hasValue = true;
                                                         break;
                                                     }
                                                 }
 
-                                                if (flag)
+                                                if (hasValue)
                                                 {
                                                     items.Add(importData[i]);
                                                 }
@@ -214,11 +214,11 @@ namespace LansaNo.AldaVik.Function
                                                 {
                                                     if (str[14] == "")
                                                     {
-                                                        str[11] = "無し";
+                                                        str[11] = CommonConstants.BackImageMarkOffString;
                                                     }
                                                     else
                                                     {
-                                                        str[11] = "有り";
+                                                        str[11] = CommonConstants.BackImageMarkOnString;
                                                     }
                                                 }
                                             }
@@ -549,7 +549,7 @@ namespace LansaNo.AldaVik.Function
                 //活／情
                 if (importData[9] != null && importData[9].Trim() != "")
                 {
-                    if (importData[9] == "活用")
+                    if (importData[9] == CommonConstants.WarehouseMarkOffString)
                     {
                         data.WarehouseMark = 0;
                     }
@@ -561,8 +561,8 @@ namespace LansaNo.AldaVik.Function
                 //直近の閲覧
                 if (importData[12] != null && importData[12].Trim() != "")
                 {
-                    DateTime.TryParseExact(importData[12], "yyyy年MM月dd日\u3000HH：mm：ss", null, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite, out date);
-                    data.ViewHistoryYear = date.Year - 1900;
+                    DateTime.TryParseExact(importData[12], CommonConstants.DateFormat, null, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite, out date);
+                    data.ViewHistoryYear = date.Year - CommonConstants.BaseYear;
                     data.ViewHistoryMonth = date.Month;
                     data.ViewHistoryDay = date.Day;
                     data.ViewHistoryHour = date.Hour;
@@ -572,14 +572,14 @@ namespace LansaNo.AldaVik.Function
                 //登録日時
                 if (importData[6] != null && importData[6].Trim() != "")
                 {
-                    DateTime.TryParseExact(importData[6], "yyyy年MM月dd日\u3000HH：mm：ss", null, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite, out date);
+                    DateTime.TryParseExact(importData[6], CommonConstants.DateFormat, null, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite, out date);
                 }
                 else
                 {
                     DateTime nowTime = DateTime.Now;
-                    DateTime.TryParseExact(nowTime.ToString("yyyy年MM月dd日\u3000HH：mm：ss"), "yyyy年MM月dd日\u3000HH：mm：ss", null, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite, out date);
+                    DateTime.TryParseExact(nowTime.ToString(CommonConstants.DateFormat), CommonConstants.DateFormat, null, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite, out date);
                 }
-                data.BookingYear = date.Year - 1900;
+                data.BookingYear = date.Year - CommonConstants.BaseYear;
                 data.BookingMonth = date.Month;
                 data.BookingDay = date.Day;
                 data.BookingHour = date.Hour;
@@ -861,7 +861,7 @@ namespace LansaNo.AldaVik.Function
                             }
                         }
                         //パスワード空文字で作成
-                        string fileName = Path.Combine(folderName, "PITREC_password.nc");
+                        string fileName = Path.Combine(folderName, PasswordFileConstants.FileName);
                         using (IO06_PasswordFileWriter writer = new IO06_PasswordFileWriter(fileName))
                         {
                             //passwordオブジェクトの生成
