@@ -3,6 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.Function.Common;
 using LansaNo.AldaVik.Forms;
 using LansaNo.AldaVik.IO;
@@ -48,7 +49,7 @@ namespace LansaNo.AldaVik.Function
 				this.CreateImageDirectory(excelFileName, out excelFolderName);
 
 				//CSVファイルか判定
-				if (Path.GetExtension(excelFileName).ToLower() == ".csv")
+				if (Path.GetExtension(excelFileName).ToLower() == CommonConstants.CsvFileExtension)
 				{
 					FN17_ExportCsvFunction fn = new FN17_ExportCsvFunction();
 					return fn.Execute(mainForm, excelFileName, excelFolderName);
