@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LansaNo.AldaVik.IO;
 using LansaNo.AldaVik.Data;
+using LansaNo.AldaVik.Data.Constants;
 using LansaNo.AldaVik.Data.Comparer;
 using System.Drawing.Imaging;
 
@@ -25,7 +26,7 @@ namespace LansaNo.AldaVik.Function.Common
             int currentCodeLength = canonicalList[(canonicalList.Count - 1)].CodeLength;
 
             // ハフマン符号
-            int[] code = new int[257];
+            int[] code = new int[HuffmanConstants.NumChar];
             IntArrayUtility.Fill(code, 0);
 
             // 新しいハフマン符号の作成
@@ -74,7 +75,7 @@ namespace LansaNo.AldaVik.Function.Common
             List<HuffmanCanonicalData> canonicalList = new List<HuffmanCanonicalData>();
 
             // 値とハフマン符号の初期化
-            for (int i = 0; i < 257; i++)
+            for (int i = 0; i < HuffmanConstants.NumChar; i++)
             {
                 HuffmanCanonicalData canonicalData = new HuffmanCanonicalData();
                 canonicalData.Value = i;
@@ -94,7 +95,7 @@ namespace LansaNo.AldaVik.Function.Common
                 }
 
                 // リーフである場合は符号を記憶
-                if (node.Value != -1)
+                if (node.Value != HuffmanConstants.CompositeNode)
                 {
                     if (currentCodeLength == 0)
                     {
@@ -169,7 +170,7 @@ namespace LansaNo.AldaVik.Function.Common
             }
 
             // 情報の終わりを表す符号を符号化データへ書き込む
-            canonicalData = canonicalList[256];
+            canonicalData = canonicalList[HuffmanConstants.EofChar];
             for (int i = 0; i < canonicalData.CodeLength; i++)
             {
                 // 符号が一のとき符号化データの該当ビットを一にする
@@ -208,57 +209,57 @@ namespace LansaNo.AldaVik.Function.Common
         public static byte[] Decompress(List<HuffmanCanonicalData> canonicalList, byte[] compressedData)
         {
             // 符号長ごとの先頭インデックス
-            int[] theLat = new int[257];
-            IntArrayUtility.Fill(theLat, 257);
+            int[] firstIndexByCodeLength = new int[HuffmanConstants.NumChar];
+            IntArrayUtility.Fill(firstIndexByCodeLength, HuffmanConstants.NumChar);
 
-            for (int i = 0; i < theLat.Length; i++)
+            for (int i = 0; i < firstIndexByCodeLength.Length; i++)
             {
-                if (theLat[canonicalList[i].CodeLength] > i)
+                if (firstIndexByCodeLength[canonicalList[i].CodeLength] > i)
                 {
-                    theLat[canonicalList[i].CodeLength] = i;
+                    firstIndexByCodeLength[canonicalList[i].CodeLength] = i;
                 }
             }
 
-            int p = 0;
-            int r = 0;
-            int s = 257;
+            int codeLength = 0;
+            int bitPosition = 0;
+            int bytePosition = HuffmanConstants.NumChar;
             bool endmark = false;
 
-            int[] data_encode = new int[257];
+            int[] data_encode = new int[HuffmanConstants.NumChar];
             IntArrayUtility.Fill(data_encode, 0);
 
             List<byte> decompressedData = new List<byte>(1048576);
 
-            while ((s - 1 < compressedData.Length || r < 8) && (endmark == false))
+            while ((bytePosition - 1 < compressedData.Length || bitPosition < 8) && (endmark == false))
             {
-                if (r >= 8)
+                if (bitPosition >= 8)
                 {
-                    s += 1;
-                    r = 0;
+                    bytePosition += 1;
+                    bitPosition = 0;
                 }
 
-                byte data = compressedData[s];
+                byte data = compressedData[bytePosition];
 
-                data_encode[p] = (data >> (7 - r)) & 0x01;
-                p++;
-                r++;
+                data_encode[codeLength] = (data >> (7 - bitPosition)) & 0x01;
+                codeLength++;
+                bitPosition++;
 
-                if (theLat[p] != 257)
+                if (firstIndexByCodeLength[codeLength] != HuffmanConstants.NumChar)
                 {
-                    for (int T = theLat[p]; ((canonicalList[T].CodeLength == p) && (T < 257)); T++)
+                    for (int index = firstIndexByCodeLength[codeLength]; ((canonicalList[index].CodeLength == codeLength) && (index < HuffmanConstants.NumChar)); index++)
                     {
-                        if (IntArrayUtility.Compare(canonicalList[T].BitArray, data_encode, p) == 0)
+                        if (IntArrayUtility.Compare(canonicalList[index].BitArray, data_encode, codeLength) == 0)
                         {
-                            if (canonicalList[T].Value != 256)
+                            if (canonicalList[index].Value != HuffmanConstants.EofChar)
                             {
-                                decompressedData.Add((byte)canonicalList[T].Value);
+                                decompressedData.Add((byte)canonicalList[index].Value);
                             }
                             else
                             {
                                 endmark = true;
                             }
-                            IntArrayUtility.Fill(data_encode, p, 0);
-                            p = 0;
+                            IntArrayUtility.Fill(data_encode, codeLength, 0);
+                            codeLength = 0;
                             break;
                         }
                     }
@@ -276,7 +277,7 @@ namespace LansaNo.AldaVik.Function.Common
         public static HuffmanNodeData GenerateHuffmanTree(byte[] decompressedData)
         {
             // 出現確率一の存在保証
-            HuffmanNodeData[] huffmanNodeList = new HuffmanNodeData[257];
+            HuffmanNodeData[] huffmanNodeList = new HuffmanNodeData[HuffmanConstants.NumChar];
             for (int i = 0; i < huffmanNodeList.Length; i++)
             {
                 huffmanNodeList[i] = new HuffmanNodeData();
@@ -311,14 +312,14 @@ namespace LansaNo.AldaVik.Function.Common
         public static List<HuffmanCanonicalData> ReadHeader(byte[] compressedData)
         {
             // 複号部テーブルの作成
-            if (compressedData.Length <= 257)
+            if (compressedData.Length <= HuffmanConstants.NumChar)
             {
                 throw new Exception("ファイルレイアウト不正");
             }
 
             // 符号長の読み込み
             List<HuffmanCanonicalData> canonicalList = new List<HuffmanCanonicalData>();
-            for (int i = 0; i < 257; i++)
+            for (int i = 0; i < HuffmanConstants.NumChar; i++)
             {
                 // 文字と符号長
                 byte data = compressedData[i];
@@ -355,7 +356,7 @@ namespace LansaNo.AldaVik.Function.Common
         private static HuffmanNodeData AllocHuffmanCompositeNode(HuffmanNodeData leftNode, HuffmanNodeData rightNode)
         {
             HuffmanNodeData composite = new HuffmanNodeData();
-            composite.Value = -1;
+            composite.Value = HuffmanConstants.CompositeNode;
             composite.Ignore = false;
             composite.Count = leftNode.Count + rightNode.Count;
             composite.Level = Math.Max(leftNode.Level, rightNode.Level) + 1;
