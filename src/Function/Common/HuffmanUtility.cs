@@ -299,9 +299,7 @@ namespace LansaNo.AldaVik.Function.Common
             }
 
             // ハフマン木を構築する
-            HuffmanNodeData result = BuildHuffmanTree(huffmanNodeList);
-
-            return result;
+            return BuildHuffmanTree(huffmanNodeList);
         }
 
         /// <summary>
