@@ -43,8 +43,7 @@ namespace LansaNo.AldaVik.Function
             // Unknown is only a starting value; both branches below replace it.
             FunctionResult functionResult = FunctionResult.Unknown;
 
-            bool result = dm.NameCardTable.Contains(nameCardData);
-            if (result == true)
+            if (dm.NameCardTable.Contains(nameCardData) == true)
             {
                 functionResult = FunctionResult.Fail;
             }
